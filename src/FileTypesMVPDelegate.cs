@@ -1,0 +1,80 @@
+using System.Windows.Forms;
+using AppModule.FileProtection;
+using FileServerFrontEnd.Presenter;
+using FileServerFrontEnd.View;
+
+namespace FileServerFrontEnd
+{
+    /// <summary>
+    /// Opens the shared file-type dialog and passes its cancellation on to this object's
+    /// subscribers.
+    /// </summary>
+    public class FileTypesMVPDelegate
+    {
+        #region FileTypesDialogCancelled public delegate
+
+        public delegate void FileTypesDialogCancelledHandler();
+
+        public event FileTypesDialogCancelledHandler FileTypesDialogCancelled;
+
+        #endregion
+
+        public FileTypesMVPDelegate(FileTypesModel model)
+        {
+            _model = model;
+        }
+
+        public void OnShowDialog(string profileName, bool defaultProfileSelected)
+        {
+            // Handlers are wired only when the view or presenter is new, so repeated shows add no
+            // duplicate subscriptions.
+            bool setupDelegates = false;
+
+            if (null == _detailedFileTypesView)
+            {
+                _detailedFileTypesView = new FileTypesDlg();
+                setupDelegates = true;
+            }
+
+            if (null == _fileTypesDlgPresenter)
+            {
+                // The presenter keeps the model of the instance that first created it. Models
+                // passed to later instances do not reach it.
+                _fileTypesDlgPresenter = new DetailedFileTypes(_detailedFileTypesView, _model);
+                _fileTypesDlgPresenter.SetUpTrees();
+                setupDelegates = true;
+            }
+
+            if (setupDelegates)
+            {
+                // The handler is bound to the instance that did the wiring, so later instances
+                // never receive the cancellation.
+                _detailedFileTypesView.FileTypesDialogCancelled += new FileTypesDlg.FileTypesDialogCancelledHandler(OnFileTypesDialogCancelled);
+                _detailedFileTypesView.CheckboxClicked += new FileTypesDlg.FileTypesEventNotification(_fileTypesDlgPresenter.OnTreeCheckboxStateChange);
+                _detailedFileTypesView.OKButtonHandler += new FileTypesDlg.ButtonHandler(_fileTypesDlgPresenter.OKButtonHandler);
+                _detailedFileTypesView.FileTypesDlgProfileNameChanged += new FileTypesDlg.FileTypesDlgProfileNameChangedHandler(_fileTypesDlgPresenter.OnFileTypesViewProfileNameChanged);
+                _detailedFileTypesView.ImgOptOlderThanCheckChanged += new FileTypesDlg.FileTypesImageOlderThanChangedHandler(_fileTypesDlgPresenter.OnImgOptOlderThanCheckChanged);
+                _detailedFileTypesView.ImgOptOlderThanChanged += new FileTypesDlg.FileTypesImageOlderThanChangedHandler(_fileTypesDlgPresenter.OnImgOptOlderThanCheckChanged);
+            }
+            
+            _fileTypesDlgPresenter.OnShowDialog(profileName, defaultProfileSelected);
+        }
+
+        public void OnFileTypesDialogCancelled()
+        {
+            // With no subscriber, a cancellation is dropped.
+            if (null != FileTypesDialogCancelled)
+            {
+                FileTypesDialogCancelled();
+            }
+        }
+
+        private FileTypesModel _model;
+        /// <summary>
+        /// Static fields, so every instance shares one dialog and one presenter.
+        /// </summary>
+        private static FileTypesDlg _detailedFileTypesView;
+        private static DetailedFileTypes _fileTypesDlgPresenter;
+
+    }
+}

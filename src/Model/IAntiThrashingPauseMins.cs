@@ -1,0 +1,9 @@
+namespace FileServerFrontEnd.Model
+{
+    interface IAntiThrashingPauseMins
+    {
+        void SetAntiThrashingPauseMins(int iMins);
+
+        int GetAntiThrashingPauseMins();
+    }
+}

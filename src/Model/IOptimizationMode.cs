@@ -1,0 +1,9 @@
+namespace FileServerFrontEnd.Model
+{
+    interface IOptimizationMode
+    {
+        void SetOptimizationRunningMode(bool optRunningMode);
+
+        bool GetOptimizationRunningMode();
+    }
+}

@@ -1,0 +1,11 @@
+using SharedCS;
+
+namespace FileServerFrontEnd.Model
+{
+    public interface IPersistSettingsProfiles
+    {
+        void GetSettingsProfiles(IStructuredMessage settingsData);
+
+        void SetSettingsProfiles(IStructuredMessage settingsData);
+    }
+}

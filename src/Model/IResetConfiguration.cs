@@ -1,0 +1,7 @@
+namespace FileServerFrontEnd.Model
+{
+    public interface IResetConfiguration
+    {
+        void ResetConfiguration();
+    }
+}

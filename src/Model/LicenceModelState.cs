@@ -1,0 +1,9 @@
+namespace FileServerFrontEnd.Model
+{
+    public enum LicenceModelState
+    {
+        PERPETUAL,
+        KEY_NOT_EXPIRED,
+        KEY_EXPIRED
+    }
+}

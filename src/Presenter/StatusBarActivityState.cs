@@ -1,0 +1,9 @@
+namespace FileServerFrontEnd.Presenter
+{
+    internal enum StatusBarActivityState
+    {
+        INACTIVE,
+        ACTIVE,
+        PAUSED
+    }
+}

@@ -1,0 +1,83 @@
+namespace FileServerFrontEnd
+{
+    /// <summary>
+    /// Creates the settings dialog and its presenter on first use. It forwards the dialog's cancel
+    /// event to this object's subscribers.
+    /// </summary>
+    public class SettingsMVPDelegate
+    {
+        public delegate void SettingsDlgCancelledHandler();
+        public event SettingsDlgCancelledHandler SettingsDlgCancelled;
+
+        public SettingsMVPDelegate(SettingsModel model)
+        {
+            _model = model;
+        }
+
+        private SettingsModel _model;
+        /// <summary>
+        /// Both fields are static, so one dialog and one presenter serve every instance. The
+        /// presenter keeps the model of the instance that created it, and only that instance has
+        /// its cancel handler attached to the dialog.
+        /// </summary>
+        static private Presenter.DetailedSettings _settingsDlgPresenter;
+        static private SettingsDlg _settingsDlg;
+
+
+        private void OnSettingsDlgCancelled()
+        {
+            // With no subscribers, the cancellation is ignored.
+            if (this.SettingsDlgCancelled != null)
+            {
+                this.SettingsDlgCancelled();
+            }
+        }
+
+        private void InitialiseSettingsDialog()
+        {
+            //set up settings dialog and wire up to events
+            if (_settingsDlg== null)
+            {
+                _settingsDlg = new SettingsDlg();
+                _settingsDlg.SettingsDlgCancelled += new SettingsDlg.SettingsDlgCancelledHandler(OnSettingsDlgCancelled);
+            }
+            if (_settingsDlgPresenter == null)
+            {
+                // The presenter is built after the dialog because it takes the dialog instance.
+                // Each dialog event below is routed to the matching presenter handler.
+                _settingsDlgPresenter = new Presenter.DetailedSettings(_settingsDlg, _model);
+                _settingsDlg.OKButtonClicked += new SettingsDlg.SettingsOKButtonClickedHandler(_settingsDlgPresenter.OnOKButtonClicked);
+                _settingsDlg.MSOResizeImagesCheckboxClicked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnMSOResizeImagesCheckboxClicked);
+                _settingsDlg.MSOImageSizeChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnMSOImageSizeChanged);
+                _settingsDlg.MSOJPEGQualityChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnMSOJPEGQualityChanged);
+                _settingsDlg.PDFResizeImagesCheckboxClicked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnPDFResizeImagesCheckboxClicked);
+                _settingsDlg.PDFImageSizeChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnPDFImageSizeChanged);
+                _settingsDlg.PDFJPEGQualityChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnPDFJPEGQualityChanged);
+                _settingsDlg.JPEGJPEGQualityChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnJPEGJPEGQualityChanged);
+                _settingsDlg.HidContMSODiscardCroppedChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContMSODiscardCroppedChanged);
+                _settingsDlg.HidContMSOFlattenEmbeddedChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContMSOFlattenEmbeddedChanged);
+                _settingsDlg.HidContJPEGRemoveEXIFChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContJPEGRemoveEXIFChanged);
+                _settingsDlg.HidContPDFDeletePrivateDataChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContPDFDeletePrivateDataChanged);
+                _settingsDlg.HidContOlderThanChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContOlderThanChanged);
+                _settingsDlg.HidContOlderThanChecked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContOlderThanChecked);
+                _settingsDlg.HidContAllFilesChecked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContAllFilesChecked);
+                _settingsDlg.HidContNoFilesChecked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContNoFilesChecked);
+                _settingsDlg.SettingsDlgProfileNameChanged += new SettingsDlg.SettingsDlgProfileNameChangedHandler(_settingsDlgPresenter.OnSettingsViewProfileNameChanged);
+
+            }
+        }
+
+        public void OnChangeSettings(string profileName, bool defaultProfileSelected)
+        {
+            // Setup must come first so the presenter exists. profileName and
+            // defaultProfileSelected are passed through unchanged.
+            InitialiseSettingsDialog();
+
+            if (_settingsDlgPresenter != null)
+            {
+                _settingsDlgPresenter.OnChangeSettings(profileName, defaultProfileSelected);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+using FileServerFrontEnd.Model;
+using FileServerFrontEnd.Utilities;
+
+namespace FileServerFrontEnd.View
+{
+    /// <summary>
+    /// Registration entry dialog; UpdateWarning can attach a link to its message.
+    /// </summary>
+    public interface IEnterRegistration
+    {
+        void ShowEnterRegistrationView();
+        void CloseDialog();
+        void UpdateWarning(string msg, string url);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace FileServerFrontEnd.View
+{
+    public interface IMain
+    {
+        bool IsShowingModalDialogs();
+        Form Form { get; }
+    }
+}

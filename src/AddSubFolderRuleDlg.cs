@@ -3,7 +3,7 @@ using LogicNP.FolderViewControl;
 using SharedCS;
 using SharedCS.FileTypes;
 using SharedCS.Locations;
-using SharedCS.Locations.View;
+using FileServerFrontEnd.View;
 using SharedCS.Settings;
 using System;
 using System.Collections.Generic;

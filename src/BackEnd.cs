@@ -8,7 +8,6 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Windows;
 using SharedCS;
-using SharedCS.RegistrationEntry;
 
 namespace FileServerFrontEnd
 {
@@ -16,7 +15,6 @@ namespace FileServerFrontEnd
     using SharedCS.Report.MVPs.Model;
     using SharedCS.RegistrationEntry.Model;
     using Microsoft.Win32;
-    using SharedCS.ServiceConfig;
     using SharedCS.ServiceConfig.Model;
     using AppModule.InterProcessComm;
 
@@ -1090,7 +1088,7 @@ namespace FileServerFrontEnd
         {
             get
             {
-                var windowsService = new SharedCS.ServiceConfig.WindowsService(ServiceName);
+                var windowsService = new WindowsService(ServiceName);
                 return windowsService.UserName == "LocalSystem";
             }
         }

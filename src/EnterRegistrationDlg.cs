@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SharedCS;
-using SharedCS.RegistrationEntry.View;
+using FileServerFrontEnd.View;
 using FileServerFrontEnd.Properties;
 
 namespace FileServerFrontEnd {

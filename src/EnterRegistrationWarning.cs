@@ -26,7 +26,7 @@ namespace FileServerFrontEnd {
         /// </summary>
         public void OnEnterRegistration() {
             bool notThreadsafe = false;
-            SharedCS.RegistrationEntry.AboutDetails aboutDetails;
+            AboutDetails aboutDetails;
             // With the product registered, the service state is never queried.
             _iRegisterProduct.GetAboutDetails(out aboutDetails, notThreadsafe );
             if (!aboutDetails.IsRegistered)

@@ -5,14 +5,13 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
-using SharedCS.FileTypes.View;
+using FileServerFrontEnd.View;
 using SharedCS.FileTypes;
-using SharedCS.FileTypes.ViewPlatform;
 using static SharedCS.FileTypes.FileTypesViewEventTypes;
 
 namespace FileServerFrontEnd
 {
-    public partial class FileTypesDlg : SharedCS.NXForm, IDetailedFileTypes
+    public partial class FileTypesDlg : NXForm, IDetailedFileTypes
     {
         public event FileTypesEventNotification CheckboxClicked;
 
@@ -287,7 +286,7 @@ namespace FileServerFrontEnd
 
         private void hyperLinkEdit1_OpenLink(object sender, OpenLinkEventArgs e)
         {
-            var helpDoc = new SharedCS.HelpDocProvider();
+            var helpDoc = new HelpDocProvider();
             helpDoc.ShowHelp("files-to-include");
         }
 

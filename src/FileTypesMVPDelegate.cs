@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using AppModule.FileProtection;
 using FileServerFrontEnd.Presenter;
 using FileServerFrontEnd.View;
 

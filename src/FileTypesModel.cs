@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FileServerFrontEnd.Model;
-using FileServerFrontEnd.Presenter.ManageProfiles;
+using SharedCS.Settings;
 using System.Collections.ObjectModel;
 
 namespace FileServerFrontEnd

@@ -1,7 +1,6 @@
 using FileServerFrontEnd.Model;
 using SharedCS;
 using SharedCS.FileTypes;
-using SharedCS.FileTypes.Model;
 using SharedCS.Settings;
 using System.Linq;
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Resources;
+using SharedCS;
 
 namespace FileServerFrontEnd
 {

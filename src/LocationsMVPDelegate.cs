@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
-using SharedCS.Locations.Model;
-using SharedCS.Locations.Presenter;
-using SharedCS.Locations.View;
+using FileServerFrontEnd.Model;
 using FileServerFrontEnd;
 using SharedCS;
 using SharedCS.Settings;
 using SharedCS.FileTypes;
-using SharedCS.FileTypes.Model;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Presenter;
 

@@ -1,6 +1,5 @@
 using System;
 using FileServerFrontEnd.View;
-using SharedCS.Locations.View;
 using SharedCS.Settings;
 using FileServerFrontEnd.Presenter;
 
@@ -19,7 +18,7 @@ namespace FileServerFrontEnd
         /// Exactly one of addFolderDlg or addSubFolderRuleDlg is expected; the bool picks settings
         /// events over file-types events.
         /// </summary>
-        public LocationsMVPDelegate_ProfileChooser(bool isSettingsProfileChooser, View.IProfileChooser profileChooserView, AddFolderDlg addFolderDlg, AddSubFolderRuleDlg addSubFolderRuleDlg, SharedCS.Settings.IProfileChooser model, bool disableEditBtnOnDefaultSel, ProfileChooserDelegates delegates,
+        public LocationsMVPDelegate_ProfileChooser(bool isSettingsProfileChooser, View.IProfileChooser profileChooserView, AddFolderDlg addFolderDlg, AddSubFolderRuleDlg addSubFolderRuleDlg, Model.IProfileChooser model, bool disableEditBtnOnDefaultSel, ProfileChooserDelegates delegates,
             ProfileChooserExternalNotificationDelegate profileChooserNotificationDelegate)
         {
             _profileChooserDelegates = delegates;

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using velraRo.Utility;
-using FileServer;
-using FileServerFrontEnd.Resources;
 
 namespace FileServerFrontEnd
 {

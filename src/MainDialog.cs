@@ -28,7 +28,7 @@ namespace FileServerFrontEnd
     /// calls made by its owner, and it reports user actions back through the public events and
     /// delegate fields declared further down.
     /// </summary>
-    public class MainDialog : NXForm, SharedCS.Locations.View.ILocations, 
+    public class MainDialog : NXForm, View.ILocations, 
         IServiceStatus, IProfileChooser, IMainMenu, IStatusBar, IMain
     {
         private System.Windows.Forms.ImageList _locationsImageList;
@@ -152,7 +152,7 @@ namespace FileServerFrontEnd
             this.findPanelToggleButton.Visibility = BarItemVisibility.Never;
         }
 
-        public void AddRootNodeLocationToView(SharedCS.LocationDisplayable locDisp)
+        public void AddRootNodeLocationToView(LocationDisplayable locDisp)
         {
             if (this._listParentRootNodes == null)
             {
@@ -207,7 +207,7 @@ namespace FileServerFrontEnd
             return "???ERROR???";
         }
 
-        public void AddInclSubfolderRuleToView(SharedCS.LocationDisplayable locDisp)
+        public void AddInclSubfolderRuleToView(LocationDisplayable locDisp)
         {
             // Rule rows always attach to the most recently added root. Callers must therefore add
             // each root and then its own include and exclude rules, in that order. Calling this
@@ -223,7 +223,7 @@ namespace FileServerFrontEnd
             // The include image reflects the parent root's active flag, not the rule's own flag.
             // The parent Tag must be a LocationDisplayable, which AddRootNodeLocationToView always
             // sets.
-            if (!(parent.Tag as SharedCS.LocationDisplayable).Location.IsActive)
+            if (!(parent.Tag as LocationDisplayable).Location.IsActive)
             {
                 active = SharedCS.Locations.LocationImages.ImageIndex.IMAGE_INDEX_INCL_OFF_PARENT;
             }
@@ -234,7 +234,7 @@ namespace FileServerFrontEnd
             foldersTreeList.ExpandAll();
         }
 
-        public void AddExclSubfolderRuleToView(SharedCS.LocationDisplayable locDisp)
+        public void AddExclSubfolderRuleToView(LocationDisplayable locDisp)
         {
             TreeListNode parent = this._listParentRootNodes[this._listParentRootNodes.Count - 1];
             string trunc = GetShortenedPath(parent, locDisp.Location.Path);
@@ -246,7 +246,7 @@ namespace FileServerFrontEnd
             // An excluded rule whose folder is missing keeps the plain exclude image even when its
             // parent is inactive. The "off parent" variant is used only for existing folders under
             // an inactive root.
-            if (locDisp.Exists && !(((TreeListNode)parent).Tag as SharedCS.LocationDisplayable).Location.IsActive)
+            if (locDisp.Exists && !(((TreeListNode)parent).Tag as LocationDisplayable).Location.IsActive)
             {
                 inactive = SharedCS.Locations.LocationImages.ImageIndex.IMAGE_INDEX_EXCL_OFF_PARENT;
             }
@@ -276,7 +276,7 @@ namespace FileServerFrontEnd
             // LocationDisplayable Tag.
             foreach (TreeListNode node in foldersTreeList.Selection)
             {
-                selectedLocationsCache.Add((node.Tag as SharedCS.LocationDisplayable).Location.Path);
+                selectedLocationsCache.Add((node.Tag as LocationDisplayable).Location.Path);
             }
 
             // Root node references are dropped together with the nodes. Otherwise, rules added
@@ -310,7 +310,7 @@ namespace FileServerFrontEnd
         //
         // IProfileChooser members
         //
-        public List<SharedCS.Settings.ProfileNameIdPair> ProfileOptions
+        public List<ProfileNameIdPair> ProfileOptions
         {
             set
             {
@@ -337,11 +337,11 @@ namespace FileServerFrontEnd
             set { this.scheduleComboBox.EditValue = value; }
         }
 
-        public SharedCS.Settings.ProfileNameIdPair SelectedProfileNameIdPair
+        public ProfileNameIdPair SelectedProfileNameIdPair
         {
             // The cast assumes the combo holds only ProfileNameIdPair items, which the
             // ProfileOptions setter guarantees.
-            get { return (SharedCS.Settings.ProfileNameIdPair)this.scheduleComboBox.SelectedItem; }
+            get { return (ProfileNameIdPair)this.scheduleComboBox.SelectedItem; }
             set { this.scheduleComboBox.SelectedItem = value; }
         }
 
@@ -758,7 +758,7 @@ namespace FileServerFrontEnd
                 // Uses the first selected node only. With nothing selected, GetSingleSelectionNode
                 // returns null and this line throws. The menu and button enabling is relied on to
                 // prevent that.
-                var locDisp = this.GetSingleSelectionNode().Tag as SharedCS.LocationDisplayable;
+                var locDisp = this.GetSingleSelectionNode().Tag as LocationDisplayable;
                 AddSubFolderRuleBtnClicked(locDisp.Location.Path);
             }
         }
@@ -819,8 +819,8 @@ namespace FileServerFrontEnd
 
         private void foldersTreeList_NodeCellStyle(object sender, DevExpress.XtraTreeList.GetCustomNodeCellStyleEventArgs e)
         {
-            var nodeDisp = e.Node.Tag as SharedCS.LocationDisplayable;
-            var pnodeDisp = e.Node.ParentNode?.Tag as SharedCS.LocationDisplayable;
+            var nodeDisp = e.Node.Tag as LocationDisplayable;
+            var pnodeDisp = e.Node.ParentNode?.Tag as LocationDisplayable;
 
             if (nodeDisp != null)
             {
@@ -844,7 +844,7 @@ namespace FileServerFrontEnd
         {
             if ((node != null) && (node.Tag != null))
             {
-                var locDisp = node.Tag as SharedCS.LocationDisplayable;
+                var locDisp = node.Tag as LocationDisplayable;
                 if (locDisp != null)
                 {
                     // Roots and subfolder rules open different editors. Any FolderType other than

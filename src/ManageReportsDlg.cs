@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using SharedCS;
-using SharedCS.Report.MVPs.View;
+using FileServerFrontEnd.View;
 
 using System;
 

@@ -6,7 +6,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.XtraEditors;
 using System.Drawing.Drawing2D;
-using FileServerFrontEnd.Resources;
+using SharedCS;
 
 namespace FileServerFrontEnd
 {

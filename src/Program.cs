@@ -5,31 +5,20 @@ using System.Diagnostics;
 
 using SharedCS;
 using SharedCS.FileTypes;
-using SharedCS.FileTypes.Model;
-using SharedCS.FileTypes.View;
-using SharedCS.Locations.Model;
-using SharedCS.Locations.Presenter;
-using SharedCS.RegistrationEntry;
-using SharedCS.RegistrationEntry.Presenter;
-using SharedCS.Scheduling;
-using SharedCS.Scheduling.Presenter;
+using FileServerFrontEnd.Model;
+using FileServerFrontEnd.View;
+using FileServerFrontEnd.Presenter;
 using SharedCS.Settings;
-using SharedCS.URL;
-using SharedCS.URL.Presenter;
-using SharedCS.URL.View;
 using SharedCS.LicenceDialog;
-using SharedCS.ServiceConfig;
-using SharedCS.ServiceConfig.View;
-using SharedCS.ServiceConfig.Presenter;
 using SharedCS.ScanCompletion;
 using SharedCS.Report;
 using SharedCS.Report.MVPs.Model;
 using SharedCS.Report.MVPs.Presenter;
-using SharedCS.ScanCompletion.MVPs.Presenter;
 using System.Threading;
-using SharedCS.About;
 using DevExpress.XtraEditors;
 using System.Collections.Generic;
+using AssemblyUtils;
+using FileServerShared;
 
 namespace FileServerFrontEnd
 {
@@ -51,7 +40,7 @@ namespace FileServerFrontEnd
 
         private static SettingsModel _settingsModel = null;
         private static SettingsPersistencyHelper _settingsPersistencyHelper = null;
-        private static SharedCS.Settings.SettingsMVPDelegate _settingsMVPDelegate = null;
+        private static SettingsMVPDelegate _settingsMVPDelegate = null;
         private static ISettingsDlg _settingsDlg = null;
         private static ResourceAccessor _resourceAccessor = null;
 
@@ -73,7 +62,7 @@ namespace FileServerFrontEnd
 
         private static BackEnd _backEnd = null;
         private static EnterRegistrationDlg _enterRegDlg = null;
-        private static SharedCS.RegistrationEntry.Presenter.EnterRegistration _enterRegPres = null;
+        private static Presenter.EnterRegistration _enterRegPres = null;
         private static EnterRegistrationWarning _enterRegWarning = null;
 
         private static AboutMVPDelegate _aboutMVPDelegate = null;
@@ -194,7 +183,7 @@ namespace FileServerFrontEnd
             _settingsDlg = new SettingsDlg(_resourceAccessor);
 
             //Presenter.
-            _settingsMVPDelegate = new SharedCS.Settings.SettingsMVPDelegate(_settingsDlg, _settingsModel, _resourceAccessor);
+            _settingsMVPDelegate = new SettingsMVPDelegate(_settingsDlg, _settingsModel, _resourceAccessor);
         }
 
         private static void CreateReportingMVPDelegate()

@@ -1,5 +1,6 @@
 using SharedCS;
 using SharedCS.Report.MVPs.Presenter;
+using FileServerFrontEnd.Presenter;
 
 namespace FileServerFrontEnd
 {

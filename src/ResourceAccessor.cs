@@ -26,6 +26,7 @@ namespace FileServerFrontEnd
         public static ResourceAccessor Accessor = new ResourceAccessor();
 
         public string ReparsePointSelectedWarning => Properties.Resources.ReparsePointSelectedWarning;
+        public string NotFileSystemDirWarning => SharedCS.Properties.Resources.NotFileSystemDirWarningString;
         /// <summary>
         /// This alert image comes from the SharedCS resources, while the other images and the icon
         /// come from this project's own resources.

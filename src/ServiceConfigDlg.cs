@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using AppModule.FileProtection;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using FileServerFrontEnd.View;
@@ -81,20 +80,20 @@ namespace FileServerFrontEnd
 		/// <summary>
 		/// Values not listed here show nothing and leave the save button as it is.
 		/// </summary>
-		public void ShowWarning(ServiceConfigWarning warning)
+		public void ShowWarning(View.ServiceConfigWarning warning)
 		{
 			switch(warning)
 			{
-				case ServiceConfigWarning.AccessDeniedCurrentUser:
+				case View.ServiceConfigWarning.AccessDeniedCurrentUser:
 					ShowWarning(FileServerFrontEnd.Properties.Resources.ServiceConfigWarningAccessDeniedCurrentUser);
 					break;
-				case ServiceConfigWarning.AccessDeniedServiceAccount:
+				case View.ServiceConfigWarning.AccessDeniedServiceAccount:
 					ShowWarning(FileServerFrontEnd.Properties.Resources.ServiceConfigWarningAccessDeniedServiceAccount);
 					break;
-				case ServiceConfigWarning.InvalidAccount:
+				case View.ServiceConfigWarning.InvalidAccount:
 					ShowWarning(FileServerFrontEnd.Properties.Resources.ServiceConfigWarningInvalidAccount);
 					break;
-				case ServiceConfigWarning.LogonFailure:
+				case View.ServiceConfigWarning.LogonFailure:
 					ShowWarning(FileServerFrontEnd.Properties.Resources.ServiceConfigWarningLogonFailure);
 					break;
 			}

@@ -7,7 +7,7 @@ namespace FileServerFrontEnd
     using FileServerFrontEnd.Properties;
     
     using FileServerFrontEnd.Presenter;
-    using FileServerFrontEnd.Presenter.ManageProfiles;
+    using SharedCS.Settings;
 
     using FileServerFrontEnd.Model;
 

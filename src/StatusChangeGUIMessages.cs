@@ -31,7 +31,7 @@ namespace FileServerFrontEnd
             // StatusChainElementInitialWithFoldersUserSchedule, so for a Ready optimizer with
             // locations set exactly one of the two elements matches.
             if ((RCStates.Ready == statusData.RCStatus) && statusData.LocationsAreSet &&
-                ( statusData.ContinuousRunning || (statusData.TimeSlotState == TimeSlotStates.TSS_OPTIMIZING) ) )
+                ( statusData.ContinuousRunning || (statusData.TimeSlotState == TimeSlotStates.TSS_RUNNING) ) )
             {
                 // Long stopwatch has been running unnecessarily, so resync here
                 statusData.ResyncStopwatches();
@@ -91,7 +91,7 @@ namespace FileServerFrontEnd
             // This condition mirrors the one in StatusChainElementInitialWithFolders but negated,
             // and it has no Initialising check, so it can also match while initialising.
             if ((RCStates.Ready == statusData.RCStatus) && statusData.LocationsAreSet &&
-                !statusData.ContinuousRunning && (statusData.TimeSlotState != TimeSlotStates.TSS_OPTIMIZING))
+                !statusData.ContinuousRunning && (statusData.TimeSlotState != TimeSlotStates.TSS_RUNNING))
             {
                 // Not-running message "▶ Live mode - click Start/Stop to start optimising.  Folder selection unlocked."
                 ResetStatusBarViewVisibility(statusData);
@@ -350,7 +350,7 @@ namespace FileServerFrontEnd
                     // When registered, the message depends on why resuming would wait: inside a
                     // slot resume happens now, otherwise it waits for the next slot or for the
                     // anti-thrashing period to end. No text is set for any other TimeSlotState.
-                    if (TimeSlotStates.TSS_OPTIMIZING == statusData.TimeSlotState)
+                    if (TimeSlotStates.TSS_RUNNING == statusData.TimeSlotState)
                     {
                         statusData.StatusBarView.StatusText = String.Format(Resources.StatusChangeStoppedByUserResumeNowRegistered);
                     }
@@ -377,7 +377,7 @@ namespace FileServerFrontEnd
                 {
                     // The evaluation branch has no anti-thrashing case, so any state other than
                     // optimizing is reported against the next time slot.
-                    if (TimeSlotStates.TSS_OPTIMIZING == statusData.TimeSlotState)
+                    if (TimeSlotStates.TSS_RUNNING == statusData.TimeSlotState)
                         statusData.StatusBarView.StatusText = String.Format(Resources.StatusChangeStoppedByUserResumeNowEval);
                     else if (NextTimeSlotStartsToday(statusData, DateTime.Now))
                         statusData.StatusBarView.StatusText = String.Format(Resources.StatusChangeResumeAnalysingToday, statusData.NextTimeSlotStartTime);

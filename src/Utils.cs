@@ -3,6 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using SharedCS;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Resources;

@@ -1,4 +1,3 @@
-using FileServerFrontEnd.Utilities;
 
 namespace FileServerFrontEnd.Model
 {

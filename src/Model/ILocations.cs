@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SharedCS;
 
 namespace FileServerFrontEnd.Model
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using FileServerFrontEnd.Presenter.ManageProfiles;
+using SharedCS.Settings;
 
 namespace FileServerFrontEnd.Model
 {

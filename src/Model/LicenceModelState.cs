@@ -4,6 +4,7 @@ namespace FileServerFrontEnd.Model
     {
         PERPETUAL,
         KEY_NOT_EXPIRED,
-        KEY_EXPIRED
+        KEY_EXPIRED,
+        UP_TO_DATE = PERPETUAL
     }
 }

@@ -14,6 +14,7 @@ namespace FileServerFrontEnd.Model
         REGSTATUS_OTHER = 2,
         REGSTATUS_VALID = 3,
         REGSTATUS_FUTURE = 4,
-        REGSTATUS_END = 4
+        REGSTATUS_END = 4,
+        LemExpired = 5
     }
 }

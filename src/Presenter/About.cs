@@ -7,11 +7,11 @@ namespace FileServerFrontEnd.Presenter
     class About
     {
         private readonly IAbout _iAboutView;
-        private readonly IServiceStatus _iRegModel;
+        private readonly Model.IServiceStatus _iRegModel;
         private readonly string URLBody = ".product-vendor.example";
         private readonly string URLPrefix = "http://";
 
-        public About(IAbout iAbout, IServiceStatus iRegModel)
+        public About(IAbout iAbout, Model.IServiceStatus iRegModel)
         {
             _iAboutView = iAbout;
             _iRegModel = iRegModel;

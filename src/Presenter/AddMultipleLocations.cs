@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Model;
+using SharedCS;
 
 namespace FileServerFrontEnd.Presenter
 {
@@ -13,10 +14,10 @@ namespace FileServerFrontEnd.Presenter
     class AddMultipleLocations
     {
         private readonly IAddMultipleLocations _iAddMultLocView;
-        private readonly ILocations _iLocModel;
+        private readonly Model.ILocations _iLocModel;
         private readonly IResourceAccessor _iResourcesAccessor;
         
-        public AddMultipleLocations(IAddMultipleLocations iAddMultLocView, ILocations iLocModel,
+        public AddMultipleLocations(IAddMultipleLocations iAddMultLocView, Model.ILocations iLocModel,
                                     IResourceAccessor iResourcesAccessor
                                    )
         {

@@ -1,5 +1,6 @@
 using System;
 using FileServerFrontEnd.Model;
+using SharedCS;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Properties;
 
@@ -8,11 +9,11 @@ namespace FileServerFrontEnd.Presenter
     internal class AddSubFolderRule
     {
         private readonly IAddSubFolderRule _iAddSubFolderRuleView;
-        private readonly ILocations _iLocModel;
+        private readonly Model.ILocations _iLocModel;
         private readonly IResourceAccessor _iResourcesAccessor;
         private bool _suppressWarning;
 
-        public AddSubFolderRule(IAddSubFolderRule iAddSubFolderRuleView, ILocations iLocModel, IResourceAccessor iResourcesAccessor)
+        public AddSubFolderRule(IAddSubFolderRule iAddSubFolderRuleView, Model.ILocations iLocModel, IResourceAccessor iResourcesAccessor)
         {
             _iAddSubFolderRuleView = iAddSubFolderRuleView;
             _iLocModel = iLocModel;

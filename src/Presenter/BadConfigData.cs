@@ -16,13 +16,13 @@ namespace FileServerFrontEnd.Presenter
         public event CloseMainDlgHandler CloseMainDlg;
 
         private readonly ServiceStatus _serviceStatus;
-        private readonly IServiceStatus _serviceStatusModel;
+        private readonly Model.IServiceStatus _serviceStatusModel;
         private readonly IResetConfiguration _iResetConfig;
         private readonly IMain _iMainView;
 
         public BadConfigData(ServiceStatus serviceStatus,
                              IResetConfiguration iResetConfig,
-                             IServiceStatus serviceStatusModel,
+                             Model.IServiceStatus serviceStatusModel,
                              IMain iMainView)
         {
             _serviceStatus = serviceStatus;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using SharedCS;
-using SharedCS.Locations.Model;
 using SharedCS.Settings;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Model;
@@ -20,7 +19,7 @@ namespace FileServerFrontEnd.Presenter
         /// </summary>
         private ProfilesType _type;
         private readonly IChangeProfileInUse _iChangeProfileInUseView;
-        private ILocations _iLocsModel;
+        private Model.ILocations _iLocsModel;
         private ISchedule _iScheduleModel;
 
         /// <summary>
@@ -29,7 +28,7 @@ namespace FileServerFrontEnd.Presenter
         /// </summary>
         private bool _previousDisplayedScheduleProfileType = false;
 
-        public ChangeProfileInUse(IChangeProfileInUse iChangeProfileInUseView, ILocations iLocsModel, ISchedule iScheduleModel)
+        public ChangeProfileInUse(IChangeProfileInUse iChangeProfileInUseView, Model.ILocations iLocsModel, ISchedule iScheduleModel)
         {
             _iChangeProfileInUseView = iChangeProfileInUseView;
             _iLocsModel = iLocsModel;

@@ -1,6 +1,6 @@
 using SharedCS;
-using SharedCS.Locations.Model;
-using SharedCS.Locations.View;
+using FileServerFrontEnd.Model;
+using FileServerFrontEnd.View;
 using SharedCS.Settings;
 using System.IO;
 
@@ -12,7 +12,7 @@ namespace FileServerFrontEnd.Presenter
     class EditLocation
     {
         private readonly IAddLocation _iAddLocView;
-        private readonly ILocations _iLocModel;
+        private readonly Model.ILocations _iLocModel;
         private readonly IResourceAccessor _iResourcesAccessor;
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace FileServerFrontEnd.Presenter
         /// </summary>
         private Location _locBeingEdited;
 
-        public EditLocation(IAddLocation iAddLocView, ILocations iLocModel, IResourceAccessor iResourcesAccessor)
+        public EditLocation(IAddLocation iAddLocView, Model.ILocations iLocModel, IResourceAccessor iResourcesAccessor)
         {
             _iAddLocView = iAddLocView;
             _iLocModel = iLocModel;
@@ -49,7 +49,7 @@ namespace FileServerFrontEnd.Presenter
         {
             // The path is converted to UNC form before saving, so the stored location matches how
             // locations are addressed.
-            selPath = BasicPathUtils.EnsureUNCpath(selPath);
+            selPath = Utils.EnsureUNCpath(selPath);
             // The edit is looked up by the old path, and the rule type is always reset to NONE.
             _iLocModel.EditLocation(_locBeingEdited.Path, selPath, settingsProfID, filetypesProfID, Location.RuleType.NONE);
         }
@@ -74,20 +74,20 @@ namespace FileServerFrontEnd.Presenter
             {
                 Location duplicateLoc = null;
                 var locations = _iLocModel.CachedLocations;
-                var hasLocationRules = LocationUtils.RootFolderPathContainsExcludeRules(_locBeingEdited, locations);
+                var hasLocationRules = Utils.RootFolderPathContainsExcludeRules(_locBeingEdited, locations);
 
                 // If the new path is inside or the same as the location we are editing,
                 // check for a same level sub folder rule warning
-                if (BasicPathUtils.PathAIsChildOfOrSameAsPathB(selPath, _locBeingEdited.Path))
+                if (Utils.PathAIsChildOfOrSameAsPathB(selPath, _locBeingEdited.Path))
                 {
-                    string parentPath = LocationUtils.GetCommonParentPathOfSubFolderRules(_locBeingEdited, locations);
+                    string parentPath = Utils.GetCommonParentPathOfSubFolderRules(_locBeingEdited, locations);
 
                     if (parentPath != null)
                     {
                         string dirtocheck = "";
                         // Example: for \\srv\share\docs the parent is \\srv\share; a root path
                         // keeps an empty parent.
-                        if (!BasicPathUtils.PathIsRoot(selPath)){
+                        if (!Utils.PathIsRoot(selPath)){
                             dirtocheck = selPath.Substring(0, selPath.LastIndexOf("\\"));
                         }
                         // If the parent of the new path is the same or is inside the parent of the rules
@@ -95,7 +95,7 @@ namespace FileServerFrontEnd.Presenter
                         // we allow the new location to be added to fix the hierarchy ordering of rules
                         // i.e. the location has the new location as its root and has rules that are below
                         // the new parent location
-                        if (BasicPathUtils.PathAIsChildOfOrSameAsPathB(dirtocheck, parentPath))
+                        if (Utils.PathAIsChildOfOrSameAsPathB(dirtocheck, parentPath))
                         {
                             warning = _iResourcesAccessor.LocationSameLevelAsSubFolderRulesWarning;
                         }
@@ -105,7 +105,7 @@ namespace FileServerFrontEnd.Presenter
                 // be in the list and must exist in the file system
                 else if (!hasLocationRules)
                 {
-                    LocationUtils.GetMatchedLocationIfAlreadyInList(
+                    Utils.GetMatchedLocationIfAlreadyInList(
                         new Location(selPath, settingsId, filetypesId, Location.RuleType.NONE, true),
                         locations, out duplicateLoc);
 
@@ -122,7 +122,7 @@ namespace FileServerFrontEnd.Presenter
                 }
                 // If we are editing a location that is already a parent of rules, we are only allowed
                 // to rename it to a parent path so the hierarchy is not broken
-                else if (!BasicPathUtils.PathAIsChildOfOrSameAsPathB(_locBeingEdited.Path, selPath))
+                else if (!Utils.PathAIsChildOfOrSameAsPathB(_locBeingEdited.Path, selPath))
                 {
                     warning = _iResourcesAccessor.LocationHasExcludeRulesWarning;
                 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SharedCS;
-using SharedCS.Locations.View;
-using SharedCS.Locations.Model;
+using FileServerFrontEnd.View;
+using FileServerFrontEnd.Model;
 using SharedCS.Settings;
 using FileServerFrontEnd.Properties;
 
@@ -19,10 +19,10 @@ namespace FileServerFrontEnd.Presenter
         private Location _locBeingEdited = null;
 
         private readonly IAddSubFolderRule _iAddSubFolderRuleView = null;
-        private readonly ILocations _iLocModel = null;
+        private readonly Model.ILocations _iLocModel = null;
         private readonly IResourceAccessor _iResourcesAccessor = null;
 
-        public EditSubFolderRule(IAddSubFolderRule iAddSubFolderRuleView, ILocations iLocModel, IResourceAccessor iResourcesAccessor)
+        public EditSubFolderRule(IAddSubFolderRule iAddSubFolderRuleView, Model.ILocations iLocModel, IResourceAccessor iResourcesAccessor)
         {
             _iAddSubFolderRuleView = iAddSubFolderRuleView;
             _iLocModel = iLocModel;
@@ -35,7 +35,7 @@ namespace FileServerFrontEnd.Presenter
 
             // The parent include folder is cached in the model so OnPathSelected can refuse
             // turning the rule into that folder itself.
-            Location parentInclFolder = LocationUtils.GetParentFolderForSubFolderRule(locToEdit, _iLocModel.CachedLocations);
+            Location parentInclFolder = Utils.GetParentFolderForSubFolderRule(locToEdit, _iLocModel.CachedLocations);
             _iLocModel.ParentInclOfCurrentSubRule = parentInclFolder.Path;
 
             _iAddSubFolderRuleView.IsEditMode = true;
@@ -62,7 +62,7 @@ namespace FileServerFrontEnd.Presenter
         {
             // Paths are normalised to UNC before the edit so they compare like the stored
             // locations.
-            selPath = BasicPathUtils.EnsureUNCpath(selPath);
+            selPath = Utils.EnsureUNCpath(selPath);
 
             Location.RuleType ruleType = isIncludePath ? Location.RuleType.Include : Location.RuleType.Exclude;
             // The old path is the key for the edit, so renaming a rule replaces it rather than
@@ -93,7 +93,7 @@ namespace FileServerFrontEnd.Presenter
                 }
                 else
                 {
-                    LocationUtils.GetMatchedLocationIfAlreadyInList(new Location(selPath, settingsId, filetypesId, ruleType, true), locations, ref matchedLocation);
+                    Utils.GetMatchedLocationIfAlreadyInList(new Location(selPath, settingsId, filetypesId, ruleType, true), locations, out matchedLocation);
 
                     // A match on the rule's own original path is the rule being edited, so keeping
                     // the same path never counts as a duplicate.

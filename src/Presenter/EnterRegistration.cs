@@ -7,12 +7,12 @@ namespace FileServerFrontEnd.Presenter
     class EnterRegistration
     {
         private readonly IEnterRegistration _iEnterRegView;
-        private readonly IServiceStatus _iRegModel;
+        private readonly Model.IServiceStatus _iRegModel;
 
         public delegate void ShowEnterCodeDuringRunWarningHandler();
         public event ShowEnterCodeDuringRunWarningHandler ShowEnterCodeDuringRunWarning;
 
-        public EnterRegistration(IEnterRegistration iEntReg, IServiceStatus iRegModel)
+        public EnterRegistration(IEnterRegistration iEntReg, Model.IServiceStatus iRegModel)
         {
             _iEnterRegView = iEntReg;
             _iRegModel = iRegModel;
@@ -25,7 +25,7 @@ namespace FileServerFrontEnd.Presenter
         {
 			RCStates state = _iRegModel.GetRCStates();
             // Codes can be entered only while no scan, optimisation or scheduled wait is running.
-            if ((RCStates.Scanning == state) || 
+            if ((RCStates.ScanningDeprecated == state) || 
 				(RCStates.Optimizing == state) ||
 				(RCStates.WaitSchedule == state)) //Check if a scan is currently running
             {

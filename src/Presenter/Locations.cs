@@ -4,9 +4,7 @@ using System.Linq;
 using System.IO;
 using FileServerFrontEnd.Model;
 using FileServerFrontEnd.View;
-using FileServer;
-using FileServerFrontEnd.Resources;
-using velraRo.Utility;
+using SharedCS;
 
 namespace FileServerFrontEnd.Presenter
 {
@@ -20,7 +18,7 @@ namespace FileServerFrontEnd.Presenter
       /// <summary>
       ///    Reference to the Locations view.
       /// </summary>
-      private readonly ILocations _iLocView;
+      private readonly View.ILocations _iLocView;
 
       /// <summary>
       ///   Reference to the Locations Model.
@@ -37,7 +35,7 @@ namespace FileServerFrontEnd.Presenter
    
     #region Constructor
 
-      public Locations(ILocations iLocView, FileServerFrontEnd.Model.ILocations iLocModel)
+      public Locations(View.ILocations iLocView, FileServerFrontEnd.Model.ILocations iLocModel)
        {
          
          _iLocView = iLocView;

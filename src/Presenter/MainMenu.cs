@@ -4,7 +4,6 @@ using FileServerFrontEnd.View;
 using FileServerFrontEnd.Model;
 using FileServerFrontEnd.Properties;
 using SharedCS.RegistrationEntry.Model;
-using SharedCS.RegistrationEntry;
 
 namespace FileServerFrontEnd.Presenter
 {

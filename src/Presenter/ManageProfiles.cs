@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System;
 using SharedCS;
-using SharedCS.Locations.Model;
 using SharedCS.Settings;
-using SharedCS.FileTypes.Model;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Model;
 using FileServerFrontEnd.Properties;
@@ -94,12 +92,12 @@ namespace FileServerFrontEnd.Presenter
         // View
         private readonly IManageProfiles _iManageProfsView;
         // Model
-        private readonly ILocations _iLocsModel;
+        private readonly Model.ILocations _iLocsModel;
         private readonly ISettings _iSettingsModel;
         private readonly IFileTypes _iFileTypesModel;
         private readonly ISchedule _iScheduleModel;
 
-        public ManageProfiles(IManageProfiles iManProfs, ILocations iLocsModel, ISettings iSettingsModel, IFileTypes iFileTypesModel, ISchedule iScheduleModel)
+        public ManageProfiles(IManageProfiles iManProfs, Model.ILocations iLocsModel, ISettings iSettingsModel, IFileTypes iFileTypesModel, ISchedule iScheduleModel)
         {
             _iManageProfsView = iManProfs;
             _iLocsModel = iLocsModel;
@@ -282,7 +280,7 @@ namespace FileServerFrontEnd.Presenter
                         List<Location> unwantedLocations;
                         // Matches locations that use this ID as either their file-types or their
                         // settings profile; null IDs never match.
-                        LocationUtils.SplitList(_iLocsModel.CachedLocations, loc => (loc.FiletypesProfID != null && profNameIdPair.ID != null && loc.FiletypesProfID.Equals(profNameIdPair.ID) || loc.SettingsProfID != null && profNameIdPair.ID != null && loc.SettingsProfID.Equals(profNameIdPair.ID)), out locations, out unwantedLocations);
+                        Utils.SplitList(_iLocsModel.CachedLocations, loc => (loc.FiletypesProfID != null && profNameIdPair.ID != null && loc.FiletypesProfID.Equals(profNameIdPair.ID) || loc.SettingsProfID != null && profNameIdPair.ID != null && loc.SettingsProfID.Equals(profNameIdPair.ID)), out locations, out unwantedLocations);
                     }
                     
                     LaunchChangeProfileInUseView(profNameIdPair, locations, profiles);

@@ -2,6 +2,9 @@ using System;
 using System.Windows.Forms;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Model;
+using SharedCS;
+using SharedCS.ScanCompletion;
+using SharedCS.Report;
 
 namespace FileServerFrontEnd.Presenter
 {

@@ -6,9 +6,9 @@ namespace FileServerFrontEnd.Presenter
     class ProductURL
     {
         private readonly IBrowseURL _view;
-        private readonly IServiceStatus _model;
+        private readonly Model.IServiceStatus _model;
 
-        public ProductURL(IBrowseURL view, IServiceStatus model)
+        public ProductURL(IBrowseURL view, Model.IServiceStatus model)
         {
             _view = view;
             _model = model;

@@ -11,7 +11,7 @@ namespace FileServerFrontEnd.Presenter
     class ProfileChooser
     {
         protected IProfileChooser _view = null;
-        protected SharedCS.Settings.IProfileChooser _model = null;
+        protected Model.IProfileChooser _model = null;
 
         public ProfileChooserDelegates _profileChooserDelegates = new ProfileChooserDelegates();
         /// <summary>
@@ -21,7 +21,7 @@ namespace FileServerFrontEnd.Presenter
         private bool _disableEditBtnOnDefaultSel;
 
 
-        public ProfileChooser(IProfileChooser view, SharedCS.Settings.IProfileChooser model, bool disableEditBtnOnDefaultSel)
+        public ProfileChooser(IProfileChooser view, Model.IProfileChooser model, bool disableEditBtnOnDefaultSel)
         {
             _view = view;
             _model = model;

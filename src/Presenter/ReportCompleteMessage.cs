@@ -3,6 +3,10 @@ using FileServerFrontEnd.Model;
 using System;
 using System.IO;
 using ReportViewer;
+using SharedCS;
+using SharedCS.ScanCompletion;
+using SharedCS.Report;
+using SharedCS.Report.MVPs.Model;
 
 namespace FileServerFrontEnd.Presenter
 {

@@ -50,13 +50,13 @@ namespace FileServerFrontEnd.Presenter
                 // Credentials are checked before they are set, so an invalid account or logon
                 // failure never reaches the service configuration.
                 ServiceConfigResult res = _model.CheckServiceCredentials(userName, password);
-                if (res != ServiceConfigResult.ALL_OK)
+                if (res != ServiceConfigResult.NoError)
                 {
                     ShowWarning(res);
                     return;
                 }
                 res = _model.SetServiceCredentials(userName, password);
-                if (res != ServiceConfigResult.ALL_OK)
+                if (res != ServiceConfigResult.NoError)
                 {
                     ShowWarning(res);
                     return;
@@ -71,7 +71,7 @@ namespace FileServerFrontEnd.Presenter
         }
 
         /// <summary>
-        /// Maps each failing result to its view warning. ALL_OK and any result without a case
+        /// Maps each failing result to its view warning. NoError and any result without a case
         /// throw, so callers pass only failures.
         /// </summary>
         private void ShowWarning(ServiceConfigResult result)
@@ -79,19 +79,19 @@ namespace FileServerFrontEnd.Presenter
             switch (result)
             {
                 case ServiceConfigResult.AccessDeniedCurrentUser:
-                    _view.ShowWarning(ServiceConfigWarning.AccessDeniedCurrentUser);
+                    _view.ShowWarning(View.ServiceConfigWarning.AccessDeniedCurrentUser);
                     break;
 
                 case ServiceConfigResult.AccessDeniedServiceAccount:
-                    _view.ShowWarning(ServiceConfigWarning.AccessDeniedServiceAccount);
+                    _view.ShowWarning(View.ServiceConfigWarning.AccessDeniedServiceAccount);
                     break;
 
                 case ServiceConfigResult.InvalidAccount:
-                    _view.ShowWarning(ServiceConfigWarning.InvalidAccount);
+                    _view.ShowWarning(View.ServiceConfigWarning.InvalidAccount);
                     break;
 
                 case ServiceConfigResult.LogonFailure:
-                    _view.ShowWarning(ServiceConfigWarning.LogonFailure);
+                    _view.ShowWarning(View.ServiceConfigWarning.LogonFailure);
                     break;
 
                 default:

@@ -9,9 +9,9 @@ namespace FileServerFrontEnd.Presenter
     public class ServiceConfigWarning
     {
         private readonly IMain _iMainView;
-        private readonly IServiceStatus _iServiceStatus;
+        private readonly Model.IServiceStatus _iServiceStatus;
 
-        public ServiceConfigWarning(IMain iMainView, IServiceStatus iServiceStatus)
+        public ServiceConfigWarning(IMain iMainView, Model.IServiceStatus iServiceStatus)
         {
             _iMainView = iMainView;
             _iServiceStatus = iServiceStatus;

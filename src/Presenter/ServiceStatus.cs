@@ -2,14 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ServiceProcess;
-using SharedCS.RegistrationEntry;
 using SharedCS.Locations;
 using FileServerFrontEnd.Model;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Properties;
 using SharedCS;
-using SharedCS.Locations.Model;
-using SharedCS.Locations.View;
 using SharedCS.Presenter;
 using SharedCS.RegistrationEntry.Model;
 
@@ -54,8 +51,8 @@ namespace FileServerFrontEnd.Presenter
         public delegate void ShowFatalErrorViewHandler();
         public delegate void ShowServiceStoppedViewHandler();
 
-        public ServiceStatus(FileServerFrontEnd.View.IServiceStatus view, IStatusBar statusBarView, SharedCS.Locations.View.ILocations locationsView, IRegisterProduct regModel, FileServerFrontEnd.Model.IServiceStatus serviceModel,
-            SharedCS.Locations.Model.ILocations locationsModel, ISchedule scheduleModel, IStopwatchesUI stopwatchesUI)
+        public ServiceStatus(FileServerFrontEnd.View.IServiceStatus view, IStatusBar statusBarView, View.ILocations locationsView, IRegisterProduct regModel, FileServerFrontEnd.Model.IServiceStatus serviceModel,
+            Model.ILocations locationsModel, ISchedule scheduleModel, IStopwatchesUI stopwatchesUI)
         {
             _regModel = regModel;
             _scheduleModel = scheduleModel;
@@ -639,7 +636,7 @@ namespace FileServerFrontEnd.Presenter
             _view.SetMainFormTaskBarFlashNotificationState(start);
         }
 
-        public void ConnectToLocationsNotifications(SharedCS.Locations.LocationsStateNotificationDelegate locsDelegate)
+        public void ConnectToLocationsNotifications(LocationsStateNotificationDelegate locsDelegate)
         {
             locsDelegate.LocationSelectionSizeChanged += OnNumLocationsSelectedChanged;
             locsDelegate.TotalNumberIncludedLocationsChanged += OnNumIncludeLocationsSetChanged;

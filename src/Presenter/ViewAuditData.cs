@@ -5,10 +5,10 @@ namespace FileServerFrontEnd.Presenter
 {
     class ViewAuditData
     {
-        private IServiceStatus model;
+        private Model.IServiceStatus model;
         private readonly IViewAuditData view;
 
-        public ViewAuditData(IViewAuditData view, IServiceStatus model)
+        public ViewAuditData(IViewAuditData view, Model.IServiceStatus model)
         {
             this.view = view;
             this.model = model;

@@ -90,6 +90,15 @@ namespace FileServerFrontEnd.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Add Sub Folder Rule.
+        /// </summary>
+        internal static string AddSubFolderRuleWindowTitle {
+            get {
+                return ResourceManager.GetString("AddSubFolderRuleWindowTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to All Files.
         /// </summary>
         internal static string AllFilesString {
@@ -418,6 +427,15 @@ namespace FileServerFrontEnd.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No web browser could be started. Please install a web browser to view this page..
+        /// </summary>
+        internal static string BrowserNeedsToBeInstalled {
+            get {
+                return ResourceManager.GetString("BrowserNeedsToBeInstalled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Cancel.
         /// </summary>
         internal static string CancelBtnText {
@@ -668,11 +686,29 @@ namespace FileServerFrontEnd.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Default.
+        /// </summary>
+        internal static string FileTypesDefaultProfileString {
+            get {
+                return ResourceManager.GetString("FileTypesDefaultProfileString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Edit Profiles....
         /// </summary>
         internal static string FileTypesEditButtonString {
             get {
                 return ResourceManager.GetString("FileTypesEditButtonString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;New&gt;.
+        /// </summary>
+        internal static string FileTypesNewProfileString {
+            get {
+                return ResourceManager.GetString("FileTypesNewProfileString", resourceCulture);
             }
         }
         
@@ -754,6 +790,33 @@ namespace FileServerFrontEnd.Properties {
         internal static string LiveReportBarButtonCaption {
             get {
                 return ResourceManager.GetString("LiveReportBarButtonCaption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This folder has already been added..
+        /// </summary>
+        internal static string LocationAlreadyAddedWarningString {
+            get {
+                return ResourceManager.GetString("LocationAlreadyAddedWarningString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This folder is already excluded..
+        /// </summary>
+        internal static string LocationAlreadyExcluded {
+            get {
+                return ResourceManager.GetString("LocationAlreadyExcluded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This folder is inside a folder that has already been added. The exclude rule will apply to this sub folder only..
+        /// </summary>
+        internal static string LocationExcludeSubfolderWarning {
+            get {
+                return ResourceManager.GetString("LocationExcludeSubfolderWarning", resourceCulture);
             }
         }
         
@@ -1129,6 +1192,24 @@ namespace FileServerFrontEnd.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The passwords do not match..
+        /// </summary>
+        internal static string PasswordsDoNotMatch {
+            get {
+                return ResourceManager.GetString("PasswordsDoNotMatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There was a problem opening the web browser..
+        /// </summary>
+        internal static string ProblemLaunchingBrowser {
+            get {
+                return ResourceManager.GetString("ProblemLaunchingBrowser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to No - In Use by {0} of the Selected {1}.
         /// </summary>
         internal static string ProfileInUseNo {
@@ -1143,6 +1224,62 @@ namespace FileServerFrontEnd.Properties {
         internal static string ProfileInUseYes {
             get {
                 return ResourceManager.GetString("ProfileInUseYes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to How does the quick scan work?.
+        /// </summary>
+        internal static string QuickScanAwarenessHelpText {
+            get {
+                return ResourceManager.GetString("QuickScanAwarenessHelpText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A quick scan shows how much space could be saved in your folders before you start a full run.
+        ///
+        ///Would you like to run a quick scan now?.
+        /// </summary>
+        internal static string QuickScanAwarenessMessageContent {
+            get {
+                return ResourceManager.GetString("QuickScanAwarenessMessageContent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Run a quick scan first?.
+        /// </summary>
+        internal static string QuickScanAwarenessMessageHeader {
+            get {
+                return ResourceManager.GetString("QuickScanAwarenessMessageHeader", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No.
+        /// </summary>
+        internal static string QuickScanAwarenessMessageNoButton {
+            get {
+                return ResourceManager.GetString("QuickScanAwarenessMessageNoButton", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Quick Scan.
+        /// </summary>
+        internal static string QuickScanAwarenessMessageTitle {
+            get {
+                return ResourceManager.GetString("QuickScanAwarenessMessageTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Yes.
+        /// </summary>
+        internal static string QuickScanAwarenessMessageYesButton {
+            get {
+                return ResourceManager.GetString("QuickScanAwarenessMessageYesButton", resourceCulture);
             }
         }
         
@@ -1208,6 +1345,33 @@ namespace FileServerFrontEnd.Properties {
         internal static string RegistrationHelpLinkText {
             get {
                 return ResourceManager.GetString("RegistrationHelpLinkText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The registration code is not valid. Please check the organisation name and the code, and try again..
+        /// </summary>
+        internal static string RegistrationInvalid {
+            get {
+                return ResourceManager.GetString("RegistrationInvalid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This registration code is for an older version of the software..
+        /// </summary>
+        internal static string RegistrationOlder {
+            get {
+                return ResourceManager.GetString("RegistrationOlder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The registration code could not be accepted..
+        /// </summary>
+        internal static string RegistrationOther {
+            get {
+                return ResourceManager.GetString("RegistrationOther", resourceCulture);
             }
         }
         
@@ -1864,11 +2028,56 @@ namespace FileServerFrontEnd.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Access denied: you do not have permission to change the service account..
+        /// </summary>
+        internal static string ServiceConfigWarningAccessDeniedCurrentUser {
+            get {
+                return ResourceManager.GetString("ServiceConfigWarningAccessDeniedCurrentUser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Access denied: the account cannot be used to run the service..
+        /// </summary>
+        internal static string ServiceConfigWarningAccessDeniedServiceAccount {
+            get {
+                return ResourceManager.GetString("ServiceConfigWarningAccessDeniedServiceAccount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The account name is not valid..
+        /// </summary>
+        internal static string ServiceConfigWarningInvalidAccount {
+            get {
+                return ResourceManager.GetString("ServiceConfigWarningInvalidAccount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please enter a user name..
+        /// </summary>
+        internal static string ServiceConfigWarningInvalidUserName {
+            get {
+                return ResourceManager.GetString("ServiceConfigWarningInvalidUserName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Configure the Service Account.
         /// </summary>
         internal static string ServiceConfigWarningLinkText {
             get {
                 return ResourceManager.GetString("ServiceConfigWarningLinkText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Logon failure: unknown user name or bad password..
+        /// </summary>
+        internal static string ServiceConfigWarningLogonFailure {
+            get {
+                return ResourceManager.GetString("ServiceConfigWarningLogonFailure", resourceCulture);
             }
         }
         
@@ -2591,6 +2800,15 @@ namespace FileServerFrontEnd.Properties {
         internal static string UpdateCheckNoUpdatesMessage {
             get {
                 return ResourceManager.GetString("UpdateCheckNoUpdatesMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Version .
+        /// </summary>
+        internal static string VersionLabel {
+            get {
+                return ResourceManager.GetString("VersionLabel", resourceCulture);
             }
         }
         

@@ -1,5 +1,4 @@
 using FileServerFrontEnd.Model;
-using FileServerFrontEnd.Utilities;
 
 namespace FileServerFrontEnd.View
 {

@@ -1,5 +1,4 @@
 using FileServerFrontEnd.Model;
-using FileServerFrontEnd.Utilities;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 

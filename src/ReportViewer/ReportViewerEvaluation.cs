@@ -1,0 +1,9 @@
+namespace SharedCS.Report.MVPs.Presenter
+{
+    /// <summary>
+    /// Saved evaluation reports.
+    /// </summary>
+    public class ReportViewerEvaluation : ReportViewerBase
+    {
+    }
+}

@@ -1,0 +1,1072 @@
+// Stands in for the DevExpress WinForms controls: the editors and simple controls of
+// DevExpress.XtraEditors (forms, buttons, labels, check/text/memo/spin/combo/date/hyperlink/picture
+// editors, list box, group, separator, scrollable panel, message box), written from the console's
+// calls. Each derives from the nearest System.Windows.Forms control and does its work there.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Applies an AppearanceObject to a WinForms control.</summary>
+    internal static class AppearanceHelper
+    {
+        public static void Apply(Control c, AppearanceObject a, bool transparentDefault = false)
+        {
+            if (a.Options.UseBackColor && !a.BackColor.IsEmpty)
+            {
+                if (a.BackColor.A < 255 && !SupportsTransparent(c)) c.BackColor = c.Parent?.BackColor ?? SystemColors.Control;
+                else c.BackColor = a.BackColor;
+            }
+            if (a.Options.UseForeColor && !a.ForeColor.IsEmpty) c.ForeColor = a.ForeColor;
+            if (a.HasFont) c.Font = a.Font;
+        }
+
+        static bool SupportsTransparent(Control c) => c is Label || c is ButtonBase || c is PictureBox || c is Panel || c is GroupBox;
+    }
+
+    public class XtraForm : Form
+    {
+        public XtraForm()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+        }
+
+        public UserLookAndFeel LookAndFeel { get; }
+        public bool AllowFormSkin { get; set; } = true;
+    }
+
+    public class XtraUserControl : UserControl
+    {
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+    }
+
+    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+
+    public class SimpleButton : Button
+    {
+        public SimpleButton()
+        {
+            Appearance.Changed += (s, e) => AppearanceHelper.Apply(this, Appearance);
+            ImageOptions.Changed += (s, e) => UpdateImage();
+            UseVisualStyleBackColor = true;
+        }
+
+        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public ImageOptions ImageOptions { get; } = new ImageOptions();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public bool AutoWidthInLayoutControl { get; set; }
+        public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+
+        /// <summary>Widens the button to fit its caption (and image).</summary>
+        public int CalcBestSize()
+        {
+            var size = TextRenderer.MeasureText(Text, Font);
+            int w = size.Width + 20 + (Image != null ? Image.Width + 4 : 0);
+            return w;
+        }
+
+        void UpdateImage()
+        {
+            Image = ImageOptions.GetImage();
+            if (Image != null) { TextImageRelation = TextImageRelation.ImageBeforeText; ImageAlign = ContentAlignment.MiddleCenter; }
+        }
+    }
+
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
+    public enum LabelLineOrientation { Default, Horizontal, Vertical }
+
+    /// <summary>
+    /// A label. With AllowHtmlString its text may hold &lt;href=link&gt;text&lt;/href&gt; and
+    /// simple tags: the tags are dropped for display and a click on the label raises HyperlinkClick
+    /// with the first link.
+    /// </summary>
+    public class LabelControl : Label
+    {
+        static readonly Regex Href = new Regex("<href\\s*=\\s*\"?([^\">]*)\"?\\s*>(.*?)</href>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        static readonly Regex Tag = new Regex("</?[a-zA-Z][^>]*>");
+        LabelAutoSizeMode autoSizeMode;
+        string rawText = "";
+        bool allowHtml;
+
+        public LabelControl()
+        {
+            base.AutoSize = true;
+            Appearance.Changed += (s, e) => ApplyAppearance();
+        }
+
+        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public bool LineVisible { get; set; }
+        public LabelLineOrientation LineOrientation { get; set; }
+        public ImageAlignToText ImageAlignToText { get; set; }
+        public bool ShowLineShadow { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+
+        public bool AllowHtmlString
+        {
+            get => allowHtml;
+            set { allowHtml = value; Text = rawText; }
+        }
+
+        public new LabelAutoSizeMode AutoSizeMode
+        {
+            get => autoSizeMode;
+            set
+            {
+                autoSizeMode = value;
+                base.AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal;
+                FitHeight();
+            }
+        }
+
+        public override string Text
+        {
+            get => allowHtml ? rawText : base.Text;
+            set
+            {
+                rawText = value ?? "";
+                base.Text = allowHtml ? Tag.Replace(Href.Replace(rawText, "$2"), "") : rawText;
+                FitHeight();
+            }
+        }
+
+        public event HyperlinkClickEventHandler HyperlinkClick;
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (allowHtml)
+            {
+                var m = Href.Match(rawText);
+                if (m.Success)
+                    HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = m.Groups[1].Value, Text = Tag.Replace(m.Groups[2].Value, "") });
+            }
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            FitHeight();
+        }
+
+        /// <summary>In Vertical mode the label keeps its width and grows to the wrapped text's height.</summary>
+        void FitHeight()
+        {
+            if (autoSizeMode != LabelAutoSizeMode.Vertical || Width <= 0) return;
+            var size = TextRenderer.MeasureText(base.Text, Font, new Size(Width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak);
+            int h = size.Height + Padding.Vertical;
+            if (Height != h) Height = h;
+        }
+
+        void ApplyAppearance()
+        {
+            AppearanceHelper.Apply(this, Appearance);
+            if (Appearance.Options.UseTextOptions || Appearance.TextOptions.HAlignment != HorzAlignment.Default || Appearance.TextOptions.VAlignment != VertAlignment.Default)
+                TextAlign = Utils.TextOptions.ToContentAlignment(Appearance.TextOptions.HAlignment, Appearance.TextOptions.VAlignment);
+            AutoEllipsis = Appearance.TextOptions.Trimming == Trimming.EllipsisPath || Appearance.TextOptions.Trimming == Trimming.EllipsisWord || Appearance.TextOptions.Trimming == Trimming.EllipsisCharacter;
+            var img = Appearance.GetImage();
+            if (img != null) { Image = img; ImageAlign = Appearance.ImageAlign; }
+            FitHeight();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // An image set through the appearance sits left of the text; the text is shifted past it.
+            if (Image != null && ImageAlignToText != ImageAlignToText.None && base.Text.Length > 0)
+            {
+                e.Graphics.Clear(BackColor);
+                int imgTop = ImageAlignToText == ImageAlignToText.LeftTop ? Padding.Top : (Height - Image.Height) / 2;
+                e.Graphics.DrawImage(Image, Padding.Left, Math.Max(0, imgTop));
+                var r = new Rectangle(Padding.Left + Image.Width + 4, Padding.Top, Width - Padding.Horizontal - Image.Width - 4, Height - Padding.Vertical);
+                var flags = TextFormatFlags.WordBreak | (ImageAlignToText == ImageAlignToText.LeftTop ? TextFormatFlags.Top : TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(e.Graphics, base.Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText, flags);
+                return;
+            }
+            base.OnPaint(e);
+            if (LineVisible && LineOrientation == LabelLineOrientation.Vertical)
+                e.Graphics.DrawLine(SystemPens.ControlDark, Width / 2, 0, Width / 2, Height);
+        }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            var size = base.GetPreferredSize(proposedSize);
+            if (Image != null && ImageAlignToText != ImageAlignToText.None)
+                size = new Size(size.Width + Image.Width + 4, Math.Max(size.Height, Image.Height + Padding.Vertical));
+            return size;
+        }
+    }
+
+    /// <summary>A check box; with a radio check style or a RadioGroupIndex it acts as a radio button of its group.</summary>
+    public class CheckEdit : CheckBox, IRepositoryItemOwner
+    {
+        readonly RepositoryItemCheckEdit properties = new RepositoryItemCheckEdit();
+        bool settingGroup;
+
+        public CheckEdit()
+        {
+            properties.Owner = this;
+            properties.Appearance.Changed += (s, e) => AppearanceHelper.Apply(this, properties.Appearance);
+        }
+
+        public RepositoryItemCheckEdit Properties => properties;
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public bool AutoSizeInLayoutControl { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+
+        public object EditValue
+        {
+            get => CheckState == CheckState.Indeterminate ? properties.ValueGrayed : Checked ? properties.ValueChecked : properties.ValueUnchecked;
+            set
+            {
+                if (Equals(value, properties.ValueChecked) || value is bool b && b) CheckState = CheckState.Checked;
+                else if (properties.AllowGrayed && (value == null || Equals(value, properties.ValueGrayed))) CheckState = CheckState.Indeterminate;
+                else CheckState = CheckState.Unchecked;
+            }
+        }
+
+        public event EventHandler EditValueChanged;
+
+        bool IsRadio => properties.IsRadio || properties.RadioGroupIndex >= 0;
+
+        void IRepositoryItemOwner.OnPropertiesChanged()
+        {
+            if (properties.Caption != null) base.Text = properties.Caption;
+            ThreeState = properties.AllowGrayed;
+            AutoCheck = !properties.ReadOnly && !IsRadio;
+            AppearanceHelper.Apply(this, properties.Appearance);
+            Invalidate();
+        }
+
+        public override string Text
+        {
+            get => base.Text;
+            set { base.Text = value; }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            // Radio style: a click checks this one (never unchecks it); its group mates uncheck.
+            if (IsRadio && !properties.ReadOnly && !Checked) Checked = true;
+            base.OnClick(e);
+        }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            if (Checked && properties.RadioGroupIndex >= 0 && Parent != null && !settingGroup)
+            {
+                foreach (var other in Parent.Controls.OfType<CheckEdit>())
+                    if (other != this && other.properties.RadioGroupIndex == properties.RadioGroupIndex && other.Checked)
+                    {
+                        other.settingGroup = true;
+                        try { other.Checked = false; } finally { other.settingGroup = false; }
+                    }
+            }
+            base.OnCheckedChanged(e);
+            properties.RaiseCheckedChanged(this);
+            properties.RaiseEditValueChanged(this);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (!IsRadio) { base.OnPaint(e); return; }
+            // Drawn as a radio button: glyph, then the caption.
+            var g = e.Graphics;
+            using (var back = new SolidBrush(BackColor)) g.FillRectangle(back, ClientRectangle);
+            var glyphSize = RadioButtonRenderer.GetGlyphSize(g, System.Windows.Forms.VisualStyles.RadioButtonState.CheckedNormal);
+            int top = properties.GlyphVerticalAlignment == VertAlignment.Top ? Padding.Top + 1 : (Height - glyphSize.Height) / 2;
+            var state = Checked
+                ? (Enabled ? System.Windows.Forms.VisualStyles.RadioButtonState.CheckedNormal : System.Windows.Forms.VisualStyles.RadioButtonState.CheckedDisabled)
+                : (Enabled ? System.Windows.Forms.VisualStyles.RadioButtonState.UncheckedNormal : System.Windows.Forms.VisualStyles.RadioButtonState.UncheckedDisabled);
+            RadioButtonRenderer.DrawRadioButton(g, new Point(Padding.Left, top), state);
+            var textRect = new Rectangle(Padding.Left + glyphSize.Width + 3, 0, Width - glyphSize.Width - 3 - Padding.Horizontal, Height);
+            var flags = TextFormatFlags.WordBreak | (properties.GlyphVerticalAlignment == VertAlignment.Top ? TextFormatFlags.Top : TextFormatFlags.VerticalCenter);
+            TextRenderer.DrawText(g, Text, Font, textRect, Enabled ? ForeColor : SystemColors.GrayText, flags);
+            if (Focused && ShowFocusCues) ControlPaint.DrawFocusRectangle(g, textRect);
+        }
+    }
+
+    /// <summary>A one-line text editor.</summary>
+    public class TextEdit : TextBox, IRepositoryItemOwner
+    {
+        readonly RepositoryItemTextEdit properties;
+        object editValue;
+        bool settingText;
+
+        public TextEdit() : this(new RepositoryItemTextEdit()) { }
+
+        protected TextEdit(RepositoryItemTextEdit properties)
+        {
+            this.properties = properties;
+            properties.Owner = this;
+        }
+
+        public RepositoryItemTextEdit Properties => properties;
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+
+        public virtual object EditValue
+        {
+            get => editValue ?? (Text.Length > 0 ? Text : editValue);
+            set
+            {
+                if (Equals(value, editValue)) return;
+                editValue = value;
+                settingText = true;
+                try { base.Text = properties.GetDisplayText(value); } finally { settingText = false; }
+                OnEditValueChanged();
+            }
+        }
+
+        public event EventHandler EditValueChanged;
+        public event ChangingEventHandler EditValueChanging;
+
+        protected virtual void OnEditValueChanged()
+        {
+            properties.RaiseEditValueChanged(this);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (settingText) return;
+            editValue = ParseText(Text);
+            OnEditValueChanged();
+        }
+
+        /// <summary>The value typed text stands for (the text itself for a plain text editor).</summary>
+        protected virtual object ParseText(string text) => text;
+
+        protected virtual void OnPropertiesChanged()
+        {
+            ReadOnly = properties.ReadOnly;
+            MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
+            UseSystemPasswordChar = properties.UseSystemPasswordChar;
+            PasswordChar = properties.PasswordChar;
+            HideSelection = properties.HideSelection;
+            CharacterCasing = properties.CharacterCasing;
+            if (properties.BorderStyle == BorderStyles.NoBorder) base.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            else if (properties.BorderStyle == BorderStyles.Simple) base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            AppearanceHelper.Apply(this, properties.Appearance);
+            if (properties.ReadOnly && properties.AppearanceReadOnly.Options.UseBackColor && !properties.AppearanceReadOnly.BackColor.IsEmpty)
+                BackColor = properties.AppearanceReadOnly.BackColor;
+            Invalidate();
+        }
+
+        void IRepositoryItemOwner.OnPropertiesChanged() => OnPropertiesChanged();
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            // WM_PAINT: an empty, unfocused editor shows its NullValuePrompt greyed.
+            if (m.Msg == 0x000F && Text.Length == 0 && !Focused && !string.IsNullOrEmpty(properties.NullValuePrompt))
+                using (var g = CreateGraphics())
+                    TextRenderer.DrawText(g, properties.NullValuePrompt, Font, ClientRectangle, SystemColors.GrayText, BackColor, TextFormatFlags.Left | TextFormatFlags.Top);
+        }
+    }
+
+    /// <summary>A multi-line text editor.</summary>
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit() : base(new RepositoryItemMemoEdit())
+        {
+            Multiline = true;
+            ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            WordWrap = true;
+            AcceptsReturn = true;
+        }
+
+        public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            ScrollBars = Properties.ScrollBars;
+            WordWrap = Properties.WordWrap;
+        }
+    }
+
+    /// <summary>
+    /// A link text: it shows Properties.Caption (or its value) as a link and raises OpenLink when
+    /// clicked (or on Enter).
+    /// </summary>
+    public class HyperLinkEdit : LinkLabel, IRepositoryItemOwner
+    {
+        readonly RepositoryItemHyperLinkEdit properties = new RepositoryItemHyperLinkEdit();
+        object editValue;
+
+        public HyperLinkEdit()
+        {
+            properties.Owner = this;
+            AutoSize = false;
+            TextAlign = ContentAlignment.MiddleLeft;
+            TabStop = true;
+        }
+
+        public RepositoryItemHyperLinkEdit Properties => properties;
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+
+        public object EditValue
+        {
+            get => editValue;
+            set { editValue = value; UpdateText(); EditValueChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        public override string Text
+        {
+            get => base.Text;
+            set { editValue = value; UpdateText(); }
+        }
+
+        public event EventHandler EditValueChanged;
+        public event OpenLinkEventHandler OpenLink;
+
+        void UpdateText()
+        {
+            base.Text = !string.IsNullOrEmpty(properties.Caption) ? properties.Caption : properties.GetDisplayText(editValue);
+            if (base.Text.Length == 0 && !string.IsNullOrEmpty(properties.NullValuePrompt)) base.Text = properties.NullValuePrompt;
+        }
+
+        void IRepositoryItemOwner.OnPropertiesChanged()
+        {
+            UpdateText();
+            AppearanceHelper.Apply(this, properties.Appearance);
+            LinkColor = properties.LinkColor;
+        }
+
+        /// <summary>Raises OpenLink (the editor's handlers, then the settings' ones).</summary>
+        public void ShowBrowser()
+        {
+            var e = new OpenLinkEventArgs(editValue ?? base.Text);
+            OpenLink?.Invoke(this, e);
+            if (!e.Handled) properties.RaiseOpenLink(this, e);
+        }
+
+        protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
+        {
+            base.OnLinkClicked(e);
+            ShowBrowser();
+        }
+    }
+
+    /// <summary>A drop-down list editor.</summary>
+    public class ComboBoxEdit : ComboBox, IRepositoryItemOwner
+    {
+        readonly RepositoryItemComboBox properties = new RepositoryItemComboBox();
+        bool syncing;
+
+        public ComboBoxEdit()
+        {
+            properties.Owner = this;
+            properties.Items.CollectionChanged += (s, e) => SyncItems();
+        }
+
+        public RepositoryItemComboBox Properties => properties;
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+
+        public object EditValue
+        {
+            get => SelectedIndex >= 0 ? SelectedItem : (Text.Length > 0 ? Text : null);
+            set
+            {
+                int i = value == null ? -1 : Items.IndexOf(value);
+                if (i >= 0 || DropDownStyle == ComboBoxStyle.DropDownList) SelectedIndex = i;
+                else Text = Convert.ToString(value);
+            }
+        }
+
+        public event EventHandler EditValueChanged;
+
+        public new event ListBoxDrawItemEventHandler DrawItem
+        {
+            add { drawItem += value; DrawMode = DrawMode.OwnerDrawFixed; }
+            remove { drawItem -= value; }
+        }
+        ListBoxDrawItemEventHandler drawItem;
+
+        void SyncItems()
+        {
+            if (syncing) return;
+            syncing = true;
+            try
+            {
+                object selected = SelectedItem;
+                BeginUpdate();
+                Items.Clear();
+                foreach (var item in properties.Items) Items.Add(item);
+                EndUpdate();
+                if (selected != null && Items.Contains(selected)) SelectedItem = selected;
+            }
+            finally { syncing = false; }
+        }
+
+        void IRepositoryItemOwner.OnPropertiesChanged()
+        {
+            DropDownStyle = properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            Enabled = Enabled;
+            AppearanceHelper.Apply(this, properties.Appearance);
+            MaxDropDownItems = Math.Max(1, properties.DropDownRows);
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (syncing) return;
+            properties.RaiseEditValueChanged(this);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnTextUpdate(EventArgs e)
+        {
+            base.OnTextUpdate(e);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (properties.ReadOnly) e.Handled = true;
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            if (e.Index < 0) return;
+            using (var cache = new GraphicsCache(e.Graphics))
+            {
+                var appearance = new AppearanceObject { Font = e.Font };
+                appearance.BackColor = (e.State & DrawItemState.Selected) != 0 ? SystemColors.Highlight : BackColor;
+                appearance.ForeColor = (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : ForeColor;
+                var args = new ListBoxDrawItemEventArgs(cache, appearance, e.Bounds, Items[e.Index], e.Index, e.State);
+                e.DrawBackground();
+                drawItem?.Invoke(this, args);
+                if (!args.Handled)
+                    TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            }
+        }
+    }
+
+    /// <summary>A number editor; its value stays within MinValue and MaxValue.</summary>
+    public class SpinEdit : NumericUpDown, IRepositoryItemOwner
+    {
+        readonly RepositoryItemSpinEdit properties = new RepositoryItemSpinEdit();
+
+        public SpinEdit()
+        {
+            properties.Owner = this;
+            ((IRepositoryItemOwner)this).OnPropertiesChanged();
+        }
+
+        public RepositoryItemSpinEdit Properties => properties;
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+
+        public new decimal Value
+        {
+            get => base.Value;
+            set => base.Value = Math.Min(Maximum, Math.Max(Minimum, properties.Clamp(value)));
+        }
+
+        public object EditValue
+        {
+            get => Value;
+            set => Value = value == null || value is DBNull ? 0m : Convert.ToDecimal(value);
+        }
+
+        public event EventHandler EditValueChanged;
+
+        void IRepositoryItemOwner.OnPropertiesChanged()
+        {
+            bool unlimited = properties.MinValue == 0 && properties.MaxValue == 0;
+            decimal min = unlimited ? decimal.MinValue : properties.MinValue;
+            decimal max = unlimited ? decimal.MaxValue : Math.Max(properties.MinValue, properties.MaxValue);
+            Minimum = min;
+            Maximum = max;
+            DecimalPlaces = properties.IsFloatValue ? 2 : 0;
+            Increment = properties.Increment;
+            ReadOnly = properties.ReadOnly;
+            InterceptArrowKeys = !properties.ReadOnly;
+            AppearanceHelper.Apply(this, properties.Appearance);
+        }
+
+        public override void UpButton() { if (!properties.ReadOnly) base.UpButton(); }
+        public override void DownButton() { if (!properties.ReadOnly) base.DownButton(); }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            base.OnValueChanged(e);
+            properties.RaiseEditValueChanged(this);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>A date editor with a drop-down calendar; an empty value shows no date.</summary>
+    public class DateEdit : DateTimePicker, IRepositoryItemOwner
+    {
+        readonly RepositoryItemDateEdit properties = new RepositoryItemDateEdit();
+        bool isNull;
+
+        public DateEdit()
+        {
+            properties.Owner = this;
+            Format = DateTimePickerFormat.Short;
+        }
+
+        public RepositoryItemDateEdit Properties => properties;
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public ToolTipController ToolTipController { get; set; }
+
+        public DateTime DateTime
+        {
+            get => Value;
+            set { isNull = false; Value = Clamp(value); }
+        }
+
+        public object EditValue
+        {
+            get => isNull ? null : (object)Value;
+            set
+            {
+                if (value == null || value is DBNull) { isNull = true; base.CustomFormat = " "; Format = DateTimePickerFormat.Custom; OnDateTimeChanged(); }
+                else { isNull = false; ApplyFormat(); Value = Clamp(Convert.ToDateTime(value)); }
+            }
+        }
+
+        public event EventHandler DateTimeChanged;
+        public event EventHandler EditValueChanged;
+
+        DateTime Clamp(DateTime d) => d < MinDate ? MinDate : d > MaxDate ? MaxDate : d;
+
+        void ApplyFormat()
+        {
+            string mask = properties.DisplayFormatString ?? properties.Mask.EditMask;
+            if (!string.IsNullOrEmpty(mask) && mask.Length > 1) { Format = DateTimePickerFormat.Custom; base.CustomFormat = mask; }
+            else if (mask == "t" || mask == "T") Format = DateTimePickerFormat.Time;
+            else if (mask == "D") Format = DateTimePickerFormat.Long;
+            else Format = DateTimePickerFormat.Short;
+        }
+
+        void IRepositoryItemOwner.OnPropertiesChanged()
+        {
+            if (!isNull) ApplyFormat();
+            if (properties.MinValue > DateTimePicker.MinimumDateTime) MinDate = properties.MinValue;
+            if (properties.MaxValue < DateTimePicker.MaximumDateTime) MaxDate = properties.MaxValue;
+            AppearanceHelper.Apply(this, properties.Appearance);
+        }
+
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            if (isNull) { isNull = false; ApplyFormat(); }
+            base.OnValueChanged(eventargs);
+            OnDateTimeChanged();
+        }
+
+        void OnDateTimeChanged()
+        {
+            DateTimeChanged?.Invoke(this, EventArgs.Empty);
+            properties.RaiseEditValueChanged(this);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            // Delete clears the value where empty values are allowed.
+            if ((e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back) && properties.AllowNullInput == DefaultBoolean.True)
+            {
+                EditValue = null;
+                e.Handled = true;
+            }
+            base.OnKeyDown(e);
+        }
+    }
+
+    /// <summary>The panel a PopupContainerEdit drops down.</summary>
+    public class PopupContainerControl : Panel
+    {
+        public PopupContainerEdit OwnerEdit { get; internal set; }
+    }
+
+    /// <summary>
+    /// A text editor with a drop button that shows its PopupControl under it. With a date/time mask
+    /// the typed text is read as a time or date.
+    /// </summary>
+    public class PopupContainerEdit : TextEdit
+    {
+        readonly Button dropButton = new Button { Dock = DockStyle.Right, Width = 18, Text = "▾", TabStop = false, FlatStyle = FlatStyle.Flat };
+        ToolStripDropDown dropDown;
+
+        public PopupContainerEdit() : base(new RepositoryItemPopupContainerEdit())
+        {
+            dropButton.FlatAppearance.BorderSize = 0;
+            dropButton.Cursor = Cursors.Default;
+            dropButton.Click += (s, e) => { if (IsPopupOpen) ClosePopup(); else ShowPopup(); };
+            Controls.Add(dropButton);
+        }
+
+        public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
+
+        public bool IsPopupOpen => dropDown != null && dropDown.Visible;
+
+        public event EventHandler QueryPopUp;
+        public event EventHandler Closed;
+
+        public void ShowPopup()
+        {
+            var popup = Properties.PopupControl;
+            if (popup == null || Properties.ReadOnly) return;
+            QueryPopUp?.Invoke(this, EventArgs.Empty);
+            popup.OwnerEdit = this;
+            if (dropDown == null)
+            {
+                dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
+                dropDown.Closed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
+            }
+            dropDown.Items.Clear();
+            var size = popup.PreferredSize;
+            if (Properties.UsePopupControlMinSize || !Properties.PopupFormMinSize.IsEmpty)
+                size = new Size(Math.Max(size.Width, Properties.PopupFormMinSize.Width), Math.Max(size.Height, Properties.PopupFormMinSize.Height));
+            size.Width = Math.Max(size.Width, Width);
+            popup.Size = size;
+            var host = new ToolStripControlHost(popup) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = size };
+            dropDown.Items.Add(host);
+            dropDown.Show(this, new Point(0, Height));
+        }
+
+        public void ClosePopup()
+        {
+            dropDown?.Close();
+        }
+
+        protected override object ParseText(string text)
+        {
+            if (Properties.Mask.MaskType == Mask.MaskType.DateTime)
+            {
+                var fmt = string.IsNullOrEmpty(Properties.Mask.EditMask) ? "g" : Properties.Mask.EditMask;
+                if (DateTime.TryParseExact(text.Trim(), fmt, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out var exact))
+                    return exact;
+                if (DateTime.TryParse(text, out var parsed)) return parsed;
+                return text.Length == 0 ? null : (object)text;
+            }
+            return base.ParseText(text);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.Alt && e.KeyCode == Keys.Down || e.KeyCode == Keys.F4) { ShowPopup(); e.Handled = true; }
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            ReadOnly = Properties.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard;
+        }
+    }
+
+    /// <summary>Shows a picture.</summary>
+    public class PictureEdit : PictureBox, IRepositoryItemOwner
+    {
+        readonly RepositoryItemPictureEdit properties = new RepositoryItemPictureEdit();
+
+        public PictureEdit()
+        {
+            properties.Owner = this;
+            ((IRepositoryItemOwner)this).OnPropertiesChanged();
+        }
+
+        public RepositoryItemPictureEdit Properties => properties;
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public ToolTipController ToolTipController { get; set; }
+
+        public object EditValue
+        {
+            get => Image;
+            set => Image = value as Image ?? (value is byte[] bytes ? Image.FromStream(new System.IO.MemoryStream(bytes)) : null);
+        }
+
+        public event EventHandler EditValueChanged;
+
+        public new Image Image
+        {
+            get => base.Image;
+            set { base.Image = value; Invalidate(); EditValueChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        void IRepositoryItemOwner.OnPropertiesChanged()
+        {
+            switch (properties.SizeMode)
+            {
+                case PictureSizeMode.Stretch: SizeMode = PictureBoxSizeMode.StretchImage; break;
+                case PictureSizeMode.Zoom:
+                case PictureSizeMode.Squeeze: SizeMode = PictureBoxSizeMode.Zoom; break;
+                default: SizeMode = PictureBoxSizeMode.Normal; break;
+            }
+            if (properties.BorderStyle == BorderStyles.NoBorder) BorderStyle = System.Windows.Forms.BorderStyle.None;
+            else if (properties.BorderStyle == BorderStyles.Simple) BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            AppearanceHelper.Apply(this, properties.Appearance);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            // Normal size mode: the picture is placed by PictureAlignment.
+            if (Image == null || SizeMode != PictureBoxSizeMode.Normal) { base.OnPaint(pe); return; }
+            var a = properties.PictureAlignment;
+            int x = (a == ContentAlignment.TopCenter || a == ContentAlignment.MiddleCenter || a == ContentAlignment.BottomCenter) ? (Width - Image.Width) / 2
+                : (a == ContentAlignment.TopRight || a == ContentAlignment.MiddleRight || a == ContentAlignment.BottomRight) ? Width - Image.Width : 0;
+            int y = (a == ContentAlignment.MiddleLeft || a == ContentAlignment.MiddleCenter || a == ContentAlignment.MiddleRight) ? (Height - Image.Height) / 2
+                : (a == ContentAlignment.BottomLeft || a == ContentAlignment.BottomCenter || a == ContentAlignment.BottomRight) ? Height - Image.Height : 0;
+            pe.Graphics.DrawImage(Image, x, y, Image.Width, Image.Height);
+        }
+    }
+
+    public class ListBoxDrawItemEventArgs : EventArgs
+    {
+        public ListBoxDrawItemEventArgs(GraphicsCache cache, AppearanceObject appearance, Rectangle bounds, object item, int index, DrawItemState state)
+        {
+            Cache = cache; Appearance = appearance; Bounds = bounds; Item = item; Index = index; State = state;
+        }
+        public GraphicsCache Cache { get; }
+        public Graphics Graphics => Cache.Graphics;
+        public AppearanceObject Appearance { get; }
+        public Rectangle Bounds { get; }
+        public object Item { get; }
+        public int Index { get; }
+        public DrawItemState State { get; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
+
+    /// <summary>A list of items; DrawItem handlers draw them (else they are drawn as text).</summary>
+    public class ListBoxControl : ListBox
+    {
+        ListBoxDrawItemEventHandler drawItem;
+        int hotIndex = -1;
+
+        public ListBoxControl()
+        {
+            DrawMode = DrawMode.OwnerDrawFixed;
+            IntegralHeight = false;
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public bool HotTrackItems { get; set; }
+        public bool HighlightedItemStyle { get; set; }
+
+        ToolTipController toolTipController;
+        public ToolTipController ToolTipController
+        {
+            get => toolTipController;
+            set { toolTipController = value; value?.Attach(this); }
+        }
+
+        public new BorderStyles BorderStyle
+        {
+            get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : base.BorderStyle == System.Windows.Forms.BorderStyle.FixedSingle ? BorderStyles.Simple : BorderStyles.Default;
+            set => base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Simple ? System.Windows.Forms.BorderStyle.FixedSingle : System.Windows.Forms.BorderStyle.Fixed3D;
+        }
+
+        /// <summary>The selected item itself when no ValueMember is set.</summary>
+        public new object SelectedValue
+        {
+            get => string.IsNullOrEmpty(ValueMember) ? SelectedItem : base.SelectedValue;
+            set { if (string.IsNullOrEmpty(ValueMember)) SelectedItem = value; else base.SelectedValue = value; }
+        }
+
+        public object GetItem(int index) => index >= 0 && index < Items.Count ? Items[index] : null;
+
+        public string GetItemText(int index) => GetItemText(GetItem(index));
+
+        public new int IndexFromPoint(Point p)
+        {
+            int i = base.IndexFromPoint(p);
+            return i == ListBox.NoMatches || i >= Items.Count || !GetItemRectangle(i).Contains(p) ? -1 : i;
+        }
+
+        public new event ListBoxDrawItemEventHandler DrawItem
+        {
+            add => drawItem += value;
+            remove => drawItem -= value;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (!HotTrackItems) return;
+            int i = IndexFromPoint(e.Location);
+            if (i != hotIndex) { hotIndex = i; Invalidate(); }
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            if (hotIndex != -1) { hotIndex = -1; Invalidate(); }
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            if (e.Index < 0 || e.Index >= Items.Count) return;
+            var state = e.State;
+            if (HotTrackItems && e.Index == hotIndex) state |= DrawItemState.HotLight;
+            bool selected = (state & DrawItemState.Selected) != 0;
+            using (var cache = new GraphicsCache(e.Graphics))
+            {
+                var appearance = new AppearanceObject { Font = Appearance.HasFont ? Appearance.Font : e.Font };
+                appearance.BackColor = selected ? SystemColors.Highlight : (state & DrawItemState.HotLight) != 0 ? SystemColors.GradientInactiveCaption : BackColor;
+                appearance.ForeColor = selected ? SystemColors.HighlightText : ForeColor;
+                appearance.TextOptions.VAlignment = VertAlignment.Center;
+                using (var back = new SolidBrush(selected || (state & DrawItemState.HotLight) == 0 ? BackColor : appearance.BackColor))
+                    e.Graphics.FillRectangle(back, e.Bounds);
+                var args = new ListBoxDrawItemEventArgs(cache, appearance, e.Bounds, Items[e.Index], e.Index, state);
+                drawItem?.Invoke(this, args);
+                if (!args.Handled)
+                {
+                    if (selected) e.Graphics.FillRectangle(cache.GetSolidBrush(appearance.BackColor), e.Bounds);
+                    TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), appearance.Font, e.Bounds, appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+                }
+            }
+            if ((e.State & DrawItemState.Focus) != 0) e.DrawFocusRectangle();
+        }
+    }
+
+    /// <summary>A captioned group of controls.</summary>
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        bool showCaption = true;
+        string caption = "";
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+
+        public bool ShowCaption
+        {
+            get => showCaption;
+            set { showCaption = value; base.Text = value ? caption : ""; }
+        }
+
+        public override string Text
+        {
+            get => caption;
+            set { caption = value ?? ""; base.Text = showCaption ? caption : ""; }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    /// <summary>A horizontal (or vertical) dividing line.</summary>
+    public class SeparatorControl : Control
+    {
+        public SeparatorControl()
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
+            SetStyle(ControlStyles.Selectable, false);
+            TabStop = false;
+            Padding = new Padding(9);
+        }
+
+        public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
+        public int LineThickness { get; set; } = 1;
+        public Color LineColor { get; set; } = Color.Empty;
+        public bool AutoSizeMode { get; set; }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+
+        protected override Size DefaultSize => new Size(75, 23);
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (var pen = new Pen(LineColor.IsEmpty ? SystemColors.ControlDark : LineColor, Math.Max(1, LineThickness)))
+            {
+                if (LineOrientation == Orientation.Horizontal)
+                {
+                    int y = Padding.Top + (Height - Padding.Vertical) / 2;
+                    e.Graphics.DrawLine(pen, Padding.Left, y, Width - Padding.Right, y);
+                }
+                else
+                {
+                    int x = Padding.Left + (Width - Padding.Horizontal) / 2;
+                    e.Graphics.DrawLine(pen, x, Padding.Top, x, Height - Padding.Bottom);
+                }
+            }
+        }
+    }
+
+    /// <summary>A panel that scrolls its content.</summary>
+    public class XtraScrollableControl : ScrollableControl
+    {
+        public XtraScrollableControl()
+        {
+            AutoScroll = true;
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+    }
+
+    /// <summary>Message boxes; each returns the button the user pressed.</summary>
+    public static class XtraMessageBox
+    {
+        public static bool AllowHtmlText { get; set; }
+
+        public static DialogResult Show(string text) => MessageBox.Show(text);
+        public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
+        public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, text, caption);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, text, caption, buttons);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+    }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    /// <summary>Shows an error icon with a message beside a control.</summary>
+    public class DXErrorProvider : ErrorProvider
+    {
+        public DXErrorProvider() { }
+        public DXErrorProvider(IContainer container) : base(container) { }
+    }
+}
+
+namespace DevExpress.XtraEditors.Drawing
+{
+    /// <summary>What the filter button of a grid column header draws.</summary>
+    public class GridFilterButtonInfoArgs : ObjectInfoArgs
+    {
+        public bool Filtered { get; set; }
+    }
+}

@@ -13,6 +13,7 @@ namespace FileServerFrontEnd
         Model.ProductCode productCode;
         bool isRegistered;
         Model.RegStatus regStatus;
+        bool isExpired;
 
         public string RegName
         {
@@ -62,6 +63,15 @@ namespace FileServerFrontEnd
         {
             get { return regStatus; }
             set { regStatus = value; }
+        }
+
+        /// <summary>
+        /// True when this version of the product has expired, as the service reports it.
+        /// </summary>
+        public bool IsExpired
+        {
+            get { return isExpired; }
+            set { isExpired = value; }
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace FileServerFrontEnd
 {
     using FileServerFrontEnd.Model;
+    using SharedCS;
+    using SharedCS.RegistrationEntry.Model;
     using System.ServiceProcess;
 
     /// <summary>
@@ -15,13 +17,28 @@ namespace FileServerFrontEnd
 
         #region Events
         public event EnterCodeClickedHandler EnterCodeClicked;
+        /// <summary>
+        /// The enter-code button of a registered copy enters a new key.
+        /// </summary>
+        public event EnterCodeClickedHandler EnterNewKeyClicked;
         public event BuyButtonClickedHandler BuyButtonClicked;
         public event ShowLicenceButtonHandler ShowLicenceButtonClicked;
         #endregion
 
-        public AboutMVPDelegate(IServiceStatus model)
+        /// <summary>
+        /// The dialog shows the product name, version and copyright from the resources; the texts
+        /// and flags passed here are kept with the delegate.
+        /// </summary>
+        public AboutMVPDelegate(IRegisterProduct model, IResourceAccessor resourceAccessor, string productName,
+                                bool showCloudLogos, string version, string copyright, bool showEnterNewKey)
         {
             _model = model;
+            _resourceAccessor = resourceAccessor;
+            _productName = productName;
+            _showCloudLogos = showCloudLogos;
+            _version = version;
+            _copyright = copyright;
+            _showEnterNewKey = showEnterNewKey;
         }
 
         #region Source type MVP
@@ -32,7 +49,13 @@ namespace FileServerFrontEnd
         /// </summary>
         private AboutDlg _aboutDlg;
         private Presenter.About _aboutPres;
-        private IServiceStatus _model;
+        private IRegisterProduct _model;
+        private IResourceAccessor _resourceAccessor;
+        private string _productName;
+        private bool _showCloudLogos;
+        private string _version;
+        private string _copyright;
+        private bool _showEnterNewKey;
         #endregion
 
         #region Methods
@@ -69,7 +92,15 @@ namespace FileServerFrontEnd
         private void OnEnterCodeClicked()
         {
             //forward event to client
-            if (this.EnterCodeClicked != null)
+            AboutDetails details;
+            if (_showEnterNewKey && _model.GetAboutDetails(out details, true) && details.IsRegistered)
+            {
+                if (this.EnterNewKeyClicked != null)
+                {
+                    this.EnterNewKeyClicked();
+                }
+            }
+            else if (this.EnterCodeClicked != null)
             {
                 this.EnterCodeClicked();
             }

@@ -648,7 +648,7 @@ namespace FileServerFrontEnd
             return (_aboutDetails != null && !_aboutDetails.IsRegistered);
         }
 
-        public List<string> GetReportsList()
+        public List<string> GetDetailedScanReportsList()
         {
             string reportsListXml = ProcessQuery(new StructuredMessage<EmptyStructuredMessageData>(), ListDSReports);
             StructuredMessage<DetailedScanReportsList> reportsList = new StructuredMessage<DetailedScanReportsList>();
@@ -660,7 +660,7 @@ namespace FileServerFrontEnd
             return reports;
         }
 
-        public string GetReportXML(string filename)
+        public string GetDetailedScanReportXML(string filename)
         {
             var request = new GetReportXMLRequest(filename);
             string responseXml = ProcessQuery(new StructuredMessage<GetReportXMLRequest>(request), QueryDSReportXML);
@@ -669,7 +669,7 @@ namespace FileServerFrontEnd
             return message.GetData().Xml;
         }
 
-        public void DeleteReports(List<string> reportsToDelete)
+        public void DeleteDetailedScanReports(List<string> reportsToDelete)
         {
             DetailedScanReportsList reportsList = new DetailedScanReportsList();
             reportsList.Reports = reportsToDelete;
@@ -681,7 +681,7 @@ namespace FileServerFrontEnd
         //  IDetailedScanReports 
         //
 
-        public TextReader GetOptimizeLiveReportXML()
+        public TextReader GetOptimizeReportXML()
         {
             string responseXml = ProcessQuery(new StructuredMessage<EmptyStructuredMessageData>(), QueryOptReportXML);
             StructuredMessage< GetOptimizeReportXMLResponse > message = new StructuredMessage<GetOptimizeReportXMLResponse>();
@@ -907,6 +907,15 @@ namespace FileServerFrontEnd
             // paused state until the current run has been reset.
             ProcessMessage(ResetRunAndAntithrashing, ResetRunAndAntithrashingResponse);
             ContinueIfPaused();
+        }
+
+        /// <summary>
+        /// IRunManager: the service is reset the same way whether locations were only added or
+        /// also changed; the flag is not sent.
+        /// </summary>
+        public void ResetCurrentRunWithAbort(bool locationsAddedOnly)
+        {
+            ResetCurrentRunWithAbort();
         }
 
         //

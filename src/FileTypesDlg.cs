@@ -5,6 +5,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using FileServerFrontEnd.View;
 using SharedCS.FileTypes;
 using static SharedCS.FileTypes.FileTypesViewEventTypes;
@@ -68,6 +69,24 @@ namespace FileServerFrontEnd
         public bool ImgOptNewerThanEnabled
         {
             set => spinImageIncludeDays.Enabled = value;
+        }
+
+        /// <summary>
+        /// The default profile is shown read-only: the tree refuses ticks (see BeforeCheckNode)
+        /// and the other inputs are disabled.
+        /// </summary>
+        public void SetControlsInitialEnableStates(bool isDefaultProfileSelected)
+        {
+            bool editable = !isDefaultProfileSelected;
+            fileTypesTree.OptionsBehavior.Editable = editable;
+            profileNameTextEdit.Enabled = editable;
+            checkIncludeReadOnly.Enabled = editable;
+            checkIncludeFilesInsideZip.Enabled = editable;
+            checkLimitFilesByDate.Enabled = editable;
+            radioIncludeFiles.Enabled = editable;
+            radioExcludeFiles.Enabled = editable;
+            spinImageIncludeDays.Enabled = editable;
+            spinImageExcludeDays.Enabled = editable;
         }
 
         public void ShowFileTypesDlg(string selProfile)
@@ -174,12 +193,12 @@ namespace FileServerFrontEnd
         /// <summary>
         /// These setters only bound the spinner. Values already held are not re-checked here.
         /// </summary>
-        public int SpinImageExcludeDaysMin
+        public int SpinImageMonthsMin
         {
             set => spinImageExcludeDays.Properties.MinValue = value;
         }
 
-        public int SpinImageExcludeDaysMax
+        public int SpinImageMonthsMax
         {
             set => spinImageExcludeDays.Properties.MaxValue = value;
         }

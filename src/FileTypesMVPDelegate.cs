@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using FileServerFrontEnd.Presenter;
 using FileServerFrontEnd.View;
+using SharedCS.FileTypes;
+using static SharedCS.FileTypes.FileTypesViewEventTypes;
 
 namespace FileServerFrontEnd
 {
@@ -18,28 +21,25 @@ namespace FileServerFrontEnd
 
         #endregion
 
-        public FileTypesMVPDelegate(FileTypesModel model)
+        public FileTypesMVPDelegate(IDetailedFileTypes view, FileTypesModel model, List<FileTypeCategoryItem> categories)
         {
+            _detailedFileTypesView = (FileTypesDlg)view;
             _model = model;
+            _categories = categories;
         }
 
-        public void OnShowDialog(string profileName, bool defaultProfileSelected)
+        public void OnShowDialog(string profileName)
         {
+            bool defaultProfileSelected = (profileName == _model.DefaultProfileString);
             // Handlers are wired only when the view or presenter is new, so repeated shows add no
             // duplicate subscriptions.
             bool setupDelegates = false;
-
-            if (null == _detailedFileTypesView)
-            {
-                _detailedFileTypesView = new FileTypesDlg();
-                setupDelegates = true;
-            }
 
             if (null == _fileTypesDlgPresenter)
             {
                 // The presenter keeps the model of the instance that first created it. Models
                 // passed to later instances do not reach it.
-                _fileTypesDlgPresenter = new DetailedFileTypes(_detailedFileTypesView, _model);
+                _fileTypesDlgPresenter = new DetailedFileTypes(_detailedFileTypesView, _model, _categories);
                 _fileTypesDlgPresenter.SetUpTrees();
                 setupDelegates = true;
             }
@@ -48,12 +48,11 @@ namespace FileServerFrontEnd
             {
                 // The handler is bound to the instance that did the wiring, so later instances
                 // never receive the cancellation.
-                _detailedFileTypesView.FileTypesDialogCancelled += new FileTypesDlg.FileTypesDialogCancelledHandler(OnFileTypesDialogCancelled);
-                _detailedFileTypesView.CheckboxClicked += new FileTypesDlg.FileTypesEventNotification(_fileTypesDlgPresenter.OnTreeCheckboxStateChange);
-                _detailedFileTypesView.OKButtonHandler += new FileTypesDlg.ButtonHandler(_fileTypesDlgPresenter.OKButtonHandler);
-                _detailedFileTypesView.FileTypesDlgProfileNameChanged += new FileTypesDlg.FileTypesDlgProfileNameChangedHandler(_fileTypesDlgPresenter.OnFileTypesViewProfileNameChanged);
-                _detailedFileTypesView.ImgOptOlderThanCheckChanged += new FileTypesDlg.FileTypesImageOlderThanChangedHandler(_fileTypesDlgPresenter.OnImgOptOlderThanCheckChanged);
-                _detailedFileTypesView.ImgOptOlderThanChanged += new FileTypesDlg.FileTypesImageOlderThanChangedHandler(_fileTypesDlgPresenter.OnImgOptOlderThanCheckChanged);
+                _detailedFileTypesView.FileTypesDialogCancelled += new FileTypesViewEventTypes.FileTypesDialogCancelledHandler(OnFileTypesDialogCancelled);
+                _detailedFileTypesView.CheckboxClicked += new FileTypesEventNotification(_fileTypesDlgPresenter.OnTreeCheckboxStateChange);
+                _detailedFileTypesView.OKButtonHandler += new ButtonHandler(_fileTypesDlgPresenter.OKButtonHandler);
+                _detailedFileTypesView.FileTypesDlgProfileNameChanged += new FileTypesDlgProfileNameChangedHandler(_fileTypesDlgPresenter.OnFileTypesViewProfileNameChanged);
+                _detailedFileTypesView.ImgOptOlderThanChanged += new FileTypesImageOlderThanChangedHandler(_fileTypesDlgPresenter.OnImgOptOlderThanCheckChanged);
             }
             
             _fileTypesDlgPresenter.OnShowDialog(profileName, defaultProfileSelected);
@@ -69,6 +68,7 @@ namespace FileServerFrontEnd
         }
 
         private FileTypesModel _model;
+        private List<FileTypeCategoryItem> _categories;
         /// <summary>
         /// Static fields, so every instance shares one dialog and one presenter.
         /// </summary>

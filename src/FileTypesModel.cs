@@ -87,6 +87,14 @@ namespace FileServerFrontEnd
             get { return new ProfileNameIdPair(DefaultProfileString, null); }
         }
 
+        /// <summary>
+        /// No built-in profiles besides the default one.
+        /// </summary>
+        public ReadOnlyCollection<ProfileNameIdPair> ExtraBuiltInProfiles
+        {
+            get { return new List<ProfileNameIdPair>().AsReadOnly(); }
+        }
+
         public ProfileNameIdPair CurrentProfileNameIdPair
         {
             get { return _currentProfileNameIdPair; }

@@ -375,13 +375,13 @@ namespace FileServerFrontEnd
 
                 inclPersistLocs.Add(new PersistedLocation(loc.Path,
                                                           settingsProfStr,
-                                                          fileTypesProfStr));
+                                                          fileTypesProfStr) { IsActive = loc.IsActive });
             }
 
             exclPersistLocs = new List<PersistedLocation>();
             foreach (Location loc in exclLocs)
             {
-                exclPersistLocs.Add(new PersistedLocation(loc.Path, "", ""));
+                exclPersistLocs.Add(new PersistedLocation(loc.Path, "", "") { IsActive = loc.IsActive });
             }
         }
 
@@ -625,6 +625,34 @@ namespace FileServerFrontEnd
             }
         }
 
+        /// <summary>
+        /// Sets the selected root folders active or inactive; the rules under each root follow it.
+        /// Selected rules are not changed on their own. Indices are positions in _locations, which
+        /// is sorted so that a root's rules sit directly after it (as in RemoveRootFolder).
+        /// </summary>
+        public void SetActiveStatusOfSelectedRoots(List<int> selIndices, bool active)
+        {
+            foreach (int index in selIndices)
+            {
+                Location root = _locations[index];
+                if (root.FolderType != Location.RuleType.RootFolderPath)
+                {
+                    continue;
+                }
+
+                root.IsActive = active;
+                for (int i = index + 1; i < _locations.Count && Utils.PathAIsChildOfPathB(_locations[i].Path, root.Path); i++)
+                {
+                    _locations[i].IsActive = active;
+                }
+            }
+
+            // Setting locations active only adds work to the run, as adding them does.
+            PersistLocations(active);
+
+            NotifyLocationsChangedEvent();
+        }
+
         // used for validating when adding a path with browse button, and from LocationsView
         // using this to return false works for UNC paths, whereas IO.File.Exists doesn't 
         public bool PathExists(string path)
@@ -762,7 +790,8 @@ namespace FileServerFrontEnd
                 _locations.Add(new Location(persistLoc.Path,
                                             settingsProfID,
                                             fileTypesProfID,
-                                            Location.RuleType.RootFolderPath));
+                                            Location.RuleType.RootFolderPath,
+                                            persistLoc.IsActive));
             }
 
             // ensure the locations collection is correctly reflecting the path types and profile assignments
@@ -785,7 +814,8 @@ namespace FileServerFrontEnd
                 _locations.Add(new Location(persistLoc.Path,
                                             null,
                                             null,
-                                            Location.RuleType.ExclSubfolderRule));
+                                            Location.RuleType.ExclSubfolderRule,
+                                            persistLoc.IsActive));
             }
         }
 

@@ -13,6 +13,9 @@ namespace FileServerFrontEnd
         public event IntegerChangeNotification TotalNumberIncludedLocationsChanged;
         public event BoolChangeNotification SinglePathIsSelectedWhichExistsOnTheFileSystem;
         public event BoolChangeNotification SinglePathIsSelectedWhichIsRootPathWithSubfolders;
+        public event BoolChangeNotification ActiveRootLocationsSelected;
+        public event BoolChangeNotification InactiveRootLocationsSelected;
+        public event BoolChangeNotification AllRootLocationsInactive;
 
         /// <summary>
         /// The value is passed to handlers unchanged; this class does not check whether it is a
@@ -47,6 +50,30 @@ namespace FileServerFrontEnd
             if (SinglePathIsSelectedWhichIsRootPathWithSubfolders != null)
             {
                 SinglePathIsSelectedWhichIsRootPathWithSubfolders(isRootWithSubfolders);
+            }
+        }
+
+        public void NotifyActiveRootLocationsSelected(bool areActiveRootLocations)
+        {
+            if (ActiveRootLocationsSelected != null)
+            {
+                ActiveRootLocationsSelected(areActiveRootLocations);
+            }
+        }
+
+        public void NotifyInactiveRootLocationsSelected(bool areInactiveRootLocations)
+        {
+            if (InactiveRootLocationsSelected != null)
+            {
+                InactiveRootLocationsSelected(areInactiveRootLocations);
+            }
+        }
+
+        public void NotifyAllRootLocationsInactive(bool allRootLocationsInactive)
+        {
+            if (AllRootLocationsInactive != null)
+            {
+                AllRootLocationsInactive(allRootLocationsInactive);
             }
         }
     }

@@ -152,6 +152,54 @@ namespace FileServerFrontEnd
             this.findPanelToggleButton.Visibility = BarItemVisibility.Never;
         }
 
+        /// <summary>
+        /// Nodes are appended in the list's order (each root followed by its rules), so a node's
+        /// id is its location's index in the list, as GetLocationsListSelectedIndices needs.
+        /// </summary>
+        public void LoadLocationsIntoView(List<LocationDisplayable> paths)
+        {
+            PrepareToLoadLocations();
+            foreach (LocationDisplayable locDisp in paths)
+            {
+                switch (locDisp.Location.FolderType)
+                {
+                    case SharedCS.Location.RuleType.RootFolderPath:
+                        AddRootNodeLocationToView(locDisp);
+                        break;
+                    case SharedCS.Location.RuleType.InclSubfolderRule:
+                        AddInclSubfolderRuleToView(locDisp);
+                        break;
+                    case SharedCS.Location.RuleType.ExclSubfolderRule:
+                        AddExclSubfolderRuleToView(locDisp);
+                        break;
+                }
+            }
+            FinishLoadingLocations();
+        }
+
+        /// <summary>
+        /// Selects the row of this location alone. An empty or unknown path keeps the selection
+        /// that FinishLoadingLocations restored.
+        /// </summary>
+        public void SetSelectedLocation(string path)
+        {
+            if (String.IsNullOrEmpty(path))
+            {
+                return;
+            }
+
+            TreeListNode node;
+            for (int id = 0; (node = foldersTreeList.FindNodeByID(id)) != null; id++)
+            {
+                if ((node.Tag as LocationDisplayable).Location.Path == path)
+                {
+                    foldersTreeList.ClearSelection();
+                    foldersTreeList.SelectNode(node);
+                    return;
+                }
+            }
+        }
+
         public void AddRootNodeLocationToView(LocationDisplayable locDisp)
         {
             if (this._listParentRootNodes == null)

@@ -59,7 +59,7 @@ namespace FileServerFrontEnd
         {
             noEvaluationReportsLabel.Visible = true;
         }
-        public void ShowReportsView()
+        public void ShowEvaluationReportsView()
         {
             // This call is modal, so it returns only when the dialog closes.
             this.ShowDialog();

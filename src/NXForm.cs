@@ -20,7 +20,7 @@ namespace FileServerFrontEnd
       /// <summary>
       ///   Reference to the resource accessor instance.
       /// </summary>
-      private IResourceAccessor _resourceAccessor;
+      protected IResourceAccessor _resourceAccessor;
 
       /// <summary>
       ///   Default constructor called by the designer.

@@ -14,6 +14,11 @@ namespace FileServerFrontEnd
         public String Path;
         public String SettingsProfIdStr;
         public String FiletypesProfIdStr;
+        /// <summary>
+        /// False once the user has set the location inactive; the service keeps the flag. Data
+        /// without it reads as active.
+        /// </summary>
+        public bool IsActive = true;
 
         public PersistedLocation()
         {

@@ -16,9 +16,10 @@ namespace FileServerFrontEnd
 	/// </summary>
 	public class ServiceConfigDlg : NXForm, FileServerFrontEnd.View.IServiceConfig
 	{
-		public ServiceConfigDlg() : base(ResourceAccessor.Accessor)
+		public ServiceConfigDlg(SharedCS.IResourceAccessor accessor, string helpTopic) : base(accessor)
 		{
 			InitializeComponent();
+			_helpTopic = helpTopic;
 
 			ImageList imgList = new ImageList();
 			imgList.ColorDepth = ColorDepth.Depth32Bit;
@@ -101,6 +102,8 @@ namespace FileServerFrontEnd
 
 		#endregion
 	
+		private readonly string _helpTopic;
+
 		#region SaveServiceConfigHandler Delegate
 
 		public delegate void SaveServiceConfigHandler(string userName, string password);
@@ -381,7 +384,7 @@ namespace FileServerFrontEnd
 		private void hyperLinkEdit1_OpenLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
 		{
             HelpDocProvider help = new HelpDocProvider();
-            help.ShowHelp("Installation and Setup.html#ConfigureService");
+            help.ShowHelp(_helpTopic);
 		}
 	}
 }

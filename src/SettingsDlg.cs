@@ -5,6 +5,7 @@ using DevExpress.XtraTab;
 using SharedCS;
 using SharedCS.Properties;
 using SharedCS.Settings;
+using FileServerFrontEnd.View;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -69,9 +70,135 @@ namespace FileServerFrontEnd
         /// Opens the dialog modally, so this call blocks until OK or Cancel closes it. The profile
         /// name is not applied here; set ProfileName before calling.
         /// </summary>
-        public void ShowSettingsView(String profileName)
+        public void ShowSettingsView(String profileName, bool defaultProfileSelected)
         {
             ShowDialog();
+        }
+
+        #region Combined Office (MSO) settings
+        // The PowerPoint, Word and Excel controls show one shared setting each: the setters write
+        // all three, the getters read the PowerPoint control, and SyncMSO keeps them equal when the
+        // user changes one.
+
+        public bool ImgOptMSOResize
+        {
+            set { ImgOptPowerPointResize = ImgOptWordResize = ImgOptExcelResize = value; }
+            get { return ImgOptPowerPointResize; }
+        }
+
+        public bool ImgOptMSOSizeEnableState
+        {
+            set { ImgOptPowerPointSizeEnableState = ImgOptWordSizeEnableState = ImgOptExcelSizeEnableState = value; }
+        }
+
+        public int ImgOptMSOSize
+        {
+            set { ImgOptPowerPointSize = ImgOptWordSize = ImgOptExcelSize = value; }
+            get { return ImgOptPowerPointSize; }
+        }
+
+        public int ImgOptMSOJPEGQuality
+        {
+            set { ImgOptJPEGQualityPowerPoint = ImgOptJPEGQualityWord = ImgOptJPEGQualityExcel = value; }
+            get { return ImgOptJPEGQualityPowerPoint; }
+        }
+
+        public int ImgOptMSOJPEGQualityMin
+        {
+            set { ImgOptPowerPointJPEGQualityMin = ImgOptWordJPEGQualityMin = ImgOptExcelJPEGQualityMin = value; }
+        }
+
+        public int ImgOptMSOJPEGQualityMax
+        {
+            set { ImgOptPowerPointJPEGQualityMax = ImgOptWordJPEGQualityMax = ImgOptExcelJPEGQualityMax = value; }
+        }
+
+        public bool HidContMSODiscardCropped
+        {
+            set { HidContPowerPointDiscardCropped = HidContWordDiscardCropped = HidContExcelDiscardCropped = value; }
+            get { return HidContPowerPointDiscardCropped; }
+        }
+
+        public bool HidContMSODiscardCroppedEnableState
+        {
+            set { HidContPowerPointDiscardCroppedEnableState = HidContWordDiscardCroppedEnableState = HidContExcelDiscardCroppedEnableState = value; }
+        }
+
+        public bool HidContMSOFlattenEmbedded
+        {
+            set { HidContPowerPointFlattenEmbedded = HidContWordFlattenEmbedded = HidContExcelFlattenEmbedded = value; }
+            get { return HidContPowerPointFlattenEmbedded; }
+        }
+
+        public bool HidContMSOFlattenEmbeddedEnableState
+        {
+            set { HidContPowerPointFlattenEmbeddedEnableState = HidContWordFlattenEmbeddedEnableState = HidContExcelFlattenEmbeddedEnableState = value; }
+        }
+
+        private bool _syncingMSO;
+
+        /// <summary>
+        /// Copies the changed per-format control to the other two, then raises the MSO event once.
+        /// The copies raise their own change handlers, which return here at once.
+        /// </summary>
+        private void SyncMSO(Action copy, SettingsViewEventTypes.SettingsEventNotification msoEvent)
+        {
+            if (_syncingMSO)
+                return;
+            _syncingMSO = true;
+            copy();
+            _syncingMSO = false;
+            if (msoEvent != null) msoEvent();
+        }
+        #endregion
+
+        #region Hidden content by age
+        // The dialog has no controls for removing hidden content by age: the choice and the age are
+        // kept as the presenter sets them, and the profile keeps its own values.
+
+        public int HidContOlderThan { get; set; }
+
+        public bool HidContOlderThanEnableState { set { } }
+
+        public int HidContOlderThanMin { set { } }
+
+        public int HidContOlderThanMax { set { } }
+
+        public bool HidContRemoveHidCont { get; set; }
+
+        public bool HidContAllFiles
+        {
+            set { if (value) HidContRemoveHidCont = false; }
+        }
+
+        public bool HidContNoFiles
+        {
+            set { if (value) HidContRemoveHidCont = false; }
+        }
+
+        public void SetStateOfHiddenContentSubCheckEdits(bool state)
+        {
+            HidContMSODiscardCroppedEnableState = HidContMSOFlattenEmbeddedEnableState = state;
+            HidContPDFDeletePrivateDataEnableState = HidContJPEGRemoveEXIFEnableState = state;
+        }
+        #endregion
+
+        /// <summary>
+        /// The default profile is shown read-only: every input on the tabs and the name are
+        /// disabled; the help links stay usable.
+        /// </summary>
+        public void SetControlsInitialEnableStates(bool defaultProfileSelected)
+        {
+            bool editable = !defaultProfileSelected;
+            profileNameTextEdit.Enabled = editable;
+            foreach (XtraTabPage page in xtraTabControl1.TabPages)
+            {
+                foreach (Control control in page.Controls)
+                {
+                    if (!(control is HyperLinkEdit))
+                        control.Enabled = editable;
+                }
+            }
         }
 
         /// <summary>
@@ -535,6 +662,16 @@ namespace FileServerFrontEnd
         /// </summary>
         public event SettingsViewEventTypes.SettingsOKButtonClickedHandler OKButtonClicked;
 
+        public event SettingsViewEventTypes.SettingsEventNotification MSOResizeImagesCheckboxClicked;
+
+        public event SettingsViewEventTypes.SettingsEventNotification MSOImageSizeChanged;
+
+        public event SettingsViewEventTypes.SettingsEventNotification MSOJPEGQualityChanged;
+
+        public event SettingsViewEventTypes.SettingsEventNotification HidContMSODiscardCroppedChanged;
+
+        public event SettingsViewEventTypes.SettingsEventNotification HidContMSOFlattenEmbeddedChanged;
+
         public event SettingsViewEventTypes.SettingsEventNotification PowerPointResizeImagesCheckboxClicked;
 
         public event SettingsViewEventTypes.SettingsEventNotification WordResizeImagesCheckboxClicked;
@@ -732,16 +869,19 @@ namespace FileServerFrontEnd
         private void chkResizePowerPoint_CheckedChanged(object sender, EventArgs e)
         {
             if (PowerPointResizeImagesCheckboxClicked != null) PowerPointResizeImagesCheckboxClicked();
+            SyncMSO(() => ImgOptMSOResize = chkResizePowerPoint.Checked, MSOResizeImagesCheckboxClicked);
         }
 
         private void chkResizeWord_CheckedChanged(object sender, EventArgs e)
         {
             if (WordResizeImagesCheckboxClicked != null) WordResizeImagesCheckboxClicked();
+            SyncMSO(() => ImgOptMSOResize = chkResizeWord.Checked, MSOResizeImagesCheckboxClicked);
         }
 
         private void chkResizeExcel_CheckedChanged(object sender, EventArgs e)
         {
             if (ExcelResizeImagesCheckboxClicked != null) ExcelResizeImagesCheckboxClicked();
+            SyncMSO(() => ImgOptMSOResize = chkResizeExcel.Checked, MSOResizeImagesCheckboxClicked);
         }
 
         private void chkResizeJPEG_CheckedChanged(object sender, EventArgs e)
@@ -752,31 +892,37 @@ namespace FileServerFrontEnd
         private void spinJPEGQualityPowerPoint_ValueChanged(object sender, EventArgs e)
         {
             if (PowerPointJPEGQualityChanged != null) PowerPointJPEGQualityChanged();
+            SyncMSO(() => ImgOptMSOJPEGQuality = ImgOptJPEGQualityPowerPoint, MSOJPEGQualityChanged);
         }
 
         private void spinJPEGQualityWord_ValueChanged(object sender, EventArgs e)
         {
             if (WordJPEGQualityChanged != null) WordJPEGQualityChanged();
+            SyncMSO(() => ImgOptMSOJPEGQuality = ImgOptJPEGQualityWord, MSOJPEGQualityChanged);
         }
 
         private void spinJPEGQualityExcel_ValueChanged(object sender, EventArgs e)
         {
             if (ExcelJPEGQualityChanged != null) ExcelJPEGQualityChanged();
+            SyncMSO(() => ImgOptMSOJPEGQuality = ImgOptJPEGQualityExcel, MSOJPEGQualityChanged);
         }
 
         private void comboPowerPointRes_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (PowerPointImageSizeChanged != null) PowerPointImageSizeChanged();
+            SyncMSO(() => ImgOptMSOSize = ImgOptPowerPointSize, MSOImageSizeChanged);
         }
 
         private void comboWordRes_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (WordImageSizeChanged != null) WordImageSizeChanged();
+            SyncMSO(() => ImgOptMSOSize = ImgOptWordSize, MSOImageSizeChanged);
         }
 
         private void comboExcelRes_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (ExcelImageSizeChanged != null) ExcelImageSizeChanged();
+            SyncMSO(() => ImgOptMSOSize = ImgOptExcelSize, MSOImageSizeChanged);
         }
 
         private void chkDiscardCroppedImageExcel_CheckedChanged(object sender, EventArgs e)
@@ -785,6 +931,7 @@ namespace FileServerFrontEnd
             {
                 HidContExcelDiscardCroppedChanged();
             }
+            SyncMSO(() => HidContMSODiscardCropped = HidContExcelDiscardCropped, HidContMSODiscardCroppedChanged);
         }
 
         private void chkDiscardCroppedImagePowerPoint_CheckedChanged(object sender, EventArgs e)
@@ -793,6 +940,7 @@ namespace FileServerFrontEnd
             {
                 HidContPowerPointDiscardCroppedChanged();
             }
+            SyncMSO(() => HidContMSODiscardCropped = HidContPowerPointDiscardCropped, HidContMSODiscardCroppedChanged);
         }
 
         private void chkDiscardCroppedImageWord_CheckedChanged(object sender, EventArgs e)
@@ -801,6 +949,7 @@ namespace FileServerFrontEnd
             {
                 HidContWordDiscardCroppedChanged();
             }
+            SyncMSO(() => HidContMSODiscardCropped = HidContWordDiscardCropped, HidContMSODiscardCroppedChanged);
         }
 
         private void chkFlattenEmbeddedPowerPoint_CheckedChanged(object sender, EventArgs e)
@@ -809,6 +958,7 @@ namespace FileServerFrontEnd
             {
                 HidContPowerPointFlattenEmbeddedChanged();
             }
+            SyncMSO(() => HidContMSOFlattenEmbedded = HidContPowerPointFlattenEmbedded, HidContMSOFlattenEmbeddedChanged);
         }
 
         private void chkFlattenEmbeddedWord_CheckedChanged(object sender, EventArgs e)
@@ -817,6 +967,7 @@ namespace FileServerFrontEnd
             {
                 HidContWordFlattenEmbeddedChanged();
             }
+            SyncMSO(() => HidContMSOFlattenEmbedded = HidContWordFlattenEmbedded, HidContMSOFlattenEmbeddedChanged);
         }
 
         private void chkFlattenEmbeddedExcel_CheckedChanged(object sender, EventArgs e)
@@ -825,6 +976,7 @@ namespace FileServerFrontEnd
             {
                 HidContExcelFlattenEmbeddedChanged();
             }
+            SyncMSO(() => HidContMSOFlattenEmbedded = HidContExcelFlattenEmbedded, HidContMSOFlattenEmbeddedChanged);
         }
 
         private void comboJPEGRes_SelectedIndexChanged(object sender, EventArgs e)

@@ -1,3 +1,6 @@
+using FileServerFrontEnd.View;
+using SharedCS.Settings;
+
 namespace FileServerFrontEnd
 {
     /// <summary>
@@ -9,8 +12,9 @@ namespace FileServerFrontEnd
         public delegate void SettingsDlgCancelledHandler();
         public event SettingsDlgCancelledHandler SettingsDlgCancelled;
 
-        public SettingsMVPDelegate(SettingsModel model)
+        public SettingsMVPDelegate(ISettingsDlg settingsDlg, SettingsModel model, ResourceAccessor resourceAccessor)
         {
+            _settingsDlg = (SettingsDlg)settingsDlg;
             _model = model;
         }
 
@@ -36,39 +40,32 @@ namespace FileServerFrontEnd
         private void InitialiseSettingsDialog()
         {
             //set up settings dialog and wire up to events
-            if (_settingsDlg== null)
-            {
-                _settingsDlg = new SettingsDlg();
-                _settingsDlg.SettingsDlgCancelled += new SettingsDlg.SettingsDlgCancelledHandler(OnSettingsDlgCancelled);
-            }
             if (_settingsDlgPresenter == null)
             {
+                _settingsDlg.SettingsDlgCancelled += new SettingsViewEventTypes.SettingsDlgCancelledHandler(OnSettingsDlgCancelled);
                 // The presenter is built after the dialog because it takes the dialog instance.
                 // Each dialog event below is routed to the matching presenter handler.
                 _settingsDlgPresenter = new Presenter.DetailedSettings(_settingsDlg, _model);
-                _settingsDlg.OKButtonClicked += new SettingsDlg.SettingsOKButtonClickedHandler(_settingsDlgPresenter.OnOKButtonClicked);
-                _settingsDlg.MSOResizeImagesCheckboxClicked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnMSOResizeImagesCheckboxClicked);
-                _settingsDlg.MSOImageSizeChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnMSOImageSizeChanged);
-                _settingsDlg.MSOJPEGQualityChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnMSOJPEGQualityChanged);
-                _settingsDlg.PDFResizeImagesCheckboxClicked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnPDFResizeImagesCheckboxClicked);
-                _settingsDlg.PDFImageSizeChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnPDFImageSizeChanged);
-                _settingsDlg.PDFJPEGQualityChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnPDFJPEGQualityChanged);
-                _settingsDlg.JPEGJPEGQualityChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnJPEGJPEGQualityChanged);
-                _settingsDlg.HidContMSODiscardCroppedChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContMSODiscardCroppedChanged);
-                _settingsDlg.HidContMSOFlattenEmbeddedChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContMSOFlattenEmbeddedChanged);
-                _settingsDlg.HidContJPEGRemoveEXIFChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContJPEGRemoveEXIFChanged);
-                _settingsDlg.HidContPDFDeletePrivateDataChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContPDFDeletePrivateDataChanged);
-                _settingsDlg.HidContOlderThanChanged += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContOlderThanChanged);
-                _settingsDlg.HidContOlderThanChecked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContOlderThanChecked);
-                _settingsDlg.HidContAllFilesChecked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContAllFilesChecked);
-                _settingsDlg.HidContNoFilesChecked += new SettingsDlg.SettingsEventNotification(_settingsDlgPresenter.OnHidContNoFilesChecked);
-                _settingsDlg.SettingsDlgProfileNameChanged += new SettingsDlg.SettingsDlgProfileNameChangedHandler(_settingsDlgPresenter.OnSettingsViewProfileNameChanged);
+                _settingsDlg.OKButtonClicked += new SettingsViewEventTypes.SettingsOKButtonClickedHandler(_settingsDlgPresenter.OnOKButtonClicked);
+                _settingsDlg.MSOResizeImagesCheckboxClicked += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnMSOResizeImagesCheckboxClicked);
+                _settingsDlg.MSOImageSizeChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnMSOImageSizeChanged);
+                _settingsDlg.MSOJPEGQualityChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnMSOJPEGQualityChanged);
+                _settingsDlg.PDFResizeImagesCheckboxClicked += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnPDFResizeImagesCheckboxClicked);
+                _settingsDlg.PDFImageSizeChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnPDFImageSizeChanged);
+                _settingsDlg.PDFJPEGQualityChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnPDFJPEGQualityChanged);
+                _settingsDlg.JPEGJPEGQualityChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnJPEGJPEGQualityChanged);
+                _settingsDlg.HidContMSODiscardCroppedChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnHidContMSODiscardCroppedChanged);
+                _settingsDlg.HidContMSOFlattenEmbeddedChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnHidContMSOFlattenEmbeddedChanged);
+                _settingsDlg.HidContJPEGRemoveEXIFChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnHidContJPEGRemoveEXIFChanged);
+                _settingsDlg.HidContPDFDeletePrivateDataChanged += new SettingsViewEventTypes.SettingsEventNotification(_settingsDlgPresenter.OnHidContPDFDeletePrivateDataChanged);
+                _settingsDlg.SettingsDlgProfileNameChanged += new SettingsViewEventTypes.SettingsDlgProfileNameChangedHandler(_settingsDlgPresenter.OnSettingsViewProfileNameChanged);
 
             }
         }
 
-        public void OnChangeSettings(string profileName, bool defaultProfileSelected)
+        public void OnChangeSettings(string profileName)
         {
+            bool defaultProfileSelected = (profileName == _model.DefaultProfileString);
             // Setup must come first so the presenter exists. profileName and
             // defaultProfileSelected are passed through unchanged.
             InitialiseSettingsDialog();

@@ -1224,6 +1224,14 @@ namespace FileServerFrontEnd
             }
         }
 
+        /// <summary>
+        /// No built-in profiles besides the default one.
+        /// </summary>
+        public ReadOnlyCollection<ProfileNameIdPair> ExtraBuiltInProfiles
+        {
+            get { return new List<ProfileNameIdPair>().AsReadOnly(); }
+        }
+
         public ReadOnlyCollection<IBaseProfile> GetProfiles()
         {
             List<IBaseProfile> retVal = new List<IBaseProfile>();

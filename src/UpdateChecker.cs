@@ -41,7 +41,7 @@ namespace FileServerFrontEnd
         {
             using (var client = new HttpClient())
             {
-                using (var request = new HttpRequestMessage(HttpMethod.Get, new Uri("https://updates.example/server-update-check")))
+                using (var request = new HttpRequestMessage(HttpMethod.Get, new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateCheckUrl"] ?? "https://updates.example/server-update-check")))
                 {
                     request.Headers.UserAgent.Add(new System.Net.Http.Headers.ProductInfoHeaderValue("ProductUpdateCheck", "1.0"));
                     request.Headers.UserAgent.Add(new System.Net.Http.Headers.ProductInfoHeaderValue("(+https://vendor.example/)"));

@@ -44,6 +44,11 @@ namespace FileServerFrontEnd.Model
         /// </summary>
         void RemoveSelectedLocations(List<int> selIndices);
 
+        /// <summary>
+        /// Sets the selected roots, and the rules under them, active or inactive.
+        /// </summary>
+        void SetActiveStatusOfSelectedRoots(List<int> selIndices, bool active);
+
         bool PathExists(string path);
 
         bool PathHasAtLeastOneSubfolder(string path);

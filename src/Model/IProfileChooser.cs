@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using SharedCS.Settings;
 
 namespace FileServerFrontEnd.Model
@@ -25,5 +26,10 @@ namespace FileServerFrontEnd.Model
         ProfilesType ProfileType { get; }
 
         List<ProfileNameIdPair> ProfileNames { get; }
+
+        /// <summary>
+        /// Built-in entries listed after the default one; they cannot be edited.
+        /// </summary>
+        ReadOnlyCollection<ProfileNameIdPair> ExtraBuiltInProfiles { get; }
     }
 }

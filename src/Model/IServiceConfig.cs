@@ -15,5 +15,10 @@ namespace FileServerFrontEnd.Model
         ServiceConfigResult CheckServiceCredentials(string userName, string password);
 
         ServiceConfigResult SetServiceCredentials(string userName, string password);
+
+        /// <summary>
+        /// How long to wait for the service to reach a requested state (start, stop, pause).
+        /// </summary>
+        System.TimeSpan ServiceStateChangePeriod { get; }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using FileServerFrontEnd.Model;
+using SharedCS.RegistrationEntry.Model;
 using FileServerFrontEnd.View;
 
 namespace FileServerFrontEnd.Presenter
@@ -7,11 +8,11 @@ namespace FileServerFrontEnd.Presenter
     class About
     {
         private readonly IAbout _iAboutView;
-        private readonly Model.IServiceStatus _iRegModel;
+        private readonly IRegisterProduct _iRegModel;
         private readonly string URLBody = ".product-vendor.example";
         private readonly string URLPrefix = "http://";
 
-        public About(IAbout iAbout, Model.IServiceStatus iRegModel)
+        public About(IAbout iAbout, IRegisterProduct iRegModel)
         {
             _iAboutView = iAbout;
             _iRegModel = iRegModel;

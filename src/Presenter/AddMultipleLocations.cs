@@ -30,7 +30,7 @@ namespace FileServerFrontEnd.Presenter
         /// Mediates access to the view to invoke the 'Add Multiple Locations' dialog.
         /// Called by the Locations Presenter, whereas the dialog is owned by the Locations View
         /// </summary>
-        public void OnAddMultipleLocations()
+        public void OnShowDialogAndAddMultipleLocations()
         {
             _iAddMultLocView.OKEnabled = false;
             _iAddMultLocView.ShowView();

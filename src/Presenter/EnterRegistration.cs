@@ -1,43 +1,42 @@
 using System;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Model;
+using SharedCS;
+using SharedCS.RegistrationEntry.Model;
 
 namespace FileServerFrontEnd.Presenter
 {
     class EnterRegistration
     {
         private readonly IEnterRegistration _iEnterRegView;
-        private readonly Model.IServiceStatus _iRegModel;
+        private readonly IRegisterProduct _iRegModel;
+        private readonly IResourceAccessor _iResourceAccessor;
 
         public delegate void ShowEnterCodeDuringRunWarningHandler();
         public event ShowEnterCodeDuringRunWarningHandler ShowEnterCodeDuringRunWarning;
 
-        public EnterRegistration(IEnterRegistration iEntReg, Model.IServiceStatus iRegModel)
+        public EnterRegistration(IEnterRegistration iEntReg, IRegisterProduct iRegModel, IResourceAccessor iResourceAccessor)
         {
             _iEnterRegView = iEntReg;
             _iRegModel = iRegModel;
+            _iResourceAccessor = iResourceAccessor;
         }
 
         /// <summary>
-        /// Called when the client requests a "Enter Registration" Job
+        /// Called when the client requests a "Enter Registration" Job. The check that no run is
+        /// under way is made before, by EnterRegistrationWarning.
         /// </summary>
-        public void OnEnterRegistration()
+        public void OnEnterRegistrationCode()
         {
-			RCStates state = _iRegModel.GetRCStates();
-            // Codes can be entered only while no scan, optimisation or scheduled wait is running.
-            if ((RCStates.ScanningDeprecated == state) || 
-				(RCStates.Optimizing == state) ||
-				(RCStates.WaitSchedule == state)) //Check if a scan is currently running
-            {
-                if (ShowEnterCodeDuringRunWarning != null) //Trigger warning saying that the user cannot enter a code during a scan
-                {
-                    ShowEnterCodeDuringRunWarning();
-                }
-            }
-            else
-            {
-                _iEnterRegView.ShowEnterRegistrationView();
-            }
+            _iEnterRegView.ShowEnterRegistrationView();
+        }
+
+        /// <summary>
+        /// The dialog closes itself; a warning from a failed attempt is not kept for the next one.
+        /// </summary>
+        public void OnCancelRegistration()
+        {
+            _iEnterRegView.UpdateWarning("", "");
         }
 
         public void OnDoRegistration(String name, String code)

@@ -173,7 +173,7 @@ namespace FileServerFrontEnd.Presenter
 
             // Subfolders are probed only for root folders, avoiding the file-system query for
             // other folder types.
-            if (loc.FolderType == EFolderType.RootFolder && _iLocModel.PathHasAtLeastOneSubfolder(loc.Path))
+            if (loc.FolderType == Location.RuleType.RootFolderPath && _iLocModel.PathHasAtLeastOneSubfolder(loc.Path))
             {
                _notificationDelegate.NotifyThatASinglePathIsSelectedWhichIsRootPathWithSubfolders(true);
             }
@@ -187,6 +187,27 @@ namespace FileServerFrontEnd.Presenter
             _notificationDelegate.NotifyThatASinglePathIsSelectedWhichExistsOnTheFileSystem(false);
             _notificationDelegate.NotifyThatASinglePathIsSelectedWhichIsRootPathWithSubfolders(false);
          }
+
+         // Set active is offered when inactive roots are selected, set inactive when active ones
+         // are; Start needs at least one active root.
+         List<Location> selRoots = _iLocView.GetLocationsListSelectedIndices()
+            .Select(i => _iLocModel.CachedLocations[i])
+            .Where(l => l.FolderType == Location.RuleType.RootFolderPath).ToList();
+         _notificationDelegate.NotifyActiveRootLocationsSelected(selRoots.Exists(l => l.IsActive));
+         _notificationDelegate.NotifyInactiveRootLocationsSelected(selRoots.Exists(l => !l.IsActive));
+         _notificationDelegate.NotifyAllRootLocationsInactive(
+            !_iLocModel.CachedLocations.Exists(l => l.FolderType == Location.RuleType.RootFolderPath && l.IsActive));
+      }
+
+      /// <summary>
+      ///   Sets the selected root locations (and their rules) active or inactive. As on removal,
+      ///   the selection is kept rather than moved to the last added location.
+      /// </summary>
+      public void OnSetActiveStatusSelectedLocations(bool active)
+      {
+         _iLocModel.LocationToSelect = null;
+         _iLocModel.SetActiveStatusOfSelectedRoots(_iLocView.GetLocationsListSelectedIndices(), active);
+         OnLocationsSelectionChanged();
       }
     #endregion
    }

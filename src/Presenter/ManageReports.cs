@@ -7,6 +7,7 @@ using System.IO;
 using ReportViewer;
 using SharedCS.Report;
 using SharedCS.Report.MVPs.Model;
+using SharedCS.Report.MVPs.Presenter;
 
 
 namespace FileServerFrontEnd.Presenter
@@ -19,11 +20,15 @@ namespace FileServerFrontEnd.Presenter
     {
         IManageReports _iView;
         IDetailedScanReports _iModel;
+        ReportViewerFactory _viewerFactory;
+        IViewReport _iViewReport;
 
-        public ManageReports(IManageReports iView, IDetailedScanReports iModel)
+        public ManageReports(IManageReports iView, IDetailedScanReports iModel, ReportViewerFactory viewerFactory, IViewReport iViewReport)
         {
             this._iView = iView;
             this._iModel = iModel;
+            this._viewerFactory = viewerFactory;
+            this._iViewReport = iViewReport;
         }
         public void OnShowEvaluationReportsView()
         {

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Model;
+using static FileServerFrontEnd.CustomTaskDialog;
 using SharedCS;
 using SharedCS.ScanCompletion;
 using SharedCS.Report;
@@ -38,9 +39,11 @@ namespace FileServerFrontEnd.Presenter
 		private ReportCompleteMessage _ReportCompleteStringPresenter;
 		private IScanFinaliser _scanFinaliser;
 		private ICustomTaskDialogController _taskDialogController;
+		private IViewReport _iViewReport;
 		
-		public PauseOrFinishDetailedScan(Form parent, ReportCompleteMessage reportCompleteStrings, IScanFinaliser scanFinaliser, IResourceAccessor resourceAccessor)
+		public PauseOrFinishDetailedScan(Form parent, ReportCompleteMessage reportCompleteStrings, IScanFinaliser scanFinaliser, IResourceAccessor resourceAccessor, IViewReport iViewReport)
 		{
+			_iViewReport = iViewReport;
 			_parentView = parent;
 			_ReportCompleteStringPresenter = reportCompleteStrings;
 			_scanFinaliser = scanFinaliser;
@@ -67,9 +70,10 @@ namespace FileServerFrontEnd.Presenter
 		}
 
 		/// <summary>
-		/// Called when the client requests to pause or finish a detailed scan (in the middle of it)
+		/// Called when the client requests to pause or finish a detailed scan (in the middle of it).
+		/// A scan that found no files gives no report, so finishing it only stops it.
 		/// </summary>
-		public void OnPauseOrFinishDetailedScan()
+		public void OnPauseOrFinishDetailedScan(bool scanFoundFiles)
 		{
 			// Set before the modal prompt so a state notification arriving during or after it is
 			// recognised as part of this request.
@@ -82,7 +86,14 @@ namespace FileServerFrontEnd.Presenter
 				case ButtonEnum.Button2: // Finish
 					// Shows the waiting dialog and arms the notifier before asking the owner to
 					// stop, so completion cannot be missed.
-					StopAndGenerateReport();
+					if (scanFoundFiles)
+					{
+						StopAndGenerateReport();
+					}
+					else if (StopBackgroundProcessRequest != null)
+					{
+						StopBackgroundProcessRequest();
+					}
 					break;
 				case ButtonEnum.Button3: // Pause
 					// Pause only forwards the request; this presenter keeps no state for it.

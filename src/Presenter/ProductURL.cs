@@ -1,14 +1,15 @@
 using FileServerFrontEnd.View;
 using FileServerFrontEnd.Model;
+using SharedCS.RegistrationEntry.Model;
 
 namespace FileServerFrontEnd.Presenter
 {
     class ProductURL
     {
         private readonly IBrowseURL _view;
-        private readonly Model.IServiceStatus _model;
+        private readonly IRegisterProduct _model;
 
-        public ProductURL(IBrowseURL view, Model.IServiceStatus model)
+        public ProductURL(IBrowseURL view, IRegisterProduct model)
         {
             _view = view;
             _model = model;

@@ -7,6 +7,7 @@ using SharedCS;
 using SharedCS.ScanCompletion;
 using SharedCS.Report;
 using SharedCS.Report.MVPs.Model;
+using static FileServerFrontEnd.CustomTaskDialog;
 
 namespace FileServerFrontEnd.Presenter
 {
@@ -22,12 +23,14 @@ namespace FileServerFrontEnd.Presenter
         private IScanFinaliser _scanFinaliser;
         private IScanCounts _scanCounts;
         private IApplicationState _applicationState;
+        private IViewReport _iViewReport;
 
         public delegate void AboutToShowReportCompleteMessageBoxHandler();
         public event AboutToShowReportCompleteMessageBoxHandler AboutToShowReportCompleteMessageBox;
 
-        public ReportCompleteMessage(IDetailedScanReports reportsModel, IScanFinaliser scanFinaliser, IScanCounts scanCounts, IApplicationState applicationState, IResourceAccessor resourceAccessor)
+        public ReportCompleteMessage(IDetailedScanReports reportsModel, IScanFinaliser scanFinaliser, IScanCounts scanCounts, IApplicationState applicationState, IResourceAccessor resourceAccessor, IViewReport iViewReport)
         {
+            _iViewReport = iViewReport;
             _reportsModel = reportsModel;
             _taskbarFlashNotificationSet = false;
             _scanFinaliser = scanFinaliser;

@@ -465,6 +465,14 @@ namespace FileServerFrontEnd.Presenter
                    RCStatus == RCStates.Ready;
         }
 
+        /// <summary>
+        /// A finished scan's report can show in the states of either kind of run.
+        /// </summary>
+        public bool StateOKToDisplayReport()
+        {
+            return StateOKToDisplayEvaluationReport() || StateOKToDisplaySinglePassReport();
+        }
+
         private void OnTimer(object sender, EventArgs e)
         {
             UpdateStates();

@@ -81,6 +81,15 @@ namespace FileServerFrontEnd.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Add Folder.
+        /// </summary>
+        internal static string AddFolderWindowTitle {
+            get {
+                return ResourceManager.GetString("AddFolderWindowTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Visit our web site for more help.
         /// </summary>
         internal static string AddNewSubscriptionKeyHelpLinkText {

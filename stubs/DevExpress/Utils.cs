@@ -21,10 +21,13 @@ namespace DevExpress.Utils
 
     public class TextOptions
     {
-        public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
-        public WordWrap WordWrap { get; set; }
-        public Trimming Trimming { get; set; }
+        HorzAlignment hAlignment; VertAlignment vAlignment; WordWrap wordWrap; Trimming trimming;
+        internal Action Changed;
+
+        public HorzAlignment HAlignment { get => hAlignment; set { hAlignment = value; Changed?.Invoke(); } }
+        public VertAlignment VAlignment { get => vAlignment; set { vAlignment = value; Changed?.Invoke(); } }
+        public WordWrap WordWrap { get => wordWrap; set { wordWrap = value; Changed?.Invoke(); } }
+        public Trimming Trimming { get => trimming; set { trimming = value; Changed?.Invoke(); } }
 
         /// <summary>A StringFormat built from these options.</summary>
         public StringFormat GetStringFormat()
@@ -58,13 +61,15 @@ namespace DevExpress.Utils
 
     public class AppearanceOptions
     {
-        public bool UseBackColor { get; set; }
-        public bool UseForeColor { get; set; }
-        public bool UseBorderColor { get; set; }
-        public bool UseFont { get; set; }
-        public bool UseTextOptions { get; set; }
-        public bool UseImageAlign { get; set; }
-        public bool UseImage { get; set; }
+        bool useBackColor, useForeColor, useBorderColor, useFont, useTextOptions, useImageAlign;
+        internal Action Changed;
+
+        public bool UseBackColor { get => useBackColor; set { useBackColor = value; Changed?.Invoke(); } }
+        public bool UseForeColor { get => useForeColor; set { useForeColor = value; Changed?.Invoke(); } }
+        public bool UseBorderColor { get => useBorderColor; set { useBorderColor = value; Changed?.Invoke(); } }
+        public bool UseFont { get => useFont; set { useFont = value; Changed?.Invoke(); } }
+        public bool UseTextOptions { get => useTextOptions; set { useTextOptions = value; Changed?.Invoke(); } }
+        public bool UseImageAlign { get => useImageAlign; set { useImageAlign = value; Changed?.Invoke(); } }
     }
 
     /// <summary>Colours, font, text options and image of a control or element.</summary>
@@ -75,6 +80,12 @@ namespace DevExpress.Utils
 
         public event EventHandler Changed;
 
+        public AppearanceObject()
+        {
+            Options.Changed = OnChanged;
+            TextOptions.Changed = OnChanged;
+        }
+
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
 
@@ -82,21 +93,22 @@ namespace DevExpress.Utils
         public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = true; OnChanged(); } }
         public Color BorderColor { get => borderColor; set { borderColor = value; Options.UseBorderColor = true; OnChanged(); } }
         public Font Font { get => font ?? Control.DefaultFont; set { font = value; Options.UseFont = value != null; OnChanged(); } }
-        public object ImageList { get; set; }
-        public int ImageIndex { get; set; } = -1;
-        public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleLeft;
-        public Image Image { get; set; }
+        object imageList; int imageIndex = -1; ContentAlignment imageAlign = ContentAlignment.MiddleLeft; Image image;
+        public object ImageList { get => imageList; set { imageList = value; OnChanged(); } }
+        public int ImageIndex { get => imageIndex; set { imageIndex = value; OnChanged(); } }
+        public ContentAlignment ImageAlign { get => imageAlign; set { imageAlign = value; OnChanged(); } }
+        public Image Image { get => image; set { image = value; OnChanged(); } }
 
-        internal bool HasFont => font != null;
+        internal bool HasFont => font != null && Options.UseFont;
 
         /// <summary>The image picked by ImageList and ImageIndex, or Image.</summary>
         public Image GetImage()
         {
-            if (ImageList is ImageList list && ImageIndex >= 0 && ImageIndex < list.Images.Count)
-                return list.Images[ImageIndex];
-            if (ImageList is ImageCollection coll && ImageIndex >= 0 && ImageIndex < coll.Images.Count)
-                return coll.Images[ImageIndex];
-            return Image;
+            if (imageList is ImageList list && imageIndex >= 0 && imageIndex < list.Images.Count)
+                return list.Images[imageIndex];
+            if (imageList is ImageCollection coll && imageIndex >= 0 && imageIndex < coll.Images.Count)
+                return coll.Images[imageIndex];
+            return image;
         }
 
         public Brush GetBackBrush(Drawing.GraphicsCache cache)
@@ -110,6 +122,16 @@ namespace DevExpress.Utils
         }
 
         public StringFormat GetStringFormat() => TextOptions.GetStringFormat();
+
+        /// <summary>The size of the text drawn with this font, wrapped at the given width.</summary>
+        public SizeF CalcTextSize(Graphics g, string text, int width)
+        {
+            using (var format = GetStringFormat())
+            {
+                format.FormatFlags &= ~StringFormatFlags.NoWrap;
+                return g.MeasureString(text ?? "", Font, width, format);
+            }
+        }
 
         void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
     }
@@ -215,6 +237,7 @@ namespace DevExpress.Utils
         public static ToolTipController DefaultController { get; } = new ToolTipController();
 
         public ToolTipType ToolTipType { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowHtmlText { get; set; }
         public int InitialDelay { get => toolTip.InitialDelay; set => toolTip.InitialDelay = value; }
         public int AutoPopDelay { get => toolTip.AutoPopDelay; set => toolTip.AutoPopDelay = value; }
@@ -499,12 +522,20 @@ namespace DevExpress.Utils.Drawing
     }
 }
 
-namespace DevExpress.Utils.Filtering.Internal
+namespace DevExpress.Utils.Menu
 {
-    /// <summary>The kinds of condition a column filter menu offers.</summary>
-    public enum CustomUIFilterType
+    /// <summary>Something that shows an editor's context menus (a bar manager).</summary>
+    public interface IDXMenuManager { }
+}
+
+namespace DevExpress.Utils
+{
+    /// <summary>How a value is formatted: None shows it as is, the others apply FormatString.</summary>
+    public enum FormatType { None, Numeric, DateTime, Custom }
+
+    public class FormatInfo
     {
-        None, Equals, DoesNotEqual, BeginsWith, EndsWith, Contains, DoesNotContain, Like, NotLike,
-        IsBlank, IsNotBlank, Between, GreaterThan, GreaterThanOrEqual, LessThan, LessThanOrEqual
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; } = "";
     }
 }

@@ -42,7 +42,7 @@ namespace DevExpress.XtraBars
     internal enum LinkPlace { MainMenu, DropDown, ToolBar, StatusBar }
 
     /// <summary>Owns the bars and items of a form and builds their strips.</summary>
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize, DevExpress.Utils.Menu.IDXMenuManager
     {
         int initCount;
         bool built;
@@ -291,15 +291,15 @@ namespace DevExpress.XtraBars
             for (int i = right.Count - 1; i >= 0; i--) AddLink(target, right[i], place, ToolStripItemAlignment.Right);
         }
 
-        static void AddLink(ToolStripItemCollection target, LinkPersistInfo link, LinkPlace place, ToolStripItemAlignment alignment)
+        static void AddLink(ToolStripItemCollection target, LinkPersistInfo info, LinkPlace place, ToolStripItemAlignment alignment)
         {
-            ToolStripSeparator separator = null;
-            if (link.BeginGroup && target.Count > 0) separator = new ToolStripSeparator { Alignment = alignment };
-            var view = link.Item.CreateLinkView(place, separator);
-            view.Alignment = alignment;
-            if (separator != null && alignment == ToolStripItemAlignment.Left) target.Add(separator);
-            target.Add(view);
-            if (separator != null && alignment == ToolStripItemAlignment.Right) target.Add(separator);
+            // Every link has a separator before it, shown while the link begins a group.
+            var separator = new ToolStripSeparator { Alignment = alignment };
+            var link = info.Item.CreateLink(place, separator, info.BeginGroup);
+            link.View.Alignment = alignment;
+            if (alignment == ToolStripItemAlignment.Left) target.Add(separator);
+            target.Add(link.View);
+            if (alignment == ToolStripItemAlignment.Right) target.Add(separator);
         }
     }
 
@@ -342,20 +342,36 @@ namespace DevExpress.XtraBars
         public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
+    /// <summary>One place where an item is shown: its strip item and the separator before it.</summary>
+    public class BarItemLink
+    {
+        bool beginGroup;
+
+        internal BarItemLink(BarItem item, LinkPlace place, ToolStripItem view, ToolStripSeparator separator, bool beginGroup)
+        {
+            Item = item;
+            Place = place;
+            View = view;
+            Separator = separator;
+            this.beginGroup = beginGroup;
+        }
+
+        public BarItem Item { get; }
+        internal LinkPlace Place { get; }
+        internal ToolStripItem View { get; }
+        internal ToolStripSeparator Separator { get; }
+
+        /// <summary>Whether a separator is shown before the link.</summary>
+        public bool BeginGroup { get => beginGroup; set { beginGroup = value; Item.UpdateViews(); } }
+    }
+
     /// <summary>
     /// A command of the bars. Every link of the item is shown by a strip item of its own, which
     /// follows the item's caption, hint, image, visibility and enabled state.
     /// </summary>
     public class BarItem : Component
     {
-        sealed class LinkView
-        {
-            public ToolStripItem Item;
-            public ToolStripSeparator Separator;
-            public LinkPlace Place;
-        }
-
-        readonly List<LinkView> views = new List<LinkView>();
+        readonly List<BarItemLink> links = new List<BarItemLink>();
         string caption, hint;
         bool enabled = true;
         BarItemVisibility visibility = BarItemVisibility.Always;
@@ -383,19 +399,22 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         public BarManager Manager { get; internal set; }
 
+        /// <summary>The links made for the item when the bars were built.</summary>
+        public ReadOnlyCollection<BarItemLink> Links => links.AsReadOnly();
+
         public event ItemClickEventHandler ItemClick;
 
         internal bool IsShown => visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime;
 
-        /// <summary>Makes the strip item for one link; the separator, if any, shows and hides with it.</summary>
-        internal ToolStripItem CreateLinkView(LinkPlace place, ToolStripSeparator separator)
+        /// <summary>Makes the strip item for one link; its separator shows with it where a group begins.</summary>
+        internal BarItemLink CreateLink(LinkPlace place, ToolStripSeparator separator, bool beginGroup)
         {
-            var item = CreateView(place);
-            item.Tag = this;
-            var view = new LinkView { Item = item, Separator = separator, Place = place };
-            views.Add(view);
-            Apply(view);
-            return item;
+            var view = CreateView(place);
+            view.Tag = this;
+            var link = new BarItemLink(this, place, view, separator, beginGroup);
+            links.Add(link);
+            Apply(link);
+            return link;
         }
 
         /// <summary>The strip item standing for a link in the given place.</summary>
@@ -417,19 +436,19 @@ namespace DevExpress.XtraBars
 
         internal void UpdateViews()
         {
-            foreach (var view in views) Apply(view);
+            foreach (var link in links) Apply(link);
         }
 
-        void Apply(LinkView view)
+        void Apply(BarItemLink link)
         {
-            var item = view.Item;
+            var item = link.View;
             item.Text = DisplayText;
             item.Image = ImageOptions.GetImage() ?? DisplayImage;
             item.Enabled = enabled;
             item.ToolTipText = !string.IsNullOrEmpty(hint) ? hint : superTip?.ToString();
-            item.DisplayStyle = GetDisplayStyle(view.Place, item.Image != null, item.Text);
+            item.DisplayStyle = GetDisplayStyle(link.Place, item.Image != null, item.Text);
             item.Available = IsShown;
-            if (view.Separator != null) view.Separator.Available = IsShown;
+            link.Separator.Available = IsShown && link.BeginGroup;
             ApplyState(item);
         }
 
@@ -553,9 +572,7 @@ namespace DevExpress.XtraBars
 
         public RepositoryItem Edit { get; set; }
         public bool CanOpenEdit { get; set; } = true;
-        public object EditValue { get => editValue; set { editValue = value; UpdateViews(); EditValueChanged?.Invoke(this, EventArgs.Empty); } }
-
-        public event EventHandler EditValueChanged;
+        public object EditValue { get => editValue; set { editValue = value; UpdateViews(); } }
 
         internal override string DisplayText
         {

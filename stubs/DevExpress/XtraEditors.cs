@@ -20,16 +20,27 @@ namespace DevExpress.XtraEditors
     /// <summary>Applies an AppearanceObject to a WinForms control.</summary>
     internal static class AppearanceHelper
     {
-        public static void Apply(Control c, AppearanceObject a, bool transparentDefault = false)
+        /// <summary>Colours and font of the appearance that are in use go to the control; a colour switched off is reset.</summary>
+        public static void Apply(Control c, AppearanceObject a)
         {
             if (a.Options.UseBackColor && !a.BackColor.IsEmpty)
             {
                 if (a.BackColor.A < 255 && !SupportsTransparent(c)) c.BackColor = c.Parent?.BackColor ?? SystemColors.Control;
                 else c.BackColor = a.BackColor;
             }
+            else if (!a.BackColor.IsEmpty) c.ResetBackColor();
             if (a.Options.UseForeColor && !a.ForeColor.IsEmpty) c.ForeColor = a.ForeColor;
+            else if (!a.ForeColor.IsEmpty) c.ResetForeColor();
             if (a.HasFont) c.Font = a.Font;
         }
+
+        public static System.Windows.Forms.BorderStyle ToWinForms(BorderStyles b)
+            => b == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None
+             : b == BorderStyles.Simple || b == BorderStyles.Flat || b == BorderStyles.HotFlat || b == BorderStyles.UltraFlat ? System.Windows.Forms.BorderStyle.FixedSingle
+             : System.Windows.Forms.BorderStyle.Fixed3D;
+
+        public static BorderStyles FromWinForms(System.Windows.Forms.BorderStyle b)
+            => b == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : b == System.Windows.Forms.BorderStyle.FixedSingle ? BorderStyles.Simple : BorderStyles.Style3D;
 
         static bool SupportsTransparent(Control c) => c is Label || c is ButtonBase || c is PictureBox || c is Panel || c is GroupBox;
     }
@@ -70,12 +81,15 @@ namespace DevExpress.XtraEditors
         public SuperToolTip SuperTip { get; set; }
         public ToolTipController ToolTipController { get; set; }
 
-        /// <summary>Widens the button to fit its caption (and image).</summary>
-        public int CalcBestSize()
+        /// <summary>How the button is painted now: its appearance with the control's font.</summary>
+        protected ViewInfo.BaseStyleControlViewInfo ViewInfo
         {
-            var size = TextRenderer.MeasureText(Text, Font);
-            int w = size.Width + 20 + (Image != null ? Image.Width + 4 : 0);
-            return w;
+            get
+            {
+                var info = new ViewInfo.BaseStyleControlViewInfo();
+                info.PaintAppearance.Font = Appearance.HasFont ? Appearance.Font : Font;
+                return info;
+            }
         }
 
         void UpdateImage()
@@ -98,6 +112,7 @@ namespace DevExpress.XtraEditors
     {
         static readonly Regex Href = new Regex("<href\\s*=\\s*\"?([^\">]*)\"?\\s*>(.*?)</href>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         static readonly Regex Tag = new Regex("</?[a-zA-Z][^>]*>");
+        static readonly Regex Br = new Regex("<br\\s*/?>", RegexOptions.IgnoreCase);
         LabelAutoSizeMode autoSizeMode;
         string rawText = "";
         bool allowHtml;
@@ -112,6 +127,12 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public bool LineVisible { get; set; }
         public LabelLineOrientation LineOrientation { get; set; }
+
+        public new BorderStyles BorderStyle
+        {
+            get => AppearanceHelper.FromWinForms(base.BorderStyle);
+            set => base.BorderStyle = value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : AppearanceHelper.ToWinForms(value);
+        }
         public ImageAlignToText ImageAlignToText { get; set; }
         public bool ShowLineShadow { get; set; }
         public ToolTipController ToolTipController { get; set; }
@@ -129,8 +150,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 autoSizeMode = value;
-                base.AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal;
-                FitHeight();
+                UpdateAutoSize();
             }
         }
 
@@ -140,7 +160,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 rawText = value ?? "";
-                base.Text = allowHtml ? Tag.Replace(Href.Replace(rawText, "$2"), "") : rawText;
+                base.Text = allowHtml ? Tag.Replace(Href.Replace(Br.Replace(rawText, "\n"), "$2"), "") : rawText;
                 FitHeight();
             }
         }
@@ -164,6 +184,17 @@ namespace DevExpress.XtraEditors
             FitHeight();
         }
 
+        /// <summary>
+        /// Horizontal mode (and Default for text that doesn't wrap) sizes the label to its text;
+        /// None keeps the set size; Vertical keeps the width and fits the height.
+        /// </summary>
+        void UpdateAutoSize()
+        {
+            base.AutoSize = autoSizeMode == LabelAutoSizeMode.Horizontal
+                || autoSizeMode == LabelAutoSizeMode.Default && Appearance.TextOptions.WordWrap != WordWrap.Wrap;
+            FitHeight();
+        }
+
         /// <summary>In Vertical mode the label keeps its width and grows to the wrapped text's height.</summary>
         void FitHeight()
         {
@@ -181,7 +212,7 @@ namespace DevExpress.XtraEditors
             AutoEllipsis = Appearance.TextOptions.Trimming == Trimming.EllipsisPath || Appearance.TextOptions.Trimming == Trimming.EllipsisWord || Appearance.TextOptions.Trimming == Trimming.EllipsisCharacter;
             var img = Appearance.GetImage();
             if (img != null) { Image = img; ImageAlign = Appearance.ImageAlign; }
-            FitHeight();
+            UpdateAutoSize();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -486,6 +517,7 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemComboBox Properties => properties;
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public Utils.Menu.IDXMenuManager MenuManager { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get; set; }
         public SuperToolTip SuperTip { get; set; }
@@ -891,8 +923,8 @@ namespace DevExpress.XtraEditors
 
         public new BorderStyles BorderStyle
         {
-            get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : base.BorderStyle == System.Windows.Forms.BorderStyle.FixedSingle ? BorderStyles.Simple : BorderStyles.Default;
-            set => base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Simple ? System.Windows.Forms.BorderStyle.FixedSingle : System.Windows.Forms.BorderStyle.Fixed3D;
+            get => AppearanceHelper.FromWinForms(base.BorderStyle);
+            set => base.BorderStyle = AppearanceHelper.ToWinForms(value);
         }
 
         /// <summary>The selected item itself when no ValueMember is set.</summary>
@@ -966,6 +998,7 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
 
         public bool ShowCaption
@@ -1069,4 +1102,31 @@ namespace DevExpress.XtraEditors.Drawing
     {
         public bool Filtered { get; set; }
     }
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>What the find panel does with matching rows: Search highlights them.</summary>
+    public enum FindPanelBehavior { Default, Search }
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    /// <summary>Paint information of an editor cell: the appearance its text is drawn with.</summary>
+    public class BaseEditViewInfo
+    {
+        public AppearanceObject PaintAppearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>Paint information of a control: the appearance its text is drawn with.</summary>
+    public class BaseStyleControlViewInfo
+    {
+        public AppearanceObject PaintAppearance { get; } = new AppearanceObject();
+    }
+}
+
+namespace DevExpress.XtraEditors.Filtering
+{
+    /// <summary>Which tab the column filter popup opens on.</summary>
+    public enum ExcelFilterDefaultTab { Values, Filters }
 }

@@ -137,7 +137,6 @@ namespace FileServerFrontEnd
             // 
             resources.ApplyResources(this.foldersMemoEdit, "foldersMemoEdit");
             this.foldersMemoEdit.Name = "foldersMemoEdit";
-            this.foldersMemoEdit.Properties.WordWrap = false;
             this.foldersMemoEdit.TextChanged += new System.EventHandler(this.foldersMemoEdit_TextChanged);
             // 
             // okButton

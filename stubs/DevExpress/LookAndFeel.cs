@@ -11,23 +11,17 @@ namespace DevExpress.LookAndFeel
     /// <summary>The style settings of a control, or the application's defaults (Default).</summary>
     public class UserLookAndFeel
     {
-        public UserLookAndFeel(object owner) { Owner = owner; }
+        string skinName = "";
 
-        public static UserLookAndFeel Default { get; } = new UserLookAndFeel(null);
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 
-        public object Owner { get; }
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public string SkinName { get; set; } = "";
-
-        public event EventHandler StyleChanged;
 
         public void SetSkinStyle(string skinName)
         {
-            SkinName = skinName;
+            this.skinName = skinName;
             Style = LookAndFeelStyle.Skin;
-            StyleChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 }
@@ -36,11 +30,10 @@ namespace DevExpress.Skins
 {
     public static class SkinManager
     {
-        public static bool AllowFormSkins { get; private set; }
+        static bool formSkins;
         internal static readonly List<string> RegisteredSkins = new List<string>();
 
-        public static void EnableFormSkins() => AllowFormSkins = true;
-        public static void DisableFormSkins() => AllowFormSkins = false;
+        public static void EnableFormSkins() => formSkins = true;
     }
 }
 

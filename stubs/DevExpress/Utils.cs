@@ -106,8 +106,6 @@ namespace DevExpress.Utils
         {
             if (imageList is ImageList list && imageIndex >= 0 && imageIndex < list.Images.Count)
                 return list.Images[imageIndex];
-            if (imageList is ImageCollection coll && imageIndex >= 0 && imageIndex < coll.Images.Count)
-                return coll.Images[imageIndex];
             return image;
         }
 
@@ -136,18 +134,6 @@ namespace DevExpress.Utils
         void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
     }
 
-    /// <summary>Appearance of a whole control: its colours follow the control.</summary>
-    public class AppearanceDefault : AppearanceObject { }
-
-    /// <summary>A list of images addressed by index.</summary>
-    public class ImageCollection : Component
-    {
-        public ImageCollection() { }
-        public ImageCollection(IContainer container) { container?.Add(this); }
-        public List<Image> Images { get; } = new List<Image>();
-        public Size ImageSize { get; set; } = new Size(16, 16);
-    }
-
     /// <summary>The image settings of a button, item or label.</summary>
     public class ImageOptions
     {
@@ -155,20 +141,9 @@ namespace DevExpress.Utils
         Image image; Svg.SvgImage svgImage;
         public Image Image { get => image; set { image = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public Svg.SvgImage SvgImage { get => svgImage; set { svgImage = value; Changed?.Invoke(this, EventArgs.Empty); } }
-        public Size SvgImageSize { get; set; }
-        public object ImageList { get; set; }
-        public int ImageIndex { get; set; } = -1;
-        public Image LargeImage { get; set; }
-        public int LargeImageIndex { get; set; } = -1;
 
-        /// <summary>The bitmap to show: Image, else the indexed one of ImageList, else the SVG drawn.</summary>
-        public Image GetImage()
-        {
-            if (image != null) return image;
-            if (ImageList is ImageList list && ImageIndex >= 0 && ImageIndex < list.Images.Count) return list.Images[ImageIndex];
-            if (ImageList is ImageCollection coll && ImageIndex >= 0 && ImageIndex < coll.Images.Count) return coll.Images[ImageIndex];
-            return svgImage?.Render(SvgImageSize.IsEmpty ? new Size(16, 16) : SvgImageSize);
-        }
+        /// <summary>The bitmap to show: Image, else the SVG drawn at 16x16.</summary>
+        public Image GetImage() => image ?? svgImage?.Render(new Size(16, 16));
     }
 
     public enum ToolTipType { Default, Standard, SuperTip, Flyout }
@@ -199,7 +174,6 @@ namespace DevExpress.Utils
 
     public class ToolTipControlInfo
     {
-        public ToolTipControlInfo() { }
         public ToolTipControlInfo(object @object, string text) { Object = @object; Text = text; }
         public object Object { get; set; }
         public string Text { get; set; }
@@ -221,56 +195,31 @@ namespace DevExpress.Utils
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
     /// <summary>
-    /// Shows tool tips for the controls it is attached to (SetToolTip / ToolTipController of an
-    /// editor): the text set for the control, or what GetActiveObjectInfo supplies for the object
-    /// under the mouse.
+    /// Shows tool tips for the controls it is attached to (the ToolTipController of a list box):
+    /// what GetActiveObjectInfo supplies for the object under the mouse.
     /// </summary>
     public class ToolTipController : Component
     {
         readonly ToolTip toolTip = new ToolTip();
-        readonly Dictionary<Control, string> texts = new Dictionary<Control, string>();
         readonly Dictionary<Control, object> lastObject = new Dictionary<Control, object>();
 
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
 
-        public static ToolTipController DefaultController { get; } = new ToolTipController();
-
         public ToolTipType ToolTipType { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowHtmlText { get; set; }
-        public int InitialDelay { get => toolTip.InitialDelay; set => toolTip.InitialDelay = value; }
-        public int AutoPopDelay { get => toolTip.AutoPopDelay; set => toolTip.AutoPopDelay = value; }
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
-        public void SetToolTip(Control control, string text)
-        {
-            Attach(control);
-            texts[control] = text;
-            toolTip.SetToolTip(control, text);
-        }
-
-        public string GetToolTip(Control control) => texts.TryGetValue(control, out var t) ? t : null;
-
         /// <summary>Follows the mouse over the control and asks GetActiveObjectInfo what to show.</summary>
-        public void Attach(Control control)
+        internal void Attach(Control control)
         {
             if (control == null || lastObject.ContainsKey(control)) return;
             lastObject[control] = null;
             control.MouseMove += Control_MouseMove;
             control.MouseLeave += (s, e) => { lastObject[control] = null; toolTip.Hide(control); };
-            control.Disposed += (s, e) => { lastObject.Remove(control); texts.Remove(control); };
-        }
-
-        public void ShowHint(string text, Control control, Point location)
-        {
-            toolTip.Show(text, control, location);
-        }
-
-        public void HideHint()
-        {
-            foreach (var c in lastObject.Keys) toolTip.Hide(c);
+            control.Disposed += (s, e) => lastObject.Remove(control);
         }
 
         void Control_MouseMove(object sender, MouseEventArgs e)
@@ -285,7 +234,6 @@ namespace DevExpress.Utils
             if (args.Info == null)
             {
                 toolTip.Hide(control);
-                if (texts.TryGetValue(control, out var t)) toolTip.SetToolTip(control, t);
                 return;
             }
             string text = args.Info.SuperTip?.ToString() ?? args.Info.Text;
@@ -303,7 +251,6 @@ namespace DevExpress.Utils
     {
         public string Link { get; set; }
         public string Text { get; set; }
-        public MouseEventArgs MouseArgs { get; set; }
     }
 
     public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
@@ -315,32 +262,16 @@ namespace DevExpress.Utils.Svg
     /// An SVG picture kept as its text. Render draws the rectangles, circles and simple paths
     /// (M/L/H/V/Z commands) it holds, filled with their fill colour, scaled to the size asked.
     /// </summary>
-    [Serializable]
-    public class SvgImage : System.Runtime.Serialization.ISerializable
+    public class SvgImage
     {
         public SvgImage(Stream stream)
         {
             using (var reader = new StreamReader(stream)) Text = reader.ReadToEnd();
         }
 
-        protected SvgImage(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
-        {
-            Text = info.GetString("Data");
-        }
+        string Text { get; }
 
-        public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
-        {
-            info.AddValue("Data", Text);
-        }
-
-        public string Text { get; }
-
-        public static SvgImage FromFile(string path)
-        {
-            using (var s = File.OpenRead(path)) return new SvgImage(s);
-        }
-
-        public Bitmap Render(Size size)
+        internal Bitmap Render(Size size)
         {
             var bmp = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
             System.Xml.Linq.XDocument doc;
@@ -467,7 +398,6 @@ namespace DevExpress.Utils.Drawing
         readonly Dictionary<Color, SolidBrush> brushes = new Dictionary<Color, SolidBrush>();
 
         public GraphicsCache(Graphics graphics) { Graphics = graphics; }
-        public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { }
 
         public Graphics Graphics { get; }
 
@@ -478,10 +408,6 @@ namespace DevExpress.Utils.Drawing
         }
 
         public void FillRectangle(Brush brush, Rectangle rect) => Graphics.FillRectangle(brush, rect);
-        public void FillRectangle(Color color, Rectangle rect) => Graphics.FillRectangle(GetSolidBrush(color), rect);
-        public void DrawRectangle(Pen pen, Rectangle rect) => Graphics.DrawRectangle(pen, rect);
-        public void DrawImage(Image image, Rectangle rect) => Graphics.DrawImage(image, rect);
-        public void DrawImage(Image image, Point point) => Graphics.DrawImage(image, point);
 
         public void DrawString(string text, Font font, Brush brush, Rectangle bounds, StringFormat format)
             => Graphics.DrawString(text, font, brush, bounds, format);
@@ -505,7 +431,6 @@ namespace DevExpress.Utils.Drawing
     /// <summary>An inner element of a drawn object, with its own info and visibility.</summary>
     public class DrawElementInfo
     {
-        public DrawElementInfo() { }
         public DrawElementInfo(ObjectPainter painter, ObjectInfoArgs elementInfo) { ElementPainter = painter; ElementInfo = elementInfo; }
         public ObjectPainter ElementPainter { get; set; }
         public ObjectInfoArgs ElementInfo { get; set; }

@@ -42,23 +42,16 @@ namespace DevExpress.XtraEditors
         public static BorderStyles FromWinForms(System.Windows.Forms.BorderStyle b)
             => b == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : b == System.Windows.Forms.BorderStyle.FixedSingle ? BorderStyles.Simple : BorderStyles.Style3D;
 
+        static readonly ToolTip toolTips = new ToolTip();
+
+        /// <summary>Shows the text as the control's hover tool tip (none when empty).</summary>
+        public static void SetToolTip(Control c, string text) => toolTips.SetToolTip(c, string.IsNullOrEmpty(text) ? null : text);
+
         static bool SupportsTransparent(Control c) => c is Label || c is ButtonBase || c is PictureBox || c is Panel || c is GroupBox;
     }
 
     public class XtraForm : Form
     {
-        public XtraForm()
-        {
-            LookAndFeel = new UserLookAndFeel(this);
-        }
-
-        public UserLookAndFeel LookAndFeel { get; }
-        public bool AllowFormSkin { get; set; } = true;
-    }
-
-    public class XtraUserControl : UserControl
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
     }
 
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
@@ -74,12 +67,8 @@ namespace DevExpress.XtraEditors
 
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public ImageOptions ImageOptions { get; } = new ImageOptions();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public bool AutoWidthInLayoutControl { get; set; }
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
-        public string ToolTip { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public ToolTipController ToolTipController { get; set; }
 
         /// <summary>How the button is painted now: its appearance with the control's font.</summary>
         protected ViewInfo.BaseStyleControlViewInfo ViewInfo
@@ -105,8 +94,8 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// A label. With AllowHtmlString its text may hold &lt;href=link&gt;text&lt;/href&gt; and
-    /// simple tags: the tags are dropped for display and a click on the label raises HyperlinkClick
-    /// with the first link.
+    /// simple tags: the tags are dropped for display (&lt;br&gt; breaks the line) and a click on the
+    /// label raises HyperlinkClick with the first link.
     /// </summary>
     public class LabelControl : Label
     {
@@ -124,7 +113,6 @@ namespace DevExpress.XtraEditors
         }
 
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public bool LineVisible { get; set; }
         public LabelLineOrientation LineOrientation { get; set; }
 
@@ -134,9 +122,15 @@ namespace DevExpress.XtraEditors
             set => base.BorderStyle = value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : AppearanceHelper.ToWinForms(value);
         }
         public ImageAlignToText ImageAlignToText { get; set; }
-        public bool ShowLineShadow { get; set; }
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get; set; }
+
+        string toolTip;
+
+        /// <summary>The text shown when the mouse rests on the control.</summary>
+        public string ToolTip
+        {
+            get => toolTip;
+            set { toolTip = value; AppearanceHelper.SetToolTip(this, value); }
+        }
 
         public bool AllowHtmlString
         {
@@ -154,9 +148,10 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>The text shown (with AllowHtmlString, the text without its tags).</summary>
         public override string Text
         {
-            get => allowHtml ? rawText : base.Text;
+            get => base.Text;
             set
             {
                 rawText = value ?? "";
@@ -229,8 +224,15 @@ namespace DevExpress.XtraEditors
                 return;
             }
             base.OnPaint(e);
-            if (LineVisible && LineOrientation == LabelLineOrientation.Vertical)
+            if (!LineVisible) return;
+            // The line runs beside the text (after it, or across an empty label).
+            if (LineOrientation == LabelLineOrientation.Vertical)
                 e.Graphics.DrawLine(SystemPens.ControlDark, Width / 2, 0, Width / 2, Height);
+            else
+            {
+                int x = base.Text.Length == 0 ? 0 : TextRenderer.MeasureText(e.Graphics, base.Text, Font).Width + 4;
+                if (x < Width) e.Graphics.DrawLine(SystemPens.ControlDark, x, Height / 2, Width, Height / 2);
+            }
         }
 
         public override Size GetPreferredSize(Size proposedSize)
@@ -255,24 +257,7 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemCheckEdit Properties => properties;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public bool AutoSizeInLayoutControl { get; set; }
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-
-        public object EditValue
-        {
-            get => CheckState == CheckState.Indeterminate ? properties.ValueGrayed : Checked ? properties.ValueChecked : properties.ValueUnchecked;
-            set
-            {
-                if (Equals(value, properties.ValueChecked) || value is bool b && b) CheckState = CheckState.Checked;
-                else if (properties.AllowGrayed && (value == null || Equals(value, properties.ValueGrayed))) CheckState = CheckState.Indeterminate;
-                else CheckState = CheckState.Unchecked;
-            }
-        }
-
-        public event EventHandler EditValueChanged;
 
         bool IsRadio => properties.IsRadio || properties.RadioGroupIndex >= 0;
 
@@ -310,9 +295,6 @@ namespace DevExpress.XtraEditors
                     }
             }
             base.OnCheckedChanged(e);
-            properties.RaiseCheckedChanged(this);
-            properties.RaiseEditValueChanged(this);
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -350,10 +332,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemTextEdit Properties => properties;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get; set; }
-        public SuperToolTip SuperTip { get; set; }
 
         public virtual object EditValue
         {
@@ -369,11 +347,9 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
 
         protected virtual void OnEditValueChanged()
         {
-            properties.RaiseEditValueChanged(this);
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -393,9 +369,7 @@ namespace DevExpress.XtraEditors
             ReadOnly = properties.ReadOnly;
             MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
             UseSystemPasswordChar = properties.UseSystemPasswordChar;
-            PasswordChar = properties.PasswordChar;
             HideSelection = properties.HideSelection;
-            CharacterCasing = properties.CharacterCasing;
             if (properties.BorderStyle == BorderStyles.NoBorder) base.BorderStyle = System.Windows.Forms.BorderStyle.None;
             else if (properties.BorderStyle == BorderStyles.Simple) base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             AppearanceHelper.Apply(this, properties.Appearance);
@@ -428,13 +402,6 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
-
-        protected override void OnPropertiesChanged()
-        {
-            base.OnPropertiesChanged();
-            ScrollBars = Properties.ScrollBars;
-            WordWrap = Properties.WordWrap;
-        }
     }
 
     /// <summary>
@@ -455,10 +422,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemHyperLinkEdit Properties => properties;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get; set; }
-        public SuperToolTip SuperTip { get; set; }
 
         public object EditValue
         {
@@ -485,21 +448,19 @@ namespace DevExpress.XtraEditors
         {
             UpdateText();
             AppearanceHelper.Apply(this, properties.Appearance);
-            LinkColor = properties.LinkColor;
         }
 
-        /// <summary>Raises OpenLink (the editor's handlers, then the settings' ones).</summary>
-        public void ShowBrowser()
+        /// <summary>Raises OpenLink with the editor's value.</summary>
+        void RaiseOpenLink()
         {
             var e = new OpenLinkEventArgs(editValue ?? base.Text);
             OpenLink?.Invoke(this, e);
-            if (!e.Handled) properties.RaiseOpenLink(this, e);
         }
 
         protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
         {
             base.OnLinkClicked(e);
-            ShowBrowser();
+            RaiseOpenLink();
         }
     }
 
@@ -516,11 +477,16 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemComboBox Properties => properties;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public Utils.Menu.IDXMenuManager MenuManager { get; set; }
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get; set; }
-        public SuperToolTip SuperTip { get; set; }
+
+        string toolTip;
+
+        /// <summary>The text shown when the mouse rests on the control.</summary>
+        public string ToolTip
+        {
+            get => toolTip;
+            set { toolTip = value; AppearanceHelper.SetToolTip(this, value); }
+        }
 
         public object EditValue
         {
@@ -563,14 +529,12 @@ namespace DevExpress.XtraEditors
             DropDownStyle = properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
             Enabled = Enabled;
             AppearanceHelper.Apply(this, properties.Appearance);
-            MaxDropDownItems = Math.Max(1, properties.DropDownRows);
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
             if (syncing) return;
-            properties.RaiseEditValueChanged(this);
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -615,10 +579,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemSpinEdit Properties => properties;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-        public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get; set; }
-        public SuperToolTip SuperTip { get; set; }
 
         public new decimal Value
         {
@@ -642,7 +602,6 @@ namespace DevExpress.XtraEditors
             Minimum = min;
             Maximum = max;
             DecimalPlaces = properties.IsFloatValue ? 2 : 0;
-            Increment = properties.Increment;
             ReadOnly = properties.ReadOnly;
             InterceptArrowKeys = !properties.ReadOnly;
             AppearanceHelper.Apply(this, properties.Appearance);
@@ -654,12 +613,14 @@ namespace DevExpress.XtraEditors
         protected override void OnValueChanged(EventArgs e)
         {
             base.OnValueChanged(e);
-            properties.RaiseEditValueChanged(this);
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 
-    /// <summary>A date editor with a drop-down calendar; an empty value shows no date.</summary>
+    /// <summary>
+    /// A date editor with a drop-down calendar. An empty text clears it: it then shows no date and
+    /// its DateTime is DateTime.MinValue.
+    /// </summary>
     public class DateEdit : DateTimePicker, IRepositoryItemOwner
     {
         readonly RepositoryItemDateEdit properties = new RepositoryItemDateEdit();
@@ -672,67 +633,76 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemDateEdit Properties => properties;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-        public ToolTipController ToolTipController { get; set; }
 
         public DateTime DateTime
         {
-            get => Value;
-            set { isNull = false; Value = Clamp(value); }
-        }
-
-        public object EditValue
-        {
-            get => isNull ? null : (object)Value;
+            get => isNull ? DateTime.MinValue : Value;
             set
             {
-                if (value == null || value is DBNull) { isNull = true; base.CustomFormat = " "; Format = DateTimePickerFormat.Custom; OnDateTimeChanged(); }
-                else { isNull = false; ApplyFormat(); Value = Clamp(Convert.ToDateTime(value)); }
+                if (value < MinDate || value > MaxDate) { SetNull(); return; }
+                bool same = !isNull && Value == value;
+                ShowDate();
+                Value = value;
+                if (same) DateTimeChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public override string Text
+        {
+            get => isNull ? "" : base.Text;
+            set
+            {
+                if (string.IsNullOrEmpty(value)) SetNull();
+                else { ShowDate(); base.Text = value; }
             }
         }
 
         public event EventHandler DateTimeChanged;
-        public event EventHandler EditValueChanged;
 
-        DateTime Clamp(DateTime d) => d < MinDate ? MinDate : d > MaxDate ? MaxDate : d;
+        void SetNull()
+        {
+            if (isNull) return;
+            isNull = true;
+            Format = DateTimePickerFormat.Custom;
+            CustomFormat = " ";
+            DateTimeChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        void ShowDate()
+        {
+            if (!isNull) return;
+            isNull = false;
+            ApplyFormat();
+        }
 
         void ApplyFormat()
         {
-            string mask = properties.DisplayFormatString ?? properties.Mask.EditMask;
-            if (!string.IsNullOrEmpty(mask) && mask.Length > 1) { Format = DateTimePickerFormat.Custom; base.CustomFormat = mask; }
-            else if (mask == "t" || mask == "T") Format = DateTimePickerFormat.Time;
+            string mask = properties.Mask.EditMask;
+            if (string.IsNullOrEmpty(mask) || mask == "d") Format = DateTimePickerFormat.Short;
             else if (mask == "D") Format = DateTimePickerFormat.Long;
-            else Format = DateTimePickerFormat.Short;
+            else if (mask == "t" || mask == "T") Format = DateTimePickerFormat.Time;
+            else { Format = DateTimePickerFormat.Custom; CustomFormat = mask; }
         }
 
         void IRepositoryItemOwner.OnPropertiesChanged()
         {
             if (!isNull) ApplyFormat();
-            if (properties.MinValue > DateTimePicker.MinimumDateTime) MinDate = properties.MinValue;
-            if (properties.MaxValue < DateTimePicker.MaximumDateTime) MaxDate = properties.MaxValue;
             AppearanceHelper.Apply(this, properties.Appearance);
         }
 
         protected override void OnValueChanged(EventArgs eventargs)
         {
-            if (isNull) { isNull = false; ApplyFormat(); }
+            ShowDate();
             base.OnValueChanged(eventargs);
-            OnDateTimeChanged();
-        }
-
-        void OnDateTimeChanged()
-        {
             DateTimeChanged?.Invoke(this, EventArgs.Empty);
-            properties.RaiseEditValueChanged(this);
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // Delete clears the value where empty values are allowed.
+            // Delete clears the date where empty values are allowed.
             if ((e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back) && properties.AllowNullInput == DefaultBoolean.True)
             {
-                EditValue = null;
+                SetNull();
                 e.Handled = true;
             }
             base.OnKeyDown(e);
@@ -742,7 +712,6 @@ namespace DevExpress.XtraEditors
     /// <summary>The panel a PopupContainerEdit drops down.</summary>
     public class PopupContainerControl : Panel
     {
-        public PopupContainerEdit OwnerEdit { get; internal set; }
     }
 
     /// <summary>
@@ -764,22 +733,14 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
 
-        public bool IsPopupOpen => dropDown != null && dropDown.Visible;
+        bool IsPopupOpen => dropDown != null && dropDown.Visible;
 
-        public event EventHandler QueryPopUp;
-        public event EventHandler Closed;
 
-        public void ShowPopup()
+        void ShowPopup()
         {
             var popup = Properties.PopupControl;
             if (popup == null || Properties.ReadOnly) return;
-            QueryPopUp?.Invoke(this, EventArgs.Empty);
-            popup.OwnerEdit = this;
-            if (dropDown == null)
-            {
-                dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
-                dropDown.Closed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
-            }
+            if (dropDown == null) dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
             dropDown.Items.Clear();
             var size = popup.PreferredSize;
             if (Properties.UsePopupControlMinSize || !Properties.PopupFormMinSize.IsEmpty)
@@ -834,8 +795,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemPictureEdit Properties => properties;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-        public ToolTipController ToolTipController { get; set; }
 
         public object EditValue
         {
@@ -853,13 +812,6 @@ namespace DevExpress.XtraEditors
 
         void IRepositoryItemOwner.OnPropertiesChanged()
         {
-            switch (properties.SizeMode)
-            {
-                case PictureSizeMode.Stretch: SizeMode = PictureBoxSizeMode.StretchImage; break;
-                case PictureSizeMode.Zoom:
-                case PictureSizeMode.Squeeze: SizeMode = PictureBoxSizeMode.Zoom; break;
-                default: SizeMode = PictureBoxSizeMode.Normal; break;
-            }
             if (properties.BorderStyle == BorderStyles.NoBorder) BorderStyle = System.Windows.Forms.BorderStyle.None;
             else if (properties.BorderStyle == BorderStyles.Simple) BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             AppearanceHelper.Apply(this, properties.Appearance);
@@ -910,9 +862,7 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public bool HotTrackItems { get; set; }
-        public bool HighlightedItemStyle { get; set; }
 
         ToolTipController toolTipController;
         public ToolTipController ToolTipController
@@ -936,7 +886,6 @@ namespace DevExpress.XtraEditors
 
         public object GetItem(int index) => index >= 0 && index < Items.Count ? Items[index] : null;
 
-        public string GetItemText(int index) => GetItemText(GetItem(index));
 
         public new int IndexFromPoint(Point p)
         {
@@ -993,25 +942,9 @@ namespace DevExpress.XtraEditors
     /// <summary>A captioned group of controls.</summary>
     public class GroupControl : GroupBox, ISupportInitialize
     {
-        bool showCaption = true;
-        string caption = "";
-
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-
-        public bool ShowCaption
-        {
-            get => showCaption;
-            set { showCaption = value; base.Text = value ? caption : ""; }
-        }
-
-        public override string Text
-        {
-            get => caption;
-            set { caption = value ?? ""; base.Text = showCaption ? caption : ""; }
-        }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -1029,17 +962,13 @@ namespace DevExpress.XtraEditors
         }
 
         public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
-        public int LineThickness { get; set; } = 1;
-        public Color LineColor { get; set; } = Color.Empty;
-        public bool AutoSizeMode { get; set; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
 
         protected override Size DefaultSize => new Size(75, 23);
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (var pen = new Pen(LineColor.IsEmpty ? SystemColors.ControlDark : LineColor, Math.Max(1, LineThickness)))
+            using (var pen = new Pen(SystemColors.ControlDark))
             {
                 if (LineOrientation == Orientation.Horizontal)
                 {
@@ -1062,9 +991,6 @@ namespace DevExpress.XtraEditors
         {
             AutoScroll = true;
         }
-
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
     }
 
     /// <summary>Message boxes; each returns the button the user pressed.</summary>

@@ -40,13 +40,6 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
-        public bool Visible { get; set; } = true;
-        public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
-        public string ToolTip { get; set; }
-        public int Width { get; set; } = -1;
-        public bool IsDefaultButton { get; set; }
     }
 
     public class EditorButtonCollection : List<EditorButton>
@@ -57,14 +50,6 @@ namespace DevExpress.XtraEditors.Controls
         public new void Clear() { base.Clear(); CollectionChanged?.Invoke(this, EventArgs.Empty); }
     }
 
-    public class ButtonPressedEventArgs : EventArgs
-    {
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
-        public EditorButton Button { get; }
-    }
-
-    public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
-
     public class OpenLinkEventArgs : EventArgs
     {
         public OpenLinkEventArgs(object editValue) { EditValue = editValue; }
@@ -73,31 +58,6 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
-
-    public class ChangingEventArgs : CancelEventArgs
-    {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
-        public object NewValue { get; set; }
-    }
-
-    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
-
-    public class ConvertEditValueEventArgs : EventArgs
-    {
-        public ConvertEditValueEventArgs(object value) { Value = value; }
-        public object Value { get; set; }
-        public bool Handled { get; set; }
-    }
-
-    public class CustomDisplayTextEventArgs : EventArgs
-    {
-        public CustomDisplayTextEventArgs(object value, string displayText) { Value = value; DisplayText = displayText; }
-        public object Value { get; }
-        public string DisplayText { get; set; }
-    }
-
-    public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
 
     /// <summary>The items of a combo box editor; a change is reported to the editor showing them.</summary>
     public class ComboBoxItemCollection : System.Collections.CollectionBase
@@ -134,9 +94,6 @@ namespace DevExpress.XtraEditors.Mask
         public MaskType MaskType { get; set; }
         public string EditMask { get; set; } = "";
         public bool UseMaskAsDisplayFormat { get; set; }
-        public bool IgnoreMaskBlank { get; set; } = true;
-        public bool BeepOnError { get; set; }
-        public System.Globalization.CultureInfo Culture { get; set; }
     }
 }
 
@@ -162,11 +119,9 @@ namespace DevExpress.XtraEditors.Repository
         internal IRepositoryItemOwner Owner { get; set; }
 
         public string Name { get; set; }
-        public object Tag { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
         public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
         public bool AutoHeight { get; set; } = true;
         public bool ReadOnly { get => readOnly; set { readOnly = value; OnPropertiesChanged(); } }
@@ -175,31 +130,9 @@ namespace DevExpress.XtraEditors.Repository
         public bool UseParentBackground { get; set; }
         public bool UseReadOnlyAppearance { get; set; } = true;
 
-        public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
-        public event CustomDisplayTextEventHandler CustomDisplayText;
 
-        internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
-        internal bool RaiseEditValueChanging(object sender, object oldValue, object newValue)
-        {
-            if (EditValueChanging == null) return true;
-            var e = new ChangingEventArgs(oldValue, newValue);
-            EditValueChanging(sender, e);
-            return !e.Cancel;
-        }
-
-        /// <summary>The text shown for a value, as CustomDisplayText leaves it.</summary>
-        public virtual string GetDisplayText(object value)
-        {
-            string text = value == null || value is DBNull ? "" : Convert.ToString(value);
-            if (CustomDisplayText != null)
-            {
-                var e = new CustomDisplayTextEventArgs(value, text);
-                CustomDisplayText(this, e);
-                text = e.DisplayText;
-            }
-            return text;
-        }
+        /// <summary>The text shown for a value.</summary>
+        public virtual string GetDisplayText(object value) => value == null || value is DBNull ? "" : Convert.ToString(value);
 
         public void BeginInit() => initCount++;
         public void EndInit() { if (--initCount <= 0) { initCount = 0; OnPropertiesChanged(); } }
@@ -224,17 +157,13 @@ namespace DevExpress.XtraEditors.Repository
         string nullValuePrompt;
         int maxLength;
         bool useSystemPasswordChar;
-        char passwordChar;
 
         public MaskProperties Mask { get; } = new MaskProperties();
         public string NullValuePrompt { get => nullValuePrompt; set { nullValuePrompt = value; OnPropertiesChanged(); } }
-        public bool NullValuePromptShowForEmptyValue { get; set; }
         public int MaxLength { get => maxLength; set { maxLength = value; OnPropertiesChanged(); } }
         public bool UseSystemPasswordChar { get => useSystemPasswordChar; set { useSystemPasswordChar = value; OnPropertiesChanged(); } }
-        public char PasswordChar { get => passwordChar; set { passwordChar = value; OnPropertiesChanged(); } }
         public bool ValidateOnEnterKey { get; set; }
         public bool HideSelection { get; set; } = true;
-        public CharacterCasing CharacterCasing { get; set; }
 
         /// <summary>Formats dates with the edit mask when the mask is a date/time one used for display.</summary>
         public override string GetDisplayText(object value)
@@ -247,8 +176,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
-        public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
-        public bool WordWrap { get; set; } = true;
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -264,8 +191,6 @@ namespace DevExpress.XtraEditors.Repository
         public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnPropertiesChanged(); } }
         public BorderStyles ButtonsStyle { get; set; } = BorderStyles.Default;
 
-        public event ButtonPressedEventHandler ButtonClick;
-        internal void RaiseButtonClick(object sender, EditorButton button) => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(button));
     }
 
     public class RepositoryItemComboBox : RepositoryItemButtonEdit
@@ -276,8 +201,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
-        public int DropDownRows { get; set; } = 7;
-        public bool Sorted { get; set; }
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -288,7 +211,6 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MinValue { get => min; set { min = value; OnPropertiesChanged(); } }
         public decimal MaxValue { get => max; set { max = value; OnPropertiesChanged(); } }
         public bool IsFloatValue { get => isFloat; set { isFloat = value; OnPropertiesChanged(); } }
-        public decimal Increment { get; set; } = 1;
 
         /// <summary>The value kept within MinValue and MaxValue (no limit while both are 0).</summary>
         public decimal Clamp(decimal value)
@@ -304,12 +226,7 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemTimeSpanEdit CalendarTimeProperties { get; } = new RepositoryItemTimeSpanEdit();
         public bool ShowToday { get; set; } = true;
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
-        public DateTime MinValue { get; set; } = DateTime.MinValue;
-        public DateTime MaxValue { get; set; } = DateTime.MaxValue;
-        public string DisplayFormatString { get; set; }
     }
-
-    public class RepositoryItemTimeEdit : RepositoryItemButtonEdit { }
 
     public class RepositoryItemTimeSpanEdit : RepositoryItemButtonEdit { }
 
@@ -318,16 +235,7 @@ namespace DevExpress.XtraEditors.Repository
         string caption;
         public string Caption { get => caption; set { caption = value; OnPropertiesChanged(); } }
         public bool SingleClick { get; set; }
-        public Color LinkColor { get; set; } = Color.Blue;
 
-        public event OpenLinkEventHandler OpenLink;
-
-        /// <summary>Raises OpenLink; true when a handler handled it.</summary>
-        internal bool RaiseOpenLink(object sender, OpenLinkEventArgs e)
-        {
-            OpenLink?.Invoke(sender, e);
-            return e.Handled;
-        }
     }
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
@@ -352,40 +260,19 @@ namespace DevExpress.XtraEditors.Repository
         public int RadioGroupIndex { get => radioGroupIndex; set { radioGroupIndex = value; OnPropertiesChanged(); } }
         public bool AllowGrayed { get => allowGrayed; set { allowGrayed = value; OnPropertiesChanged(); } }
         public VertAlignment GlyphVerticalAlignment { get; set; }
-        public HorzAlignment GlyphAlignment { get; set; }
-        public object ValueChecked { get; set; } = true;
-        public object ValueUnchecked { get; set; } = false;
-        public object ValueGrayed { get; set; }
         public string DisplayValueChecked { get; set; }
         public string DisplayValueUnchecked { get; set; }
         public string DisplayValueGrayed { get; set; }
 
         /// <summary>True when the editor looks and acts as a radio button.</summary>
-        public bool IsRadio => CheckStyle == CheckStyles.Radio || CheckBoxOptions.Style == CheckBoxStyle.Radio || CheckBoxOptions.Style == CheckBoxStyle.SvgRadio1 || CheckBoxOptions.Style == CheckBoxStyle.SvgRadio2;
-
-        public event EventHandler CheckedChanged;
-        public event CancelEventHandler QueryCheckStateByValue;
-        internal void RaiseCheckedChanged(object sender) => CheckedChanged?.Invoke(sender, EventArgs.Empty);
-
-        public override string GetDisplayText(object value)
-        {
-            if (Equals(value, ValueChecked) && DisplayValueChecked != null) return DisplayValueChecked;
-            if (Equals(value, ValueUnchecked) && DisplayValueUnchecked != null) return DisplayValueUnchecked;
-            if (Equals(value, ValueGrayed) && DisplayValueGrayed != null) return DisplayValueGrayed;
-            return base.GetDisplayText(value);
-        }
+        internal bool IsRadio => CheckStyle == CheckStyles.Radio || CheckBoxOptions.Style == CheckBoxStyle.Radio || CheckBoxOptions.Style == CheckBoxStyle.SvgRadio1 || CheckBoxOptions.Style == CheckBoxStyle.SvgRadio2;
     }
-
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
         ContentAlignment pictureAlignment = ContentAlignment.MiddleCenter;
-        PictureSizeMode sizeMode;
 
         public ContentAlignment PictureAlignment { get => pictureAlignment; set { pictureAlignment = value; OnPropertiesChanged(); } }
-        public PictureSizeMode SizeMode { get => sizeMode; set { sizeMode = value; OnPropertiesChanged(); } }
         public bool ShowMenu { get; set; } = true;
-        public string NullText { get; set; }
     }
 }

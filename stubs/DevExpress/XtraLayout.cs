@@ -36,13 +36,14 @@ namespace DevExpress.XtraLayout
         Size size;
 
         public string Name { get; set; }
-        public string Text { get; set; }
-        public bool TextVisible { get; set; }
         public Utils.Padding Padding { get; set; } = new Utils.Padding(5);
-        public Utils.Padding Spacing { get; set; }
-        public Point Location { get; set; }
-        public Size MinSize { get; set; }
-        public Size MaxSize { get; set; }
+        Size minSize, maxSize;
+
+        /// <summary>The smallest size of the item; the current size is kept within it.</summary>
+        public Size MinSize { get => minSize; set { minSize = value; Size = Size; } }
+
+        /// <summary>The largest size of the item; the current size is kept within it.</summary>
+        public Size MaxSize { get => maxSize; set { maxSize = value; Size = Size; } }
 
         public virtual Size Size
         {
@@ -105,14 +106,10 @@ namespace DevExpress.XtraLayout
 
     public class EmptySpaceItem : BaseLayoutItem { }
 
-    public class SimpleSeparator : BaseLayoutItem { }
-
     /// <summary>A group of layout items.</summary>
     public class LayoutControlGroup : BaseLayoutItem
     {
         public List<BaseLayoutItem> Items { get; } = new List<BaseLayoutItem>();
-        public bool EnableIndentsWithoutBorders { get; set; }
-        public bool GroupBordersVisible { get; set; } = true;
 
         public void AddItem(BaseLayoutItem item) => Items.Add(item);
 
@@ -120,13 +117,5 @@ namespace DevExpress.XtraLayout
         {
             foreach (var item in Items) item.Visibility = Visibility;
         }
-    }
-
-    /// <summary>The container whose controls the items arrange.</summary>
-    public class LayoutControl : ContainerControl, ISupportInitialize
-    {
-        public LayoutControlGroup Root { get; set; } = new LayoutControlGroup();
-        public void BeginInit() { }
-        public void EndInit() { }
     }
 }

@@ -1,50 +1,26 @@
 // Stands in for the DevExpress WinForms controls: the tab control (DevExpress.XtraTab), written
-// from the console's calls. It is a TabControl whose pages can be disabled or hidden.
+// from the console's calls. It is a TabControl whose pages can be disabled.
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.LookAndFeel;
-using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
-    public class TabPageChangedEventArgs : EventArgs
-    {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
-        public XtraTabPage Page { get; }
-    }
-
-    public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
-
-    /// <summary>A tab control; a disabled page can't be selected, a hidden page has no tab.</summary>
+    /// <summary>A tab control; a disabled page can't be selected and its tab is greyed.</summary>
     public class XtraTabControl : TabControl, ISupportInitialize
     {
-        XtraTabPage lastPage;
-
         public XtraTabControl()
         {
             DrawMode = TabDrawMode.OwnerDrawFixed;
         }
-
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
 
         public XtraTabPage SelectedTabPage
         {
             get => SelectedTab as XtraTabPage;
             set => SelectedTab = value;
         }
-
-        public int SelectedTabPageIndex
-        {
-            get => SelectedIndex;
-            set => SelectedIndex = value;
-        }
-
-        public event TabPageChangedEventHandler SelectedPageChanged;
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -53,14 +29,6 @@ namespace DevExpress.XtraTab
         {
             if (e.TabPage is XtraTabPage page && !page.PageEnabled) e.Cancel = true;
             base.OnSelecting(e);
-        }
-
-        protected override void OnSelectedIndexChanged(EventArgs e)
-        {
-            base.OnSelectedIndexChanged(e);
-            var page = SelectedTabPage;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(lastPage, page));
-            lastPage = page;
         }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
@@ -76,16 +44,12 @@ namespace DevExpress.XtraTab
     /// <summary>A page of an XtraTabControl.</summary>
     public class XtraTabPage : TabPage
     {
-        bool pageEnabled = true, pageVisible = true;
-        XtraTabControl hiddenFrom;
-        int hiddenIndex;
+        bool pageEnabled = true;
 
         public XtraTabPage()
         {
             UseVisualStyleBackColor = true;
         }
-
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public bool PageEnabled
         {
@@ -100,27 +64,6 @@ namespace DevExpress.XtraTab
                     if (next != null) tc.SelectedTab = next;
                 }
                 Parent?.Invalidate();
-            }
-        }
-
-        public bool PageVisible
-        {
-            get => pageVisible;
-            set
-            {
-                if (pageVisible == value) return;
-                pageVisible = value;
-                if (!value && Parent is XtraTabControl tc)
-                {
-                    hiddenFrom = tc;
-                    hiddenIndex = tc.TabPages.IndexOf(this);
-                    tc.TabPages.Remove(this);
-                }
-                else if (value && hiddenFrom != null)
-                {
-                    hiddenFrom.TabPages.Insert(Math.Min(hiddenIndex, hiddenFrom.TabPages.Count), this);
-                    hiddenFrom = null;
-                }
             }
         }
     }

@@ -140,7 +140,7 @@ namespace FileServerService
         {
             bool finished = run.Outcome != RunOutcome.Running;
 
-            // Misc
+            // Misc (the version under the element name the embedded schema declares)
             w.WriteStartElement("Misc");
             if (finished || detailedScan)
             {
@@ -149,7 +149,7 @@ namespace FileServerService
                 w.WriteEndElement();
             }
             w.WriteElementString("NumberOptimizableFiles", run.SupportedCount.ToString(CultureInfo.InvariantCulture));
-            w.WriteElementString("NXPVersion", Version());
+            w.WriteElementString("OBSARIAVersion", Version());
             w.WriteEndElement();
 
             // Time

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using FileServerFrontEnd.Model;
+using FileServerFrontEnd.View;
+using SharedCS;
+using SharedCS.FileTypes;
+using Xunit;
+
+namespace FileServerFrontEnd.Tests
+{
+    public class FileTypesProfileTests
+    {
+        // J14: a new file-types profile goes to the service with the types and options the user chose.
+        [Fact]
+        public void NewFileTypesProfileIsSentWithTheUsersChoice()
+        {
+            var model = new FileTypesModel();
+            var service = new CapturingFileTypesPersistency();
+            var helper = new FileTypesPersistencyHelper(model, service);
+            model.FileTypesProfilesChanged += helper.OnFileTypesChangeRequiringPersistencyUpdate;
+            var view = new FakeFileTypesView();
+            var presenter = new Presenter.DetailedFileTypes(view, model, new List<FileTypeCategoryItem>
+            {
+                new FileTypeCategoryItem("PDF", FileTypeCategory.PDF, false),
+                new FileTypeCategoryItem("Word", FileTypeCategory.WORD, true),
+            });
+            presenter.SetUpTrees();
+
+            view.OnShow = () =>
+            {
+                presenter.OnTreeCheckboxStateChange(new ExtensionType(FileTypeCategory.PDF), false);
+                view.ExcludeReadOnlyFiles = true;
+                view.ProfileName = "No PDF"; presenter.OnFileTypesViewProfileNameChanged();
+                presenter.OKButtonHandler();
+            };
+            presenter.OnShowDialog("", false);
+
+            Assert.False(view.Categories[0].Checked);
+            var sent = ((StructuredMessage<PersistProfiles<FileTypesPersistencyProfile>>)service.Sent).GetData().Profiles.Single();
+            Assert.Equal("No PDF", sent.Name);
+            Assert.Equal("False", sent.IncludeReadOnly);
+            Assert.DoesNotContain("pdf", sent.ExtensionTypes);
+            Assert.Contains("docx", sent.ExtensionTypes);
+        }
+
+        private class CapturingFileTypesPersistency : IPersistFileTypesProfiles
+        {
+            public IStructuredMessage Sent;
+            public void GetFileTypesProfiles(IStructuredMessage filetypesData) { }
+            public void SetFileTypesProfiles(IStructuredMessage filetypesData) { Sent = filetypesData; }
+        }
+
+        private class FakeFileTypesView : IDetailedFileTypes
+        {
+            public System.Action OnShow;
+            public TreeList Tree = new TreeList();
+            public List<TreeListNode> Categories = new List<TreeListNode>();
+            public void ShowFileTypesDlg(string profileName) { OnShow(); }
+            public string ProfileName { get; set; }
+            public bool OkEnabled { get; set; }
+            public TreeListNode CreateCategory(string categoryName, object data)
+            {
+                Categories.Add(Tree.AppendNode(new object[] { categoryName }, null, data));
+                return Categories.Last();
+            }
+            public void AddExtension(TreeListNode parent, string name, object data) { Tree.AppendNode(new object[] { name }, parent, data); }
+            public void SetControlsInitialEnableStates(bool isDefaultProfileSelected) { }
+            public void DisplayWarning(string warning) { }
+            public bool ExcludeFilesInZip { get; set; }
+            public bool ExcludeReadOnlyFiles { get; set; }
+            public bool ExcludeFilesModified { get; set; }
+            public int ImgOptOlderThan { get; set; }
+            public bool ImgOptOlderThanEnabled { get; set; }
+            public int SpinImageMonthsMin { get; set; }
+            public int SpinImageMonthsMax { get; set; }
+        }
+    }
+}

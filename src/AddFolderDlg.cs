@@ -17,8 +17,8 @@ namespace FileServerFrontEnd
         /// </summary>
         bool _editMode = false;
 
-        public AddFolderDlg()
-            : base(ResourceAccessor.Accessor)
+        public AddFolderDlg(SharedCS.IResourceAccessor resourceAccessor)
+            : base(resourceAccessor)
         {
             InitializeComponent();
 

@@ -122,7 +122,7 @@ namespace FileServerFrontEnd
                 {
                     // A category's total is the sum of its children's counts. For example, PDF 3,
                     // Word 2 and all other children 0 shows 5 on the heading.
-                    categoryValue[g.Category] = categoryValue.GetValueOr(g.Category, 0) + count;
+                    categoryValue[g.Category] = categoryValue.GetValueOr(g.Category, 0UL) + count;
                 }
             }
 

@@ -68,7 +68,7 @@ namespace FileServerFrontEnd.Presenter
             string warning = string.Empty;
             // CheckPath may rewrite the path and fill in the warning; later checks run only when
             // it returns no warning.
-            selPath = _iLocModel.CheckPath(selPath, ref warning, _iResourcesAccessor);
+            selPath = _iLocModel.CheckPath(selPath, out warning, _iResourcesAccessor);
 
             if (warning == string.Empty)
             {

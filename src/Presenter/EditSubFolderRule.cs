@@ -78,7 +78,7 @@ namespace FileServerFrontEnd.Presenter
             string warning = "";
 
             // First check to see if we can even add or edit that path as some paths can't be added (e.g. known paths such as My Computer)
-            selPath = _iLocModel.CheckPath(selPath, ref warning, _iResourcesAccessor);
+            selPath = _iLocModel.CheckPath(selPath, out warning, _iResourcesAccessor);
 
             // CheckPath's warning takes priority; the duplicate and parent checks run only when
             // the path itself passed.

@@ -30,10 +30,10 @@ namespace DevExpress.Skins
 {
     public static class SkinManager
     {
-        static bool formSkins;
+        internal static bool FormSkins { get; private set; }
         internal static readonly List<string> RegisteredSkins = new List<string>();
 
-        public static void EnableFormSkins() => formSkins = true;
+        public static void EnableFormSkins() => FormSkins = true;
     }
 }
 

@@ -381,10 +381,12 @@ namespace DevExpress.Utils.Svg
 namespace DevExpress.Utils.Behaviors
 {
     /// <summary>Holds the behaviors attached to controls of a form (none are set by the console).</summary>
-    public class BehaviorManager : Component
+    public class BehaviorManager : Component, ISupportInitialize
     {
         public BehaviorManager() { }
         public BehaviorManager(IContainer container) { container?.Add(this); }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
 

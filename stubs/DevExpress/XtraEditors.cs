@@ -65,7 +65,7 @@ namespace DevExpress.XtraEditors
             UseVisualStyleBackColor = true;
         }
 
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public bool AutoWidthInLayoutControl { get; set; }
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
@@ -100,7 +100,7 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Label
     {
         static readonly Regex Href = new Regex("<href\\s*=\\s*\"?([^\">]*)\"?\\s*>(.*?)</href>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        static readonly Regex Tag = new Regex("</?[a-zA-Z][^>]*>");
+        static readonly Regex TagRx = new Regex("</?[a-zA-Z][^>]*>");
         static readonly Regex Br = new Regex("<br\\s*/?>", RegexOptions.IgnoreCase);
         LabelAutoSizeMode autoSizeMode;
         string rawText = "";
@@ -112,8 +112,11 @@ namespace DevExpress.XtraEditors
             Appearance.Changed += (s, e) => ApplyAppearance();
         }
 
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool LineVisible { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        bool lineVisible;
+
+        /// <summary>Draws a dividing line beside the text; the label then keeps its set width.</summary>
+        public bool LineVisible { get => lineVisible; set { lineVisible = value; UpdateAutoSize(); Invalidate(); } }
         public LabelLineOrientation LineOrientation { get; set; }
 
         public new BorderStyles BorderStyle
@@ -138,7 +141,7 @@ namespace DevExpress.XtraEditors
             set { allowHtml = value; Text = rawText; }
         }
 
-        public new LabelAutoSizeMode AutoSizeMode
+        public LabelAutoSizeMode AutoSizeMode
         {
             get => autoSizeMode;
             set
@@ -155,7 +158,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 rawText = value ?? "";
-                base.Text = allowHtml ? Tag.Replace(Href.Replace(Br.Replace(rawText, "\n"), "$2"), "") : rawText;
+                base.Text = allowHtml ? TagRx.Replace(Href.Replace(Br.Replace(rawText, "\n"), "$2"), "") : rawText;
                 FitHeight();
             }
         }
@@ -169,7 +172,7 @@ namespace DevExpress.XtraEditors
             {
                 var m = Href.Match(rawText);
                 if (m.Success)
-                    HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = m.Groups[1].Value, Text = Tag.Replace(m.Groups[2].Value, "") });
+                    HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = m.Groups[1].Value, Text = TagRx.Replace(m.Groups[2].Value, "") });
             }
         }
 
@@ -180,13 +183,13 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>
-        /// Horizontal mode (and Default for text that doesn't wrap) sizes the label to its text;
+        /// Horizontal mode (and Default for text that doesn't wrap, without a line) sizes the label to its text;
         /// None keeps the set size; Vertical keeps the width and fits the height.
         /// </summary>
         void UpdateAutoSize()
         {
             base.AutoSize = autoSizeMode == LabelAutoSizeMode.Horizontal
-                || autoSizeMode == LabelAutoSizeMode.Default && Appearance.TextOptions.WordWrap != WordWrap.Wrap;
+                || autoSizeMode == LabelAutoSizeMode.Default && Appearance.TextOptions.WordWrap != WordWrap.Wrap && !lineVisible;
             FitHeight();
         }
 
@@ -224,7 +227,7 @@ namespace DevExpress.XtraEditors
                 return;
             }
             base.OnPaint(e);
-            if (!LineVisible) return;
+            if (!lineVisible) return;
             // The line runs beside the text (after it, or across an empty label).
             if (LineOrientation == LabelLineOrientation.Vertical)
                 e.Graphics.DrawLine(SystemPens.ControlDark, Width / 2, 0, Width / 2, Height);
@@ -249,6 +252,7 @@ namespace DevExpress.XtraEditors
     {
         readonly RepositoryItemCheckEdit properties = new RepositoryItemCheckEdit();
         bool settingGroup;
+        string shownCaption;
 
         public CheckEdit()
         {
@@ -263,17 +267,12 @@ namespace DevExpress.XtraEditors
 
         void IRepositoryItemOwner.OnPropertiesChanged()
         {
-            if (properties.Caption != null) base.Text = properties.Caption;
+            // A caption set in the settings replaces the text; other setting changes leave it.
+            if (properties.Caption != null && properties.Caption != shownCaption) base.Text = shownCaption = properties.Caption;
             ThreeState = properties.AllowGrayed;
             AutoCheck = !properties.ReadOnly && !IsRadio;
             AppearanceHelper.Apply(this, properties.Appearance);
             Invalidate();
-        }
-
-        public override string Text
-        {
-            get => base.Text;
-            set { base.Text = value; }
         }
 
         protected override void OnClick(EventArgs e)
@@ -333,9 +332,9 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemTextEdit Properties => properties;
 
-        public virtual object EditValue
+        public object EditValue
         {
-            get => editValue ?? (Text.Length > 0 ? Text : editValue);
+            get => editValue ?? (Text.Length > 0 ? Text : null);
             set
             {
                 if (Equals(value, editValue)) return;
@@ -426,7 +425,7 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get => editValue;
-            set { editValue = value; UpdateText(); EditValueChanged?.Invoke(this, EventArgs.Empty); }
+            set { editValue = value; UpdateText(); }
         }
 
         public override string Text
@@ -435,7 +434,6 @@ namespace DevExpress.XtraEditors
             set { editValue = value; UpdateText(); }
         }
 
-        public event EventHandler EditValueChanged;
         public event OpenLinkEventHandler OpenLink;
 
         void UpdateText()
@@ -499,8 +497,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public event EventHandler EditValueChanged;
-
         public new event ListBoxDrawItemEventHandler DrawItem
         {
             add { drawItem += value; DrawMode = DrawMode.OwnerDrawFixed; }
@@ -527,27 +523,7 @@ namespace DevExpress.XtraEditors
         void IRepositoryItemOwner.OnPropertiesChanged()
         {
             DropDownStyle = properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
-            Enabled = Enabled;
             AppearanceHelper.Apply(this, properties.Appearance);
-        }
-
-        protected override void OnSelectedIndexChanged(EventArgs e)
-        {
-            base.OnSelectedIndexChanged(e);
-            if (syncing) return;
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void OnTextUpdate(EventArgs e)
-        {
-            base.OnTextUpdate(e);
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void OnKeyPress(KeyPressEventArgs e)
-        {
-            if (properties.ReadOnly) e.Handled = true;
-            base.OnKeyPress(e);
         }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
@@ -602,13 +578,8 @@ namespace DevExpress.XtraEditors
             Minimum = min;
             Maximum = max;
             DecimalPlaces = properties.IsFloatValue ? 2 : 0;
-            ReadOnly = properties.ReadOnly;
-            InterceptArrowKeys = !properties.ReadOnly;
             AppearanceHelper.Apply(this, properties.Appearance);
         }
-
-        public override void UpButton() { if (!properties.ReadOnly) base.UpButton(); }
-        public override void DownButton() { if (!properties.ReadOnly) base.DownButton(); }
 
         protected override void OnValueChanged(EventArgs e)
         {
@@ -640,10 +611,12 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (value < MinDate || value > MaxDate) { SetNull(); return; }
-                bool same = !isNull && Value == value;
+                bool wasNull = isNull;
+                DateTime old = Value;
                 ShowDate();
                 Value = value;
-                if (same) DateTimeChanged?.Invoke(this, EventArgs.Empty);
+                // Leaving the empty state is a change even when the hidden value stays the same.
+                if (wasNull && old == value) DateTimeChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -734,7 +707,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
 
         bool IsPopupOpen => dropDown != null && dropDown.Visible;
-
 
         void ShowPopup()
         {
@@ -850,7 +822,7 @@ namespace DevExpress.XtraEditors
     public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
 
     /// <summary>A list of items; DrawItem handlers draw them (else they are drawn as text).</summary>
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         ListBoxDrawItemEventHandler drawItem;
         int hotIndex = -1;
@@ -883,6 +855,9 @@ namespace DevExpress.XtraEditors
             get => string.IsNullOrEmpty(ValueMember) ? SelectedItem : base.SelectedValue;
             set { if (string.IsNullOrEmpty(ValueMember)) SelectedItem = value; else base.SelectedValue = value; }
         }
+
+        public void BeginInit() => BeginUpdate();
+        public void EndInit() => EndUpdate();
 
         public object GetItem(int index) => index >= 0 && index < Items.Count ? Items[index] : null;
 
@@ -942,7 +917,6 @@ namespace DevExpress.XtraEditors
     /// <summary>A captioned group of controls.</summary>
     public class GroupControl : GroupBox, ISupportInitialize
     {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
@@ -950,9 +924,12 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
-    /// <summary>A horizontal (or vertical) dividing line.</summary>
-    public class SeparatorControl : Control
+    /// <summary>A horizontal dividing line.</summary>
+    public class SeparatorControl : Control, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public SeparatorControl()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
@@ -961,26 +938,13 @@ namespace DevExpress.XtraEditors
             Padding = new Padding(9);
         }
 
-        public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
-
         protected override Size DefaultSize => new Size(75, 23);
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (var pen = new Pen(SystemColors.ControlDark))
-            {
-                if (LineOrientation == Orientation.Horizontal)
-                {
-                    int y = Padding.Top + (Height - Padding.Vertical) / 2;
-                    e.Graphics.DrawLine(pen, Padding.Left, y, Width - Padding.Right, y);
-                }
-                else
-                {
-                    int x = Padding.Left + (Width - Padding.Horizontal) / 2;
-                    e.Graphics.DrawLine(pen, x, Padding.Top, x, Height - Padding.Bottom);
-                }
-            }
+            int y = Padding.Top + (Height - Padding.Vertical) / 2;
+            e.Graphics.DrawLine(SystemPens.ControlDark, Padding.Left, y, Width - Padding.Right, y);
         }
     }
 

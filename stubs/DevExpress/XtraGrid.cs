@@ -673,7 +673,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl.MainView = this;
             if (table == GridControl.Table) return;
             table = GridControl.Table;
-            table.CellValueNeeded += (s, e) => e.Value = GetRowValue(e.RowIndex, ColumnAt(e.ColumnIndex)?.FieldName);
+            table.CellValueNeeded += Table_CellValueNeeded;
             table.CellFormatting += Table_CellFormatting;
             table.CellPainting += Table_CellPainting;
             table.Paint += Table_Paint;
@@ -687,6 +687,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             ApplyOptions();
             RebuildColumns();
             OnDataSourceChanged();
+        }
+
+        bool checkPosted;
+
+        void Table_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            e.Value = GetRowValue(e.RowIndex, ColumnAt(e.ColumnIndex)?.FieldName);
+            // A row near the end coming into view (by scroll bar, wheel, keys or code) may call for more rows.
+            if (serverSource != null && e.RowIndex >= RowCount - 5 && serverSource.MoreAvailable && !serverSource.Fetching &&
+                !checkPosted && table.IsHandleCreated)
+            {
+                checkPosted = true;
+                table.BeginInvoke(new Action(() => { checkPosted = false; CheckMoreRows(); }));
+            }
         }
 
         GridColumn ColumnAt(int index) => index >= 0 && table != null && index < table.Columns.Count ? table.Columns[index].Tag as GridColumn : null;
@@ -775,9 +789,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (serverSource == null || table == null || !table.IsHandleCreated || !table.Visible) return;
             if (!serverSource.MoreAvailable || serverSource.Fetching) return;
-            int count = table.RowCount;
-            int lastShown = count == 0 ? -1 : Math.Max(0, table.FirstDisplayedScrollingRowIndex) + table.DisplayedRowCount(true) - 1;
-            if (lastShown >= count - 5) serverSource.RequestMoreRows();
+            // Rows all have the template's height, so the scroll offset tells which rows show.
+            int rowHeight = Math.Max(1, table.RowTemplate.Height);
+            int header = table.ColumnHeadersVisible ? table.ColumnHeadersHeight : 0;
+            int lastShown = (table.VerticalScrollingOffset + Math.Max(0, table.ClientSize.Height - header)) / rowHeight;
+            if (lastShown >= table.RowCount - 5) serverSource.RequestMoreRows();
         }
 
         internal void OnSortChanged()
@@ -837,9 +853,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void Table_Paint(object sender, PaintEventArgs e)
         {
-            // Rows scrolled into view (by scroll bar, wheel, keys or code) may call for more rows.
-            if (serverSource != null && serverSource.MoreAvailable && !serverSource.Fetching)
-                table.BeginInvoke(new Action(CheckMoreRows));
             if (RowCount != 0 || CustomDrawEmptyForeground == null) return;
             int top = table.ColumnHeadersVisible ? table.ColumnHeadersHeight : 0;
             var bounds = new Rectangle(0, top, table.ClientSize.Width, Math.Max(0, table.ClientSize.Height - top));

@@ -1,14 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Common.Utils;
 using DevExpress.XtraLayout;
-using Common.ErrorLog;
-using FileServerFrontEnd.ExcelUtil;
-using FileServerFrontEnd.Log.OperationLog;
 using DevExpress.XtraEditors;
 using FileServerFrontEnd.Presenter;
-using FileServerFrontEnd.Presenter.CustomMessageBox;
+using static FileServerFrontEnd.Presenter.CustomMessageBox;
 using FileServerFrontEnd.View;
 
 namespace FileServerFrontEnd

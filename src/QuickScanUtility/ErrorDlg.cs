@@ -1,6 +1,7 @@
 using System;
 using DevExpress.XtraEditors;
 using SharedCS;
+using FileServerFrontEnd;
 
 namespace QuickScanUtility
 {

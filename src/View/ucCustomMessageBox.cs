@@ -50,11 +50,11 @@ namespace FileServerFrontEnd.View
         void CloseMessageBox();
         bool IsVisible();
 
-        void RegisterLeftButtonPressedHandler(CustomMessageBox.ButtonPressedNotification handler);
-        void RegisterMiddleButtonPressedHandler(CustomMessageBox.ButtonPressedNotification handler);
-        void RegisterRightButtonPressedHandler(CustomMessageBox.ButtonPressedNotification handler);
-        void RegisterCustomMessageBoxClosedHandler(CustomMessageBox.FormClosedNotification handler);
-        void RegisterHelpLinkHandler(CustomMessageBox.ButtonPressedNotification handler);
+        void RegisterLeftButtonPressedHandler(Presenter.CustomMessageBox.ButtonPressedNotification handler);
+        void RegisterMiddleButtonPressedHandler(Presenter.CustomMessageBox.ButtonPressedNotification handler);
+        void RegisterRightButtonPressedHandler(Presenter.CustomMessageBox.ButtonPressedNotification handler);
+        void RegisterCustomMessageBoxClosedHandler(Presenter.CustomMessageBox.FormClosedNotification handler);
+        void RegisterHelpLinkHandler(Presenter.CustomMessageBox.ButtonPressedNotification handler);
 
         /// <summary>
         /// Write-only; both help link properties apply only with a handler registered for the link.

@@ -241,9 +241,11 @@ namespace DevExpress.XtraEditors
         public override Size GetPreferredSize(Size proposedSize)
         {
             var size = base.GetPreferredSize(proposedSize);
-            if (Image != null && ImageAlignToText != ImageAlignToText.None)
-                size = new Size(size.Width + Image.Width + 4, Math.Max(size.Height, Image.Height + Padding.Vertical));
-            return size;
+            if (Image == null) return size;
+            // The image counts too: beside the text, or alone when there is no text to put it by.
+            if (ImageAlignToText != ImageAlignToText.None && base.Text.Length > 0)
+                return new Size(size.Width + Image.Width + 4, Math.Max(size.Height, Image.Height + Padding.Vertical));
+            return new Size(Math.Max(size.Width, Image.Width + Padding.Horizontal), Math.Max(size.Height, Image.Height + Padding.Vertical));
         }
     }
 

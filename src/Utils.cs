@@ -418,9 +418,10 @@ namespace FileServerFrontEnd
         {
             // An empty string is returned unchanged. Only a backslash counts, so a trailing "/"
             // still gets one added.
-            if (path.Length > 0 && '\\' != path[path.Length - 1])
+            if (path.Length > 0 && '\\' != path[path.Length - 1] && Path.DirectorySeparatorChar != path[path.Length - 1])
             {
-                path += '\\';
+                // A path of a file system rooted at "/" takes that system's separator.
+                path += path.StartsWith("/") ? Path.DirectorySeparatorChar : '\\';
             }
             return path;
         }
@@ -459,7 +460,7 @@ namespace FileServerFrontEnd
 
         public static bool IsPathNetworkPath(string path)
         {
-            return PathIsNetworkPath(path);
+            return Environment.OSVersion.Platform == PlatformID.Win32NT ? PathIsNetworkPath(path) : path.StartsWith(@"\\");
         }
 
         /// <summary>

@@ -88,7 +88,7 @@ namespace FileServerFrontEnd.Presenter
                         // Example: for \\srv\share\docs the parent is \\srv\share; a root path
                         // keeps an empty parent.
                         if (!Utils.PathIsRoot(selPath)){
-                            dirtocheck = selPath.Substring(0, selPath.LastIndexOf("\\"));
+                            dirtocheck = selPath.Substring(0, selPath.LastIndexOf(Path.DirectorySeparatorChar));
                         }
                         // If the parent of the new path is the same or is inside the parent of the rules
                         // they will all be on the same level and thus we show a warning. Otherwise

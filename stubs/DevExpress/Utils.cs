@@ -11,13 +11,13 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True, False, Default }
 
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum HorzAlignment { Default, Center, Far }
 
     public enum VertAlignment { Default, Top, Center, Bottom }
 
     public enum WordWrap { Default, Wrap, NoWrap }
 
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum Trimming { Default, EllipsisWord, EllipsisPath }
 
     public class TextOptions
     {
@@ -41,9 +41,6 @@ namespace DevExpress.Utils
                 format.FormatFlags |= StringFormatFlags.NoWrap;
             switch (Trimming)
             {
-                case Trimming.None: format.Trimming = StringTrimming.None; break;
-                case Trimming.Character: format.Trimming = StringTrimming.Character; break;
-                case Trimming.Word: format.Trimming = StringTrimming.Word; break;
                 case Trimming.EllipsisWord: format.Trimming = StringTrimming.EllipsisWord; break;
                 case Trimming.EllipsisPath: format.Trimming = StringTrimming.EllipsisPath; break;
                 default: format.Trimming = StringTrimming.EllipsisCharacter; break;
@@ -146,7 +143,7 @@ namespace DevExpress.Utils
         public Image GetImage() => image ?? svgImage?.Render(new Size(16, 16));
     }
 
-    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+    public enum ToolTipType { Default, SuperTip }
 
     public class ToolTipItem
     {
@@ -392,7 +389,7 @@ namespace DevExpress.Utils.Behaviors
 
 namespace DevExpress.Utils.Drawing
 {
-    public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
+    public enum ObjectState { Normal, Disabled }
 
     /// <summary>Graphics of a paint pass, with cached brushes.</summary>
     public class GraphicsCache : IDisposable

@@ -558,10 +558,26 @@ namespace DevExpress.XtraBars
         internal override ToolStripItem CreateView(LinkPlace place)
         {
             ToolStripItem item;
-            if (place == LinkPlace.StatusBar) item = new ToolStripStatusLabel();
+            if (place == LinkPlace.StatusBar) item = new FittingStatusLabel();
             else item = new ToolStripLabel();
             item.Click += (s, e) => OnLinkClick();
             return item;
+        }
+    }
+
+    /// <summary>A left status-bar text that gives up the width the bar lacks (its text is cut), so it and the items beside it stay in view.</summary>
+    class FittingStatusLabel : ToolStripStatusLabel
+    {
+        public FittingStatusLabel() { TextAlign = ContentAlignment.MiddleLeft; }
+
+        public override Size GetPreferredSize(Size constrainingSize)
+        {
+            Size size = base.GetPreferredSize(constrainingSize);
+            if (Owner == null || Alignment == ToolStripItemAlignment.Right) return size;
+            int others = Owner.Items.Cast<ToolStripItem>().Where(i => i != this && i.Available)
+                .Sum(i => (i is FittingStatusLabel && i.Alignment == ToolStripItemAlignment.Left ? i.Width : i.GetPreferredSize(Size.Empty).Width) + i.Margin.Horizontal);
+            size.Width = Math.Max(0, Math.Min(size.Width, Owner.DisplayRectangle.Width - others - Margin.Horizontal - 1));
+            return size;
         }
     }
 

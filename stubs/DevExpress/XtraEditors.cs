@@ -36,7 +36,7 @@ namespace DevExpress.XtraEditors
 
         public static System.Windows.Forms.BorderStyle ToWinForms(BorderStyles b)
             => b == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None
-             : b == BorderStyles.Simple || b == BorderStyles.Flat || b == BorderStyles.HotFlat || b == BorderStyles.UltraFlat ? System.Windows.Forms.BorderStyle.FixedSingle
+             : b == BorderStyles.Simple ? System.Windows.Forms.BorderStyle.FixedSingle
              : System.Windows.Forms.BorderStyle.Fixed3D;
 
         public static BorderStyles FromWinForms(System.Windows.Forms.BorderStyle b)
@@ -54,7 +54,7 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageAlignToText { None, LeftTop, LeftCenter }
 
     public class SimpleButton : Button
     {
@@ -90,7 +90,7 @@ namespace DevExpress.XtraEditors
 
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
-    public enum LabelLineOrientation { Default, Horizontal, Vertical }
+    public enum LabelLineOrientation { Default, Vertical }
 
     /// <summary>
     /// A label. With AllowHtmlString its text may hold &lt;href=link&gt;text&lt;/href&gt; and
@@ -207,7 +207,7 @@ namespace DevExpress.XtraEditors
             AppearanceHelper.Apply(this, Appearance);
             if (Appearance.Options.UseTextOptions || Appearance.TextOptions.HAlignment != HorzAlignment.Default || Appearance.TextOptions.VAlignment != VertAlignment.Default)
                 TextAlign = Utils.TextOptions.ToContentAlignment(Appearance.TextOptions.HAlignment, Appearance.TextOptions.VAlignment);
-            AutoEllipsis = Appearance.TextOptions.Trimming == Trimming.EllipsisPath || Appearance.TextOptions.Trimming == Trimming.EllipsisWord || Appearance.TextOptions.Trimming == Trimming.EllipsisCharacter;
+            AutoEllipsis = Appearance.TextOptions.Trimming != Trimming.Default;
             var img = Appearance.GetImage();
             if (img != null) { Image = img; ImageAlign = Appearance.ImageAlign; }
             UpdateAutoSize();
@@ -695,20 +695,41 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class PopupContainerEdit : TextEdit
     {
-        readonly Button dropButton = new Button { Dock = DockStyle.Right, Width = 18, Text = "▾", TabStop = false, FlatStyle = FlatStyle.Flat };
+        const int ButtonWidth = 16;
         ToolStripDropDown dropDown;
 
-        public PopupContainerEdit() : base(new RepositoryItemPopupContainerEdit())
-        {
-            dropButton.FlatAppearance.BorderSize = 0;
-            dropButton.Cursor = Cursors.Default;
-            dropButton.Click += (s, e) => { if (IsPopupOpen) ClosePopup(); else ShowPopup(); };
-            Controls.Add(dropButton);
-        }
+        public PopupContainerEdit() : base(new RepositoryItemPopupContainerEdit()) { }
 
         public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
 
         bool IsPopupOpen => dropDown != null && dropDown.Visible;
+
+        Rectangle ButtonBounds => new Rectangle(ClientSize.Width - ButtonWidth, 0, ButtonWidth, ClientSize.Height);
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            // WM_PAINT: the drop button is drawn over the right end of the text box.
+            if (m.Msg == 0x000F && ClientSize.Width > ButtonWidth)
+                using (var g = CreateGraphics())
+                    ControlPaint.DrawComboButton(g, ButtonBounds, Enabled ? ButtonState.Normal : ButtonState.Inactive);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && ButtonBounds.Contains(e.Location))
+            {
+                if (IsPopupOpen) ClosePopup(); else ShowPopup();
+                return;
+            }
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            Cursor = ButtonBounds.Contains(e.Location) ? Cursors.Default : Cursors.IBeam;
+            base.OnMouseMove(e);
+        }
 
         void ShowPopup()
         {
@@ -833,6 +854,7 @@ namespace DevExpress.XtraEditors
         {
             DrawMode = DrawMode.OwnerDrawFixed;
             IntegralHeight = false;
+            BackColor = SystemColors.Window;
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();

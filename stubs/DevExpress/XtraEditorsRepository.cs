@@ -12,21 +12,17 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines
-    {
-        Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft,
-        Plus, Minus, Redo, Undo, Delete, OK, Search, Clear, DropDown, Separator
-    }
+    public enum ButtonPredefines { Ellipsis, Combo }
 
-    public enum BorderStyles { NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003, Default }
+    public enum BorderStyles { NoBorder, Simple, Style3D, Default }
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
-    public enum CheckStyles { Standard = 0, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11, Style12, Style13, Style14, Style15, Style16, UserDefined, Radio, Default = -1 }
+    public enum CheckStyles { Standard, Radio, Default = -1 }
 
-    public enum CheckBoxStyle { Default, Custom, SvgCheckBox1, SvgToggle1, SvgStar1, SvgStar2, SvgHeart1, SvgHeart2, SvgFlag1, SvgFlag2, SvgLock1, SvgThumb1, SvgRadio1, SvgRadio2, CheckBox, Radio }
+    public enum CheckBoxStyle { Default, Radio }
 
-    public enum CryptoServiceProvider { MD5, SHA1 }
+    public enum CryptoServiceProvider { SHA1 }
 
     /// <summary>Which hash compares images (settings only).</summary>
     public static class ImagesComparer
@@ -87,7 +83,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom, TimeSpan }
+    public enum MaskType { None, DateTime }
 
     public class MaskProperties
     {
@@ -265,7 +261,7 @@ namespace DevExpress.XtraEditors.Repository
         public string DisplayValueGrayed { get; set; }
 
         /// <summary>True when the editor looks and acts as a radio button.</summary>
-        internal bool IsRadio => CheckStyle == CheckStyles.Radio || CheckBoxOptions.Style == CheckBoxStyle.Radio || CheckBoxOptions.Style == CheckBoxStyle.SvgRadio1 || CheckBoxOptions.Style == CheckBoxStyle.SvgRadio2;
+        internal bool IsRadio => CheckStyle == CheckStyles.Radio || CheckBoxOptions.Style == CheckBoxStyle.Radio;
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraLayout.Utils
 {
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutVisibility { Always, Never }
 
     /// <summary>Space around a layout item.</summary>
     public struct Padding
@@ -60,7 +60,7 @@ namespace DevExpress.XtraLayout
             set { visibility = value; OnVisibilityChanged(); }
         }
 
-        public bool Visible => visibility == LayoutVisibility.Always || visibility == LayoutVisibility.OnlyInRuntime;
+        public bool Visible => visibility == LayoutVisibility.Always;
 
         Size Limit(Size s)
         {

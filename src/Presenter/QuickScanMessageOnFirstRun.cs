@@ -3,6 +3,7 @@ using FileServerFrontEnd.Model;
 using FileServerFrontEnd.Presenter;
 using FileServerFrontEnd.Properties;
 using FileServerFrontEnd.View;
+using static FileServerFrontEnd.CustomTaskDialog;
 
 namespace FileServerFrontEnd.Presenter
 {

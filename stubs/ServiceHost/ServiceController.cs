@@ -61,13 +61,21 @@ namespace System.ServiceProcess
             startInfo.CreateNoWindow = true;
             startInfo.WorkingDirectory = Path.GetDirectoryName(exe);
             startInfo.EnvironmentVariables[StandInServiceFiles.StateDirVariable] = StandInServiceFiles.StateDirectory;
+            // Its own standard streams: inheriting this process's would keep a reader of this
+            // process's output (a pipe, a test runner) waiting for the service to end.
+            startInfo.RedirectStandardInput = true;
+            startInfo.RedirectStandardOutput = true;
+            startInfo.RedirectStandardError = true;
 
             StandInServiceFiles.ClearControl();
             StandInServiceFiles.MarkStartPending();
             try
             {
-                using (Process.Start(startInfo))
+                using (Process service = Process.Start(startInfo))
                 {
+                    service.StandardInput.Close();
+                    service.StandardOutput.Close();
+                    service.StandardError.Close();
                 }
             }
             catch (Exception e)

@@ -33,10 +33,9 @@ namespace FileServerFrontEnd.Tests
     {
         public string Warning;
         public bool OkEnabled;
-        public Action OnShow = () => { };
         public bool IsEditMode { set { } }
-        public void ShowAddLocationView() { OnShow(); }
-        public void ShowAddSubFolderRuleView() { OnShow(); }
+        public void ShowAddLocationView() { }
+        public void ShowAddSubFolderRuleView() { }
         public void ChangeWarning(string warning) { Warning = warning; }
         public void SetWarningVisibility(bool isVisible) { }
         public void SetOKEnabled(bool state) { OkEnabled = state; }

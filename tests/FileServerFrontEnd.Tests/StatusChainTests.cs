@@ -16,18 +16,19 @@ namespace FileServerFrontEnd.Tests
         public void StatusTextAndStartButtonFollowTheServiceState()
         {
             DateTime tomorrow9 = DateTime.Today.AddDays(1).AddHours(9);
-            var cases = new List<Tuple<Action<FakeStatus>, string, string>>
+            var cases = new List<Tuple<Action<FakeStatus>, string, string, bool>>
             {
-                Case(s => s.Initialising = true, Resources.StatusChangeInitialising, Resources.StartButtonText),
-                Case(s => s.LocationsAreSet = false, Resources.StatusChangeNoLocations, Resources.StartButtonText),
-                Case(s => { }, Resources.StatusChangeFoldersSetNotRunningEval, Resources.StartButtonText),
+                Case(s => s.Initialising = true, Resources.StatusChangeInitialising, Resources.StartButtonText, false),
+                Case(s => s.LocationsAreSet = false, Resources.StatusChangeNoLocations, Resources.StartButtonText, false),
+                Case(s => { }, Resources.StatusChangeFoldersSetNotRunningEval, Resources.StartButtonText, true),
+                Case(s => s.AllRootLocationsInactive = true, Resources.StatusChangeFoldersSetNotRunningEval, Resources.StartButtonText, false),
                 Case(s => { s.ContinuousRunning = false; s.TimeSlotState = TimeSlotStates.TSS_WAIT_SCHEDULE; s.Registered = true;
                             s.NextTimeSlotStartDateTime = tomorrow9; s.NextTimeSlotStartTime = "9:00"; },
-                     string.Format(Resources.StatusChangeStartOptimizingTomorrow, "9:00"), Resources.StartButtonText),
+                     string.Format(Resources.StatusChangeStartOptimizingTomorrow, "9:00"), Resources.StartButtonText, true),
                 Case(s => s.RCStatus = RCStates.Optimizing,
-                     string.Format(Resources.StatusChangeOptimizing, Resources.ServiceStatusAnalyzingRunMode, "12", "3"), Resources.StopButtonText),
+                     string.Format(Resources.StatusChangeOptimizing, Resources.ServiceStatusAnalyzingRunMode, "12", "3"), Resources.StopButtonText, true),
                 Case(s => s.ServiceControllerStatus = ServiceControllerStatus.Paused,
-                     Resources.StatusChangeStoppedByUserResumeNowEval, Resources.ResumeButtonText),
+                     Resources.StatusChangeStoppedByUserResumeNowEval, Resources.ResumeButtonText, true),
             };
 
             foreach (var c in cases)
@@ -37,8 +38,7 @@ namespace FileServerFrontEnd.Tests
                 Chain().HandleStatusChange(status);
                 Assert.Equal(c.Item2, status.StatusText);
                 Assert.Equal(c.Item3, status.ServiceRunningState.startStopButtonText);
-                Assert.Equal(c.Item3 != Resources.StartButtonText || (status.LocationsAreSet && !status.Initialising),
-                             status.ServiceRunningState.allowStartStopButton);
+                Assert.Equal(c.Item4, status.ServiceRunningState.allowStartStopButton);
             }
         }
 
@@ -85,9 +85,9 @@ namespace FileServerFrontEnd.Tests
             Assert.Equal(new[] { "00:00:00", "10:5:0" }, new[] { watches.CurrentElapsedTime(), watches.TotalElapsedTime() });
         }
 
-        private static Tuple<Action<FakeStatus>, string, string> Case(Action<FakeStatus> set, string text, string button)
+        private static Tuple<Action<FakeStatus>, string, string, bool> Case(Action<FakeStatus> set, string text, string button, bool startEnabled)
         {
-            return Tuple.Create(set, text, button);
+            return Tuple.Create(set, text, button, startEnabled);
         }
 
         // The chain in the order ServiceStatus builds it.

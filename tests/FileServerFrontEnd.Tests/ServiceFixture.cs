@@ -3,7 +3,10 @@ using System.IO;
 using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
+using FileServerFrontEnd.Model;
 using FileServerFrontEnd.Presenter;
+using SharedCS;
+using SharedCS.ScanCompletion;
 using Xunit;
 
 namespace FileServerFrontEnd.Tests
@@ -80,6 +83,20 @@ namespace FileServerFrontEnd.Tests
                 File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1]);
             }
             return dir;
+        }
+
+        /// <summary>
+        /// Makes the folder the only location (as the locations model sends it), runs over it and
+        /// waits until the scan is complete; the complete flag is then reset, as the console does.
+        /// </summary>
+        public static ServiceStatusData RunOver(BackEnd backEnd, string folder)
+        {
+            new LocationsModel(backEnd, null, null, backEnd).AddSinglePath(folder, null, null, Location.RuleType.RootFolderPath, null);
+            backEnd.ResetDetailedScanCompleteFlag();
+            backEnd.Start();
+            ServiceStatusData done = WaitForStatus(backEnd, s => s.DetailedScanComplete == DetailedScanCompleteStatus.COMPLETE && s.RCStatus == RCStates.Ready);
+            backEnd.ResetDetailedScanCompleteFlag();
+            return done;
         }
 
         public static ServiceStatusData Status(BackEnd backEnd)

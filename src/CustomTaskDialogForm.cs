@@ -35,6 +35,11 @@ namespace FileServerFrontEnd
         private bool _closedWithoutCommand;
         private CustomTaskDialog.CommandButtonPressed _commandButtonPressed;
 
+        /// <summary>
+        /// The buttons' height as laid out, for a one-line caption.
+        /// </summary>
+        private int _buttonHeight;
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -190,6 +195,7 @@ namespace FileServerFrontEnd
         {
             InitializeComponent();
 
+            _buttonHeight = button1.Height;
             _modal = modal;
             _cancelButton = config.cancelButton;
             PressedButton = config.cancelButton;
@@ -355,11 +361,12 @@ namespace FileServerFrontEnd
 
             int right = ClientSize.Width - group.Right;
             int buttonsTop = top + group.Top;
-            right = PlaceButton(button1, right, buttonsTop, 0);
-            right = PlaceButton(button2, right, buttonsTop, button2Spacer.Width);
-            PlaceButton(button3, right, buttonsTop, button3Spacer.Width);
+            int rowHeight = _buttonHeight;
+            right = PlaceButton(button1, right, buttonsTop, 0, ref rowHeight);
+            right = PlaceButton(button2, right, buttonsTop, button2Spacer.Width, ref rowHeight);
+            PlaceButton(button3, right, buttonsTop, button3Spacer.Width, ref rowHeight);
 
-            ClientSize = new Size(ClientSize.Width, buttonsTop + button1.Height + group.Bottom);
+            ClientSize = new Size(ClientSize.Width, buttonsTop + rowHeight + group.Bottom);
         }
 
         private static int PlaceText(LayoutControlItem item, LabelControl label, int left, int top, int width)
@@ -370,15 +377,18 @@ namespace FileServerFrontEnd
         }
 
         /// <summary>
-        /// Returns the left edge of the row so far; a button without text takes no room.
+        /// Returns the left edge of the row so far; a button without text takes no room. A caption
+        /// of several lines makes its button, and the row, taller.
         /// </summary>
-        private static int PlaceButton(SimpleButton button, int right, int top, int spacer)
+        private int PlaceButton(SimpleButton button, int right, int top, int spacer, ref int rowHeight)
         {
             if (button.Text.Length == 0)
             {
                 return right;
             }
             right -= spacer;
+            button.Height = Math.Max(_buttonHeight, TextRenderer.MeasureText(button.Text, button.Font).Height + 10);
+            rowHeight = Math.Max(rowHeight, button.Height);
             button.Location = new Point(right - button.Width, top);
             return button.Left;
         }

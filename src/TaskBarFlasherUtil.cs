@@ -36,7 +36,8 @@ namespace FileServerFrontEnd
             // start false.
             fInfo.uCount = UInt32.MaxValue;
             fInfo.dwTimeout = 0;
-            FlashWindowEx(ref fInfo);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                FlashWindowEx(ref fInfo);
         }
     }
 }

@@ -499,8 +499,10 @@ namespace FileServerFrontEnd.Presenter
             }
 
             // DoEvents keeps the UI responsive during the tick, but it can re-enter event handlers
-            // before this method returns.
-            Application.DoEvents();
+            // before this method returns. Under Mono it would also swallow the quit message of a
+            // main window closed during this tick, so it is skipped once that window is gone.
+            if (!(_view is Form mainForm && mainForm.IsDisposed))
+                Application.DoEvents();
         }
 
         /// <summary>

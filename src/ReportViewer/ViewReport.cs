@@ -117,6 +117,18 @@ namespace ReportViewer
                     continue;
                 }
 
+                // A plain value at the top level (the live report's totals) is a line of its own.
+                if (IsValue(section))
+                {
+                    if (previousHeading != null)
+                    {
+                        text.Append(LineBreak);
+                        previousHeading = null;
+                    }
+                    AppendLine(text, Words(section.Name.LocalName) + ": " + Value(section));
+                    continue;
+                }
+
                 string heading = Words(section.Name.LocalName);
                 if (heading != previousHeading)
                 {

@@ -101,7 +101,8 @@ namespace FileServerService
                     switch (_phase)
                     {
                         case Phase.Running:
-                            return RCState.Optimizing;
+                            // A paused run is held at its next checkpoint: the optimizer is no longer busy.
+                            return _paused ? RCState.Ready : RCState.Optimizing;
                         case Phase.WaitSchedule:
                         case Phase.WaitAntiThrashing:
                             return RCState.WaitSchedule;

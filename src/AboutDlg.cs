@@ -5,7 +5,7 @@ using FileServerFrontEnd.View;
 namespace FileServerFrontEnd
 {
     /// <summary>
-    /// About dialog: the program's title, version and copyright, the registration details (or that the copy
+    /// About dialog: the program's title and version, the registration details (or that the copy
     /// is not registered), and buttons to enter a code, buy and read the licence. The buttons are
     /// reported through events; after a code has been entered the dialog asks for fresh details
     /// through UpdateAboutDlg.
@@ -29,7 +29,6 @@ namespace FileServerFrontEnd
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.LabelControl productLabel;
         private DevExpress.XtraEditors.LabelControl versionLabel;
-        private DevExpress.XtraEditors.LabelControl copyrightLabel;
         private DevExpress.XtraEditors.LabelControl urlLabel;
         private DevExpress.XtraEditors.LabelControl registeredToCaptionLabel;
         private DevExpress.XtraEditors.LabelControl registeredToLabel;
@@ -45,16 +44,15 @@ namespace FileServerFrontEnd
         {
             InitializeComponent();
             productLabel.Text = Properties.Resources.FSETitleString;
-            copyrightLabel.Text = Properties.Resources.ValmeriaCopyright;
         }
 
         #region IAbout
         /// <summary>
         /// Modal; this returns only after the dialog closes.
         /// </summary>
-        public void ShowAboutView(AboutDetails regData, string valmeriaHomeUrl, string version)
+        public void ShowAboutView(AboutDetails regData, string homeUrl, string version)
         {
-            UpdateView(regData, valmeriaHomeUrl, version);
+            UpdateView(regData, homeUrl, version);
             ShowDialog();
         }
 
@@ -62,12 +60,12 @@ namespace FileServerFrontEnd
         /// The registration lines show only when registered; the not-registered line and the Buy
         /// button only when not.
         /// </summary>
-        public void UpdateView(AboutDetails regData, string valmeriaHomeUrl, string version)
+        public void UpdateView(AboutDetails regData, string homeUrl, string version)
         {
             bool registered = regData.IsRegistered;
 
             versionLabel.Text = version;
-            urlLabel.Text = valmeriaHomeUrl;
+            urlLabel.Text = homeUrl;
             registeredToLabel.Text = regData.RegName;
             codeLabel.Text = regData.Code;
 
@@ -144,7 +142,6 @@ namespace FileServerFrontEnd
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutDlg));
             this.productLabel = new DevExpress.XtraEditors.LabelControl();
             this.versionLabel = new DevExpress.XtraEditors.LabelControl();
-            this.copyrightLabel = new DevExpress.XtraEditors.LabelControl();
             this.urlLabel = new DevExpress.XtraEditors.LabelControl();
             this.registeredToCaptionLabel = new DevExpress.XtraEditors.LabelControl();
             this.registeredToLabel = new DevExpress.XtraEditors.LabelControl();
@@ -166,11 +163,6 @@ namespace FileServerFrontEnd
             // 
             resources.ApplyResources(this.versionLabel, "versionLabel");
             this.versionLabel.Name = "versionLabel";
-            // 
-            // copyrightLabel
-            // 
-            resources.ApplyResources(this.copyrightLabel, "copyrightLabel");
-            this.copyrightLabel.Name = "copyrightLabel";
             // 
             // urlLabel
             // 
@@ -243,7 +235,6 @@ namespace FileServerFrontEnd
             this.Controls.Add(this.registeredToLabel);
             this.Controls.Add(this.registeredToCaptionLabel);
             this.Controls.Add(this.urlLabel);
-            this.Controls.Add(this.copyrightLabel);
             this.Controls.Add(this.versionLabel);
             this.Controls.Add(this.productLabel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -522,6 +522,17 @@ namespace DevExpress.XtraEditors
             finally { syncing = false; }
         }
 
+        // The edit value outlives a refill of the items: SelectedIndexChanged is raised only when
+        // the selected value really changes, not while the items are synced.
+        object notifiedValue;
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            if (syncing || Equals(SelectedItem, notifiedValue)) return;
+            notifiedValue = SelectedItem;
+            base.OnSelectedIndexChanged(e);
+        }
+
         void IRepositoryItemOwner.OnPropertiesChanged()
         {
             DropDownStyle = properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;

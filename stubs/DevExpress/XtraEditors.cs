@@ -357,13 +357,41 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            if (settingText) return;
+            if (settingText || !ReadsTextAsTyped) return;
             editValue = ParseText(Text);
             OnEditValueChanged();
         }
 
         /// <summary>The value typed text stands for (the text itself for a plain text editor).</summary>
         protected virtual object ParseText(string text) => text;
+
+        /// <summary>False when typed text is read only by AcceptText (as the editor is left, on Enter, or when Text is set).</summary>
+        protected virtual bool ReadsTextAsTyped => true;
+
+        public override string Text
+        {
+            get => base.Text;
+            set { base.Text = value; if (properties != null && !ReadsTextAsTyped) AcceptText(); }
+        }
+
+        /// <summary>
+        /// Reads the text: a new value is taken (raising EditValueChanged); a text that stands for no
+        /// value (ParseText gives the text back) shows the current value again.
+        /// </summary>
+        protected void AcceptText()
+        {
+            object value = ParseText(Text);
+            if (value is string) value = editValue;
+            if (!Equals(value, editValue)) { EditValue = value; return; }
+            settingText = true;
+            try { base.Text = properties.GetDisplayText(editValue); } finally { settingText = false; }
+        }
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Enter && !ReadsTextAsTyped) AcceptText();
+            return base.ProcessDialogKey(keyData);
+        }
 
         protected virtual void OnPropertiesChanged()
         {
@@ -602,118 +630,18 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A date editor with a drop-down calendar. An empty text clears it: it then shows no date and
-    /// its DateTime is DateTime.MinValue.
+    /// A text editor with a drop button at its right end that drops a popup down under it (Alt+Down
+    /// or F4 too). With a date/time mask (and always for a date editor) typed text is read when the
+    /// editor is left or Enter is pressed: a text that is no date or time goes back to the value's.
     /// </summary>
-    public class DateEdit : DateTimePicker, IRepositoryItemOwner
-    {
-        readonly RepositoryItemDateEdit properties = new RepositoryItemDateEdit();
-        bool isNull;
-
-        public DateEdit()
-        {
-            properties.Owner = this;
-            Format = DateTimePickerFormat.Short;
-        }
-
-        public RepositoryItemDateEdit Properties => properties;
-
-        public DateTime DateTime
-        {
-            get => isNull ? DateTime.MinValue : Value;
-            set
-            {
-                if (value < MinDate || value > MaxDate) { SetNull(); return; }
-                bool wasNull = isNull;
-                DateTime old = Value;
-                ShowDate();
-                Value = value;
-                // Leaving the empty state is a change even when the hidden value stays the same.
-                if (wasNull && old == value) DateTimeChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        public override string Text
-        {
-            get => isNull ? "" : base.Text;
-            set
-            {
-                if (string.IsNullOrEmpty(value)) SetNull();
-                else { ShowDate(); base.Text = value; }
-            }
-        }
-
-        public event EventHandler DateTimeChanged;
-
-        void SetNull()
-        {
-            if (isNull) return;
-            isNull = true;
-            Format = DateTimePickerFormat.Custom;
-            CustomFormat = " ";
-            DateTimeChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        void ShowDate()
-        {
-            if (!isNull) return;
-            isNull = false;
-            ApplyFormat();
-        }
-
-        void ApplyFormat()
-        {
-            string mask = properties.Mask.EditMask;
-            if (string.IsNullOrEmpty(mask) || mask == "d") Format = DateTimePickerFormat.Short;
-            else if (mask == "D") Format = DateTimePickerFormat.Long;
-            else if (mask == "t" || mask == "T") Format = DateTimePickerFormat.Time;
-            else { Format = DateTimePickerFormat.Custom; CustomFormat = mask; }
-        }
-
-        void IRepositoryItemOwner.OnPropertiesChanged()
-        {
-            if (!isNull) ApplyFormat();
-            AppearanceHelper.Apply(this, properties.Appearance);
-        }
-
-        protected override void OnValueChanged(EventArgs eventargs)
-        {
-            ShowDate();
-            base.OnValueChanged(eventargs);
-            DateTimeChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            // Delete clears the date where empty values are allowed.
-            if ((e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back) && properties.AllowNullInput == DefaultBoolean.True)
-            {
-                SetNull();
-                e.Handled = true;
-            }
-            base.OnKeyDown(e);
-        }
-    }
-
-    /// <summary>The panel a PopupContainerEdit drops down.</summary>
-    public class PopupContainerControl : Panel
-    {
-    }
-
-    /// <summary>
-    /// A text editor with a drop button that shows its PopupControl under it. With a date/time mask
-    /// the typed text is read as a time or date.
-    /// </summary>
-    public class PopupContainerEdit : TextEdit
+    public abstract class PopupBaseEdit : TextEdit
     {
         const int ButtonWidth = 16;
         ToolStripDropDown dropDown;
 
-        public PopupContainerEdit() : base(new RepositoryItemPopupContainerEdit()) { }
+        protected PopupBaseEdit(RepositoryItemButtonEdit properties) : base(properties) { }
 
-        public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
-
-        bool IsPopupOpen => dropDown != null && dropDown.Visible;
+        protected bool IsPopupOpen => dropDown != null && dropDown.Visible;
 
         Rectangle ButtonBounds => new Rectangle(ClientSize.Width - ButtonWidth, 0, ButtonWidth, ClientSize.Height);
 
@@ -742,18 +670,16 @@ namespace DevExpress.XtraEditors
             base.OnMouseMove(e);
         }
 
-        void ShowPopup()
+        /// <summary>Drops the editor's popup down (nothing when it has none or is read-only).</summary>
+        protected abstract void ShowPopup();
+
+        /// <summary>Shows the content at the given size under the editor.</summary>
+        protected void ShowPopup(Control content, Size size)
         {
-            var popup = Properties.PopupControl;
-            if (popup == null || Properties.ReadOnly) return;
             if (dropDown == null) dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
             dropDown.Items.Clear();
-            var size = popup.PreferredSize;
-            if (Properties.UsePopupControlMinSize || !Properties.PopupFormMinSize.IsEmpty)
-                size = new Size(Math.Max(size.Width, Properties.PopupFormMinSize.Width), Math.Max(size.Height, Properties.PopupFormMinSize.Height));
-            size.Width = Math.Max(size.Width, Width);
-            popup.Size = size;
-            var host = new ToolStripControlHost(popup) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = size };
+            content.Size = size;
+            var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = size };
             dropDown.Items.Add(host);
             dropDown.Show(this, new Point(0, Height));
         }
@@ -761,6 +687,199 @@ namespace DevExpress.XtraEditors
         public void ClosePopup()
         {
             dropDown?.Close();
+        }
+
+        protected override bool ReadsTextAsTyped => Properties.Mask.MaskType != Mask.MaskType.DateTime;
+
+        protected override void OnLeave(EventArgs e)
+        {
+            if (!ReadsTextAsTyped) AcceptText();
+            base.OnLeave(e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.Alt && e.KeyCode == Keys.Down || e.KeyCode == Keys.F4) { ShowPopup(); e.Handled = true; }
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            base.OnPropertiesChanged();
+            ReadOnly = Properties.ReadOnly || ((RepositoryItemButtonEdit)Properties).TextEditStyle != TextEditStyles.Standard;
+        }
+    }
+
+    /// <summary>
+    /// A date editor: the date is typed in the culture's short date form or picked from the drop-down
+    /// month calendar. An empty text clears it: it then shows no date and its DateTime is
+    /// DateTime.MinValue.
+    /// </summary>
+    public class DateEdit : PopupBaseEdit
+    {
+        DateEditCalendar calendar;
+
+        public DateEdit() : base(new RepositoryItemDateEdit()) { }
+
+        public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)base.Properties;
+
+        public DateTime DateTime
+        {
+            get => EditValue is DateTime d ? d : DateTime.MinValue;
+            set => EditValue = value;
+        }
+
+        public event EventHandler DateTimeChanged;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            DateTimeChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override bool ReadsTextAsTyped => false;
+
+        protected override object ParseText(string text)
+        {
+            if (text.Trim().Length == 0) return null;
+            return DateTime.TryParse(text, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out var date) ? date : (object)text;
+        }
+
+        protected override void ShowPopup()
+        {
+            if (Properties.ReadOnly) return;
+            if (calendar == null)
+            {
+                calendar = new DateEditCalendar { Font = Font };
+                // A picked day keeps the editor's time of day.
+                calendar.DatePicked += (s, e) =>
+                {
+                    ClosePopup();
+                    DateTime = calendar.SelectedDate.Value.Date + (EditValue is DateTime d ? d.TimeOfDay : TimeSpan.Zero);
+                };
+            }
+            calendar.SelectedDate = EditValue is DateTime value ? value.Date : (DateTime?)null;
+            ShowPopup(calendar, calendar.GetPreferredSize(Size.Empty));
+        }
+    }
+
+    /// <summary>
+    /// The month calendar a DateEdit drops down: arrows to the previous and next month, the days of
+    /// the week from the culture's first day, six weeks of days; a click on a day picks it.
+    /// </summary>
+    internal class DateEditCalendar : Control
+    {
+        DateTime month = DateTime.Today;
+        DateTime? selected;
+
+        public DateEditCalendar()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            BackColor = SystemColors.Window;
+        }
+
+        public event EventHandler DatePicked;
+
+        /// <summary>The day marked as chosen; the calendar shows its month (today's when none).</summary>
+        public DateTime? SelectedDate
+        {
+            get => selected;
+            set { selected = value; var d = value ?? DateTime.Today; month = new DateTime(d.Year, d.Month, 1); Invalidate(); }
+        }
+
+        System.Globalization.DateTimeFormatInfo Format => System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+
+        Size Cell
+        {
+            get
+            {
+                int w = 0;
+                foreach (var name in Format.AbbreviatedDayNames) w = Math.Max(w, TextRenderer.MeasureText(name, Font).Width);
+                return new Size(Math.Max(w, TextRenderer.MeasureText("30", Font).Width) + 6, Font.Height + 6);
+            }
+        }
+
+        public override Size GetPreferredSize(Size proposedSize) => new Size(Cell.Width * 7 + 8, Cell.Height * 8 + 8);
+
+        Rectangle TitleBounds => new Rectangle(4, 4, Cell.Width * 7, Cell.Height);
+        Rectangle PrevBounds => new Rectangle(4, 4, Cell.Width, Cell.Height);
+        Rectangle NextBounds => new Rectangle(4 + Cell.Width * 6, 4, Cell.Width, Cell.Height);
+
+        DateTime FirstShownDay => month.AddDays(-(((int)month.DayOfWeek - (int)Format.FirstDayOfWeek + 7) % 7));
+
+        Rectangle DayBounds(int index) => new Rectangle(4 + index % 7 * Cell.Width, 4 + (index / 7 + 2) * Cell.Height, Cell.Width, Cell.Height);
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            var g = e.Graphics;
+            g.Clear(BackColor);
+            var center = TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine;
+            using (var title = new SolidBrush(SystemColors.ActiveCaption)) g.FillRectangle(title, TitleBounds);
+            using (var bold = new Font(Font, FontStyle.Bold))
+                TextRenderer.DrawText(g, month.ToString("Y", Format), bold, TitleBounds, SystemColors.ActiveCaptionText, center);
+            TextRenderer.DrawText(g, "\u25C4", Font, PrevBounds, SystemColors.ActiveCaptionText, center);
+            TextRenderer.DrawText(g, "\u25BA", Font, NextBounds, SystemColors.ActiveCaptionText, center);
+            for (int i = 0; i < 7; i++)
+            {
+                var r = new Rectangle(4 + i * Cell.Width, 4 + Cell.Height, Cell.Width, Cell.Height);
+                TextRenderer.DrawText(g, Format.AbbreviatedDayNames[((int)Format.FirstDayOfWeek + i) % 7], Font, r, SystemColors.ControlText, center);
+            }
+            int lineY = 4 + Cell.Height * 2 - 1;
+            g.DrawLine(SystemPens.ControlDark, 4, lineY, 4 + Cell.Width * 7, lineY);
+            DateTime first = FirstShownDay;
+            for (int i = 0; i < 42; i++)
+            {
+                DateTime day = first.AddDays(i);
+                var r = DayBounds(i);
+                bool isSelected = selected.HasValue && selected.Value.Date == day;
+                if (isSelected) g.FillRectangle(SystemBrushes.Highlight, r);
+                if (day == DateTime.Today) g.DrawRectangle(Pens.Red, r.X, r.Y, r.Width - 1, r.Height - 1);
+                var color = isSelected ? SystemColors.HighlightText : day.Month == month.Month ? SystemColors.WindowText : SystemColors.GrayText;
+                TextRenderer.DrawText(g, day.Day.ToString(), Font, r, color, center);
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button != MouseButtons.Left) return;
+            if (PrevBounds.Contains(e.Location) && month > DateTime.MinValue.AddMonths(1)) { month = month.AddMonths(-1); Invalidate(); return; }
+            if (NextBounds.Contains(e.Location) && month < DateTime.MaxValue.AddMonths(-2)) { month = month.AddMonths(1); Invalidate(); return; }
+            for (int i = 0; i < 42; i++)
+                if (DayBounds(i).Contains(e.Location))
+                {
+                    selected = FirstShownDay.AddDays(i);
+                    Invalidate();
+                    DatePicked?.Invoke(this, EventArgs.Empty);
+                    return;
+                }
+        }
+    }
+
+    /// <summary>The panel a PopupContainerEdit drops down.</summary>
+    public class PopupContainerControl : Panel
+    {
+    }
+
+    /// <summary>
+    /// A text editor with a drop button that shows its PopupControl under it. With a date/time mask
+    /// the typed text is read as a time or date.
+    /// </summary>
+    public class PopupContainerEdit : PopupBaseEdit
+    {
+        public PopupContainerEdit() : base(new RepositoryItemPopupContainerEdit()) { }
+
+        public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
+
+        protected override void ShowPopup()
+        {
+            var popup = Properties.PopupControl;
+            if (popup == null || Properties.ReadOnly) return;
+            var size = popup.PreferredSize;
+            if (Properties.UsePopupControlMinSize || !Properties.PopupFormMinSize.IsEmpty)
+                size = new Size(Math.Max(size.Width, Properties.PopupFormMinSize.Width), Math.Max(size.Height, Properties.PopupFormMinSize.Height));
+            size.Width = Math.Max(size.Width, Width);
+            ShowPopup(popup, size);
         }
 
         protected override object ParseText(string text)
@@ -774,18 +893,6 @@ namespace DevExpress.XtraEditors
                 return text.Length == 0 ? null : (object)text;
             }
             return base.ParseText(text);
-        }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            if (e.Alt && e.KeyCode == Keys.Down || e.KeyCode == Keys.F4) { ShowPopup(); e.Handled = true; }
-            base.OnKeyDown(e);
-        }
-
-        protected override void OnPropertiesChanged()
-        {
-            base.OnPropertiesChanged();
-            ReadOnly = Properties.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard;
         }
     }
 
@@ -934,7 +1041,9 @@ namespace DevExpress.XtraEditors
                 var appearance = new AppearanceObject { Font = Appearance.HasFont ? Appearance.Font : e.Font };
                 appearance.BackColor = selected ? SystemColors.Highlight : (state & DrawItemState.HotLight) != 0 ? SystemColors.GradientInactiveCaption : BackColor;
                 appearance.ForeColor = selected ? SystemColors.HighlightText : ForeColor;
-                appearance.TextOptions.VAlignment = VertAlignment.Center;
+                // A text of several lines starts at the row's top, so its first line shows.
+                appearance.TextOptions.VAlignment = Appearance.TextOptions.VAlignment != VertAlignment.Default ? Appearance.TextOptions.VAlignment
+                    : GetItemText(Items[e.Index]).IndexOf('\n') >= 0 ? VertAlignment.Top : VertAlignment.Center;
                 using (var back = new SolidBrush(selected || (state & DrawItemState.HotLight) == 0 ? BackColor : appearance.BackColor))
                     e.Graphics.FillRectangle(back, e.Bounds);
                 var args = new ListBoxDrawItemEventArgs(cache, appearance, e.Bounds, Items[e.Index], e.Index, state);

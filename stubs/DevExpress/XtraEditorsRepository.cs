@@ -222,6 +222,10 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemTimeSpanEdit CalendarTimeProperties { get; } = new RepositoryItemTimeSpanEdit();
         public bool ShowToday { get; set; } = true;
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
+
+        /// <summary>Dates show in the edit mask's form, else as the culture's short date.</summary>
+        public override string GetDisplayText(object value)
+            => value is DateTime dt ? dt.ToString(string.IsNullOrEmpty(Mask.EditMask) ? "d" : Mask.EditMask) : base.GetDisplayText(value);
     }
 
     public class RepositoryItemTimeSpanEdit : RepositoryItemButtonEdit { }

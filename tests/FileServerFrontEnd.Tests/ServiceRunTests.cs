@@ -71,6 +71,20 @@ namespace FileServerFrontEnd.Tests
             Assert.DoesNotContain(newest, reports.GetDetailedScanReportsList());
         }
 
+        // J24: the optimize report of the last run is read back as a report of that run.
+        [Fact]
+        public void OptimizeReportIsReadBack()
+        {
+            BackEnd backEnd = _service.Connect();
+            string folder = _service.NewFolder("live", "a.pdf", "%PDF-1.4");
+            ServiceFixture.RunOver(backEnd, folder);
+
+            string xml = ((IDetailedScanReports)backEnd).GetOptimizeReportXML().ReadToEnd();
+
+            Assert.Contains(folder, XDocument.Parse(xml).ToString());
+            Assert.DoesNotContain("not_a_date", xml);
+        }
+
         // J31: the audit view gets the service's database, and its own query (run without showing
         // the window) lists the run's file with its status text.
         [Fact]

@@ -117,6 +117,8 @@ namespace FileServerFrontEnd
 
             _extensions.Add(new ExtensionType(FileTypeCategory.PDF, "pdf"));
 
+            _extensions.Add(new ExtensionType(FileTypeCategory.PNG, "png"));
+
             _extensions.Add(new ExtensionType(FileTypeCategory.TIFF, "tif"));
             _extensions.Add(new ExtensionType(FileTypeCategory.TIFF, "tiff"));
         }

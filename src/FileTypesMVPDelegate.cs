@@ -52,6 +52,7 @@ namespace FileServerFrontEnd
                 _detailedFileTypesView.CheckboxClicked += new FileTypesEventNotification(_fileTypesDlgPresenter.OnTreeCheckboxStateChange);
                 _detailedFileTypesView.OKButtonHandler += new ButtonHandler(_fileTypesDlgPresenter.OKButtonHandler);
                 _detailedFileTypesView.FileTypesDlgProfileNameChanged += new FileTypesDlgProfileNameChangedHandler(_fileTypesDlgPresenter.OnFileTypesViewProfileNameChanged);
+                _detailedFileTypesView.LimitFilesByDateChanged += new FileTypesLimitFilesByDateChangedHandler(_fileTypesDlgPresenter.OnImgOptOlderThanCheckChanged);
                 _detailedFileTypesView.ImgOptOlderThanChanged += new FileTypesImageOlderThanChangedHandler(_fileTypesDlgPresenter.OnImgOptOlderThanCheckChanged);
             }
             

@@ -79,7 +79,13 @@ namespace FileServerFrontEnd.Presenter
 
             _view.ExcludeReadOnlyFiles = !_model.IncludeReadOnlyFiles;
             _view.ExcludeFilesInZip = !_model.IncludeFilesInZip;
-            _view.ImgOptOlderThan = _model.ImgOptOlderThan;
+            // No limit is kept as 0, which the spinner can't hold: it keeps its last value.
+            _ignoreNotifications = true;
+            if (_model.ImgOptOlderThan > 0)
+            {
+                _view.ImgOptOlderThan = _model.ImgOptOlderThan;
+            }
+            _view.LimitFilesByDate = _model.ImgOptOlderThan > 0;
             UpdateTreeChecks();
 
             _view.SetControlsInitialEnableStates(defaultProfileSelected);
@@ -114,7 +120,7 @@ namespace FileServerFrontEnd.Presenter
         {
             _model.IncludeReadOnlyFiles = !_view.ExcludeReadOnlyFiles;
             _model.IncludeFilesInZip = !_view.ExcludeFilesInZip;
-            _model.ImgOptOlderThan = _view.ImgOptOlderThan;
+            _model.ImgOptOlderThan = _view.LimitFilesByDate ? _view.ImgOptOlderThan : 0;
             _model.UpdateOrAddProfile(_view.ProfileName);
         }
 
@@ -148,7 +154,7 @@ namespace FileServerFrontEnd.Presenter
         {
             if (!_ignoreNotifications)
             {
-                _model.ImgOptOlderThan = _view.ImgOptOlderThan;
+                _model.ImgOptOlderThan = _view.LimitFilesByDate ? _view.ImgOptOlderThan : 0;
             }
         }
 

@@ -34,6 +34,8 @@ namespace FileServerFrontEnd.View
 
         bool ExcludeFilesModified { get; set; }
 
+        bool LimitFilesByDate { get; set; }
+
         int ImgOptOlderThan { get; set; }
 
         bool ImgOptOlderThanEnabled { set; }

@@ -45,6 +45,55 @@ namespace FileServerFrontEnd.Tests
             Assert.Contains("docx", sent.ExtensionTypes);
         }
 
+        // J14: PNG and "Limit files by date" are kept in the profile, and shown again when it is opened.
+        [Fact]
+        public void PngAndDateLimitAreSavedAndShownAgain()
+        {
+            var model = new FileTypesModel();
+            var service = new CapturingFileTypesPersistency();
+            var helper = new FileTypesPersistencyHelper(model, service);
+            model.FileTypesProfilesChanged += helper.OnFileTypesChangeRequiringPersistencyUpdate;
+            var view = new FakeFileTypesView();
+            var presenter = new Presenter.DetailedFileTypes(view, model, new List<FileTypeCategoryItem>
+            {
+                new FileTypeCategoryItem("PNG", FileTypeCategory.PNG, false),
+            });
+            presenter.SetUpTrees();
+            FileTypesPersistencyProfile Sent(string name) =>
+                ((StructuredMessage<PersistProfiles<FileTypesPersistencyProfile>>)service.Sent).GetData().Profiles.Single(p => p.Name == name);
+
+            view.OnShow = () =>
+            {
+                presenter.OnTreeCheckboxStateChange(new ExtensionType(FileTypeCategory.PNG), true);
+                view.ImgOptOlderThan = 30; view.LimitFilesByDate = true; presenter.OnImgOptOlderThanCheckChanged();
+                view.ProfileName = "Images"; presenter.OnFileTypesViewProfileNameChanged();
+                presenter.OKButtonHandler();
+            };
+            presenter.OnShowDialog("", false);
+            Assert.Contains("png", Sent("Images").ExtensionTypes);
+            Assert.Equal("30", Sent("Images").ImgOptOlderThan);
+
+            view.LimitFilesByDate = false; view.ImgOptOlderThan = 1;
+            view.OnShow = () => { };
+            presenter.OnShowDialog("Images", false);
+            Assert.True(view.Categories[0].Checked);
+            Assert.True(view.LimitFilesByDate);
+            Assert.Equal(30, view.ImgOptOlderThan);
+
+            view.OnShow = () =>
+            {
+                view.LimitFilesByDate = false; presenter.OnImgOptOlderThanCheckChanged();
+                view.ProfileName = "No limit"; presenter.OnFileTypesViewProfileNameChanged();
+                presenter.OKButtonHandler();
+            };
+            presenter.OnShowDialog("", false);
+            Assert.Equal("0", Sent("No limit").ImgOptOlderThan);
+            view.LimitFilesByDate = true;
+            view.OnShow = () => { };
+            presenter.OnShowDialog("No limit", false);
+            Assert.False(view.LimitFilesByDate);
+        }
+
         private class CapturingFileTypesPersistency : IPersistFileTypesProfiles
         {
             public IStructuredMessage Sent;
@@ -71,6 +120,7 @@ namespace FileServerFrontEnd.Tests
             public bool ExcludeFilesInZip { get; set; }
             public bool ExcludeReadOnlyFiles { get; set; }
             public bool ExcludeFilesModified { get; set; }
+            public bool LimitFilesByDate { get; set; }
             public int ImgOptOlderThan { get; set; }
             public bool ImgOptOlderThanEnabled { get; set; }
             public int SpinImageMonthsMin { get; set; }

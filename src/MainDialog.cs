@@ -918,7 +918,7 @@ namespace FileServerFrontEnd
         {
             // Any UI language other than Japanese falls back to the English help pages.
             var lang = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ja" ? "ja" : "en";
-            Process.Start("https://help.example/serverhelp/" + lang + "/" + topic);
+            new View.BrowseURL().ShowURL("https://help.example/serverhelp/" + lang + "/" + topic);
         }
 
         private void barButtonHelpAbout_ItemClick(object sender, ItemClickEventArgs e)
@@ -1291,8 +1291,8 @@ namespace FileServerFrontEnd
                 {
                     var downloadUrl = updateChecker.GetDownloadUrlAsync();
                     downloadUrl.Wait();
-                    // Opens the returned download address with the shell's default handler.
-                    Process.Start(downloadUrl.Result);
+                    // Opens the returned download address in the browser.
+                    new View.BrowseURL().ShowURL(downloadUrl.Result);
                 }
                 else
                 {

@@ -16,8 +16,15 @@ namespace FileServerFrontEnd.View
             try
             {
                 // Process.Start with a URL hands it to the shell, which opens the default handler
-                // for that scheme.
-                Process.Start(url);
+                // for that scheme. Elsewhere than Windows the desktop's opener, xdg-open, does that.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    Process.Start(url);
+                }
+                else
+                {
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false });
+                }
             }
             catch (Win32Exception caughtEx)
             {

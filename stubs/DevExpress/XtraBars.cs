@@ -367,7 +367,8 @@ namespace DevExpress.XtraBars
 
     /// <summary>
     /// A command of the bars. Every link of the item is shown by a strip item of its own, which
-    /// follows the item's caption, hint, image, visibility and enabled state.
+    /// follows the item's caption, hint, image, visibility and enabled state. A caption of several
+    /// lines shows on one (Mono's strips draw no text with a line break).
     /// </summary>
     public class BarItem : Component
     {
@@ -442,7 +443,7 @@ namespace DevExpress.XtraBars
         void Apply(BarItemLink link)
         {
             var item = link.View;
-            item.Text = DisplayText;
+            item.Text = DisplayText?.Replace("\r\n", " ").Replace('\n', ' ');
             item.Image = ImageOptions.GetImage() ?? DisplayImage;
             item.Enabled = enabled;
             item.ToolTipText = !string.IsNullOrEmpty(hint) ? hint : superTip?.ToString();

@@ -627,6 +627,14 @@ namespace DevExpress.XtraEditors
             base.OnValueChanged(e);
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>Typed text is taken as the editor is left (Mono's NumericUpDown takes it only every other time).</summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            if (decimal.TryParse(Text, out decimal typed)) Value = typed;
+            UpdateEditText();
+            base.OnLeave(e);
+        }
     }
 
     /// <summary>

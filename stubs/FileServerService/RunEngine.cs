@@ -4,7 +4,8 @@
 // checks it (FileInspector), records it in the audit database and the tracking data, and at the end
 // writes the run's report and raises the detailed-scan-complete flag. Pause, Continue, Abort and
 // Reset act on it; the schedule in use holds it between time slots; in loop mode it runs again
-// after the anti-thrashing pause.
+// after the anti-thrashing pause. Inactive roots (the console's Set Inactive) and the rules under
+// them take no part in a run.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -453,10 +454,12 @@ namespace FileServerService
                 }
             }
 
+            var inactive = Locations(_state.Data.IncludedLocations).Where(l => (bool?)l["IsActive"] == false)
+                .Select(l => NormalisePath((string)l["Path"])).Where(p => p.Length > 0).ToList();
             foreach (JToken location in Locations(_state.Data.IncludedLocations))
             {
                 string path = NormalisePath((string)location["Path"]);
-                if (path.Length == 0)
+                if (path.Length == 0 || inactive.Any(p => IsUnder(path, p)))
                 {
                     continue;
                 }

@@ -1,7 +1,9 @@
 // Part of the stand-in for the file-server service: what the service keeps between runs and
 // restarts (the configuration the console sends, the preferences, the tracking data), held in
 // service-state.json in the state directory. A file that cannot be read as JSON is a bad
-// configuration, one the service may not read is access denied; both last until Reset Config.
+// configuration, one the service may not read is access denied, one that cannot be read for
+// another reason (an I/O error; a folder of that name) is a fatal error; each lasts until Reset
+// Config.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -73,6 +75,11 @@ namespace FileServerService
             state.Data = new PersistedState();
             try
             {
+                // Opening a folder would be refused as access denied; here it is an I/O error.
+                if (Directory.Exists(state._file))
+                {
+                    throw new IOException(state._file + " is a folder");
+                }
                 if (File.Exists(state._file))
                 {
                     state.Data = JsonConvert.DeserializeObject<PersistedState>(File.ReadAllText(state._file), JsonSettings) ?? throw new JsonException("empty state file");
@@ -85,6 +92,10 @@ namespace FileServerService
             catch (JsonException)
             {
                 state.ConfigError = ConfigError.BadConfiguration;
+            }
+            catch (IOException)
+            {
+                state.ConfigError = ConfigError.Fatal;
             }
             state.EnsureTrackingGroups();
             return state;

@@ -92,6 +92,12 @@ namespace FileServerFrontEnd.Tests
         public static ServiceStatusData RunOver(BackEnd backEnd, string folder)
         {
             new LocationsModel(backEnd, null, null, backEnd).AddSinglePath(folder, null, null, Location.RuleType.RootFolderPath, null);
+            return Run(backEnd);
+        }
+
+        /// <summary>Runs over the locations the service has, as RunOver does.</summary>
+        public static ServiceStatusData Run(BackEnd backEnd)
+        {
             backEnd.ResetDetailedScanCompleteFlag();
             backEnd.Start();
             ServiceStatusData done = WaitForStatus(backEnd, s => s.DetailedScanComplete == DetailedScanCompleteStatus.COMPLETE && s.RCStatus == RCStates.Ready);

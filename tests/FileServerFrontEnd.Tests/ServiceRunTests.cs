@@ -10,7 +10,9 @@ using System.Xml.Linq;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using FileServerFrontEnd.Model;
+using FileServerFrontEnd.Presenter;
 using FileServerFrontEnd.Properties;
+using SharedCS;
 using SharedCS.Report.MVPs.Model;
 using SharedCS.ScanCompletion;
 using Xunit;
@@ -52,6 +54,42 @@ namespace FileServerFrontEnd.Tests
             Assert.Equal(ServiceControllerStatus.Running, backEnd.ServiceControllerStatus);
             backEnd.SetOptimizationRunningMode(false);
             backEnd.ResetDetailedScanCompleteFlag();
+        }
+
+        // J12, J19: a run skips a folder set inactive and counts only the active folder's files.
+        [Fact]
+        public void RunSkipsAnInactiveFolder()
+        {
+            BackEnd backEnd = _service.Connect();
+            string active = _service.NewFolder("active", "a.pdf", "%PDF-1.4");
+            string inactive = _service.NewFolder("inactive", "b.pdf", "%PDF-1.4", "c.pdf", "%PDF-1.4");
+            var locations = new LocationsModel(backEnd, null, null, backEnd);
+            locations.AddSinglePath(active, null, null, Location.RuleType.RootFolderPath, null);
+            locations.AddSinglePath(inactive, null, null, Location.RuleType.RootFolderPath, null);
+            locations.SetActiveStatusOfSelectedRoots(new List<int> { locations.CachedLocations.FindIndex(l => l.Path == inactive) }, false);
+
+            Assert.Equal("1-1-0", ServiceFixture.Run(backEnd).FileCountsStr);
+        }
+
+        // J05: a state file the service cannot read (a folder of that name) is a fatal configuration error.
+        [Fact]
+        public void UnreadableStateFileIsAFatalError()
+        {
+            _service.StopService();
+            string stateFile = Path.Combine(Environment.GetEnvironmentVariable("FILESERVER_SERVICE_STATE_DIR"), "service-state.json");
+            File.Delete(stateFile);
+            Directory.CreateDirectory(stateFile);
+            try
+            {
+                ServiceStatusData status = ServiceFixture.Status(_service.Connect());
+                Assert.Equal(RCStates.FatalError, status.RCStatus);
+                Assert.Equal(ConfigError.Fatal, status.RCConfigError);
+            }
+            finally
+            {
+                _service.StopService();
+                Directory.Delete(stateFile);
+            }
         }
 
         // J22, J23: the finished run's report is listed first, read and deleted.

@@ -16,17 +16,11 @@ namespace FileServerFrontEnd.Tests
         [Fact]
         public void NewFileTypesProfileIsSentWithTheUsersChoice()
         {
-            var model = new FileTypesModel();
             var service = new CapturingFileTypesPersistency();
-            var helper = new FileTypesPersistencyHelper(model, service);
-            model.FileTypesProfilesChanged += helper.OnFileTypesChangeRequiringPersistencyUpdate;
             var view = new FakeFileTypesView();
-            var presenter = new Presenter.DetailedFileTypes(view, model, new List<FileTypeCategoryItem>
-            {
+            var presenter = NewPresenter(service, view,
                 new FileTypeCategoryItem("PDF", FileTypeCategory.PDF, false),
-                new FileTypeCategoryItem("Word", FileTypeCategory.WORD, true),
-            });
-            presenter.SetUpTrees();
+                new FileTypeCategoryItem("Word", FileTypeCategory.WORD, true));
 
             view.OnShow = () =>
             {
@@ -49,16 +43,9 @@ namespace FileServerFrontEnd.Tests
         [Fact]
         public void PngAndDateLimitAreSavedAndShownAgain()
         {
-            var model = new FileTypesModel();
             var service = new CapturingFileTypesPersistency();
-            var helper = new FileTypesPersistencyHelper(model, service);
-            model.FileTypesProfilesChanged += helper.OnFileTypesChangeRequiringPersistencyUpdate;
             var view = new FakeFileTypesView();
-            var presenter = new Presenter.DetailedFileTypes(view, model, new List<FileTypeCategoryItem>
-            {
-                new FileTypeCategoryItem("PNG", FileTypeCategory.PNG, false),
-            });
-            presenter.SetUpTrees();
+            var presenter = NewPresenter(service, view, new FileTypeCategoryItem("PNG", FileTypeCategory.PNG, false));
             FileTypesPersistencyProfile Sent(string name) =>
                 ((StructuredMessage<PersistProfiles<FileTypesPersistencyProfile>>)service.Sent).GetData().Profiles.Single(p => p.Name == name);
 
@@ -92,6 +79,17 @@ namespace FileServerFrontEnd.Tests
             view.OnShow = () => { };
             presenter.OnShowDialog("No limit", false);
             Assert.False(view.LimitFilesByDate);
+        }
+
+        // The dialog's presenter over a model whose saved profiles go to the service, as Program joins them.
+        private static Presenter.DetailedFileTypes NewPresenter(CapturingFileTypesPersistency service, FakeFileTypesView view, params FileTypeCategoryItem[] categories)
+        {
+            var model = new FileTypesModel();
+            var helper = new FileTypesPersistencyHelper(model, service);
+            model.FileTypesProfilesChanged += helper.OnFileTypesChangeRequiringPersistencyUpdate;
+            var presenter = new Presenter.DetailedFileTypes(view, model, categories.ToList());
+            presenter.SetUpTrees();
+            return presenter;
         }
 
         private class CapturingFileTypesPersistency : IPersistFileTypesProfiles

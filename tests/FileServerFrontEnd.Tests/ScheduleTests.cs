@@ -99,6 +99,31 @@ namespace FileServerFrontEnd.Tests
             Assert.Equal(Resources.Schedule31stString, ScheduleDateTimeUtils.IntegerToOrdinal(31));
         }
 
+        // J16: every kind of slot, within a day or across days, describes its own times, start date and day.
+        [Fact]
+        public void EachSlotKindDescribesItsOwnTimesAndDay()
+        {
+            var start = new DateTime(2030, 1, 16, 9, 0, 0);
+            var day = new Dictionary<RepeatType, string>
+            {
+                { RepeatType.RepeatOnEveryNamedDay, "every " + start.ToString("dddd") },
+                { RepeatType.RepeatOnNthNamedDayInMonth, Resources.Schedule3rdString + " " + start.ToString("dddd") },
+                { RepeatType.RepeatOnNthDayInMonth, Resources.Schedule16thString },
+            };
+            foreach (RepeatType kind in Enum.GetValues(typeof(RepeatType)))
+                foreach (double hours in new[] { 8.0, 30.0 })
+                    foreach (bool allDay in new[] { false, true })
+                    {
+                        var slot = new ScheduleTimeSlot { StartDateTime = start, EndDateTime = start.AddHours(hours), RepeatType = kind, AllDay = allDay };
+                        string text = slot.UserDescription;
+                        Assert.Contains(start.ToString("D"), text);
+                        Assert.Contains(day.TryGetValue(kind, out string d) ? d : "", text);
+                        Assert.Contains(allDay ? "" : start.ToString("t"), text);
+                        Assert.Contains(allDay ? "" : slot.EndDateTime.ToString("t"), text);
+                        Assert.DoesNotMatch(@"\{\d+\}", text);
+                    }
+        }
+
         private class FakeProfileView : IScheduleProfileEditor
         {
             public Func<bool> OnShow;

@@ -42,6 +42,36 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
+        // J02, J17: the status bar shows what the service sends: mode, counts, times and size during a run, and
+        // the next slot's time while ready, waiting or paused.
+        [Fact]
+        public void StatusTextsShowTheValuesTheyAreGiven()
+        {
+            DateTime tomorrow = DateTime.Today.AddDays(1).AddHours(9), later = DateTime.Today.AddDays(5).AddHours(9);
+            var cases = new List<Tuple<Action<FakeStatus>, string[]>>
+            {
+                Tuple.Create<Action<FakeStatus>, string[]>(s => { s.RCStatus = RCStates.Optimizing; s.Registered = true; },
+                    new[] { Resources.ServiceStatusOptimizingRunMode, "12", "3", "0:1:0", "0:2:0", "1 MB", "2 MB" }),
+                Tuple.Create<Action<FakeStatus>, string[]>(s => s.RCStatus = RCStates.Optimizing, new[] { Resources.ServiceStatusAnalyzingRunMode, "12", "3", "1 MB" }),
+                Tuple.Create<Action<FakeStatus>, string[]>(s => s.NextTimeSlotStartDateTime = tomorrow, new[] { "9:00" }),
+                Tuple.Create<Action<FakeStatus>, string[]>(s => s.NextTimeSlotStartDateTime = later, new[] { "day 5", "9:00" }),
+                Tuple.Create<Action<FakeStatus>, string[]>(s => { s.RCStatus = RCStates.WaitSchedule; s.Registered = true; }, new[] { "day 5", "9:00", "0:1:0", "0:2:0" }),
+                Tuple.Create<Action<FakeStatus>, string[]>(s => { s.ServiceControllerStatus = ServiceControllerStatus.Paused; s.NextTimeSlotStartDateTime = tomorrow; }, new[] { "9:00" }),
+            };
+
+            foreach (var c in cases)
+            {
+                var status = new FakeStatus { ContinuousRunning = false, TimeSlotState = TimeSlotStates.TSS_WAIT_SCHEDULE,
+                                              NextTimeSlotStartDateTime = later, NextTimeSlotStartDate = "day 5", NextTimeSlotStartTime = "9:00" };
+                c.Item1(status);
+                Chain().HandleStatusChange(status);
+                string shown = string.Join(" | ", status.StatusText, status.ActivityText, status.ReclaimedText);
+                foreach (string value in c.Item2)
+                    Assert.Contains(value, shown);
+                Assert.DoesNotMatch(@"\{\d+\}", shown);
+            }
+        }
+
         // A fatal error shows the error button and opens the view for its kind of error; a stopped service
         // (even with a broken pipe) opens the stopped view and holds the polling.
         [Fact]

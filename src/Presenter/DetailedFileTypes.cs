@@ -86,6 +86,7 @@ namespace FileServerFrontEnd.Presenter
                 _view.ImgOptOlderThan = _model.ImgOptOlderThan;
             }
             _view.LimitFilesByDate = _model.ImgOptOlderThan > 0;
+            _ignoreNotifications = false;
             UpdateTreeChecks();
 
             _view.SetControlsInitialEnableStates(defaultProfileSelected);
@@ -120,7 +121,7 @@ namespace FileServerFrontEnd.Presenter
         {
             _model.IncludeReadOnlyFiles = !_view.ExcludeReadOnlyFiles;
             _model.IncludeFilesInZip = !_view.ExcludeFilesInZip;
-            _model.ImgOptOlderThan = _view.LimitFilesByDate ? _view.ImgOptOlderThan : 0;
+            _model.ImgOptOlderThan = ImgOptOlderThanInView;
             _model.UpdateOrAddProfile(_view.ProfileName);
         }
 
@@ -154,9 +155,12 @@ namespace FileServerFrontEnd.Presenter
         {
             if (!_ignoreNotifications)
             {
-                _model.ImgOptOlderThan = _view.LimitFilesByDate ? _view.ImgOptOlderThan : 0;
+                _model.ImgOptOlderThan = ImgOptOlderThanInView;
             }
         }
+
+        /// <summary>The view's date limit in the model's terms: 0 when "Limit files by date" is off.</summary>
+        private int ImgOptOlderThanInView => _view.LimitFilesByDate ? _view.ImgOptOlderThan : 0;
 
         private void UpdateTreeChecks()
         {

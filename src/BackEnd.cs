@@ -838,9 +838,10 @@ namespace FileServerFrontEnd
             else
             {
                 StructuredMessage<EmptyStructuredMessageData> query = new StructuredMessage<EmptyStructuredMessageData>();
-                // Throws FormatException if the pipe has failed, because ProcessQuery then returns
-                // an empty string. A stopped service skips the pipe and counts as Ready.
-                state = (RCStates)Int32.Parse(ProcessQuery(query, QueryStateCmd));
+                // If the pipe has failed, ProcessQuery returns an empty string and the state counts
+                // as Ready. A stopped service skips the pipe and also counts as Ready.
+                int stateValue;
+                state = Int32.TryParse(ProcessQuery(query, QueryStateCmd), out stateValue) ? (RCStates)stateValue : RCStates.Ready;
             }
             return state;
         }
@@ -1059,6 +1060,7 @@ namespace FileServerFrontEnd
             try
             {
                 response = ProcessQuery(new StructuredMessage<EmptyStructuredMessageData>(), UpdateStatusDataCmd);
+                ssData.PipeError = _pipeError;
             }
             catch (Exception)
             {
@@ -1067,7 +1069,7 @@ namespace FileServerFrontEnd
 
             if (!ssData.PipeError)
             {
-                // Parsed only when the query did not throw. The data is replaced only when the
+                // Parsed only when the pipe has not failed. The data is replaced only when the
                 // reply's MessageID matches, so that an unrelated reply leaves the defaults in
                 // place.
                 StructuredMessage<ServiceStatusData> querySsData = new StructuredMessage<ServiceStatusData>(response);

@@ -83,6 +83,7 @@ namespace FileServerFrontEnd
                 this.liveReportBarButtonItem.Enabled = true;
                 // The live report item has no click handler in the designer code. It stays inert
                 // until a registered state wires it up here.
+                this.liveReportBarButtonItem.ItemClick -= OnLiveReportButtonClicked;
                 this.liveReportBarButtonItem.ItemClick += OnLiveReportButtonClicked;
                 this.barSubItemOptMode.Visibility = BarItemVisibility.Always;
             }

@@ -113,7 +113,9 @@ namespace FileServerFrontEnd.Presenter
             {
                 // The chosen action runs only after the view has closed, so the action never runs
                 // while the dialog is still on screen.
-                _handlerToActivate();
+                ButtonPressedNotification handler = _handlerToActivate;
+                _handlerToActivate = null;
+                handler();
             }
         }
         #endregion

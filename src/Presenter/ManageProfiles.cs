@@ -269,9 +269,8 @@ namespace FileServerFrontEnd.Presenter
                 }
                 else
                 {
-                    // The list still contains the profile being removed; it is passed on without
-                    // being filtered out.
-                    List<ProfileNameIdPair> profiles = GetProfilesNameIdForType();
+                    // The list excludes the profile being removed, so it cannot replace itself.
+                    List<ProfileNameIdPair> profiles = GetProfilesNameIdForType().FindAll(p => "" + p.ID != strUniqueProfileId);
                     List<Location> locations = new List<Location>();
 
                     // Get the locations already in use with this profile name id pair.

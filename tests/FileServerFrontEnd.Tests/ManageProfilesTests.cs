@@ -51,7 +51,7 @@ namespace FileServerFrontEnd.Tests
 
             Assert.Equal(new[] { "Small:" + Resources.ProfileInUseYes, "Unused:" + Resources.ProfileInUseNo }, inUse);
             Assert.Equal(string.Format(Resources.ChangeProfileInUseInUseLabel, "Small"), changeView.InUseLabel);
-            Assert.Equal(new[] { settings.DefaultProfileString, "Small" }, changeView.Choices);
+            Assert.Equal(new[] { settings.DefaultProfileString }, changeView.Choices);
             Assert.Equal("default", locationsService.Included.Single().SettingsProfIdStr);
             Assert.Equal(new[] { "Small" }, afterReplacing);
             Assert.Empty(settingsService.Sent.GetData().Profiles);

@@ -149,6 +149,8 @@ namespace FileServerFrontEnd.Presenter
             }
             else if (_model.ExtraBuiltInProfiles.Contains(profileNameId))
             {
+                _model.CurrentProfileNameIdPair = profileNameId;
+
                 // "Please note: this behaviour can be overridden by set the disableEditBtnOnDefaultSel to false i.e. to
                 // allow the Edit button to be enabled when selecting the default profile."
                 if (_disableEditBtnOnDefaultSel)

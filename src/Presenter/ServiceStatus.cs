@@ -566,6 +566,11 @@ namespace FileServerFrontEnd.Presenter
                         {
                             ShowNoAccessibleLocationsMessage();
                         }
+                        else if (ShowNoFilesFoundMessage != null && !OptimizationRunningMode &&
+                            SharedCS.ScanCompletion.DetailedScanCompleteStatus.NOFILES == completedFlag)
+                        {
+                            ShowNoFilesFoundMessage();
+                        }
                     }
                 }
             }

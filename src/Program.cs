@@ -268,22 +268,24 @@ namespace FileServerFrontEnd
                         {
                             ShowStartupErrorAccessDenied(); //Basically the same types of issues.
                             UnregisterUnhandledExceptionHandlers();
-                            // ExitApplication does not stop this method: control continues to the
-                            // unexpected-error message and a second exit request, then on into the
-                            // persistency wiring below.
+                            // ExitApplication does not stop this method, so return here to skip the
+                            // unexpected-error message and the persistency wiring below.
                             ExitApplication();
+                            return;
                         }
                     }
 
                     ShowStartupErrorUnexpectedError(_backEnd.InitialisationException.Message);
                     UnregisterUnhandledExceptionHandlers();
                     ExitApplication();
+                    return;
                 }
                 else
                 {
                     ShowStartupErrorUnexpectedError(_backEnd.InitialisationException.Message);
                     UnregisterUnhandledExceptionHandlers();
                     ExitApplication();
+                    return;
                 }
             }
 

@@ -14,6 +14,7 @@ namespace FileServerFrontEnd
         public delegate void BasicStateChange();
         public event ScheduleProfileDlgCancelledHandler ScheduleProfileDlgCancelled;
         public delegate void ScheduleProfileDlgCancelledHandler();
+        private bool cancelRaised;
         /// <summary>
         /// Plain delegate fields rather than events, so the presenter assigns a single handler, and
         /// any outside code can call them or replace them.
@@ -79,13 +80,14 @@ namespace FileServerFrontEnd
         }
 
         /// <summary>
-        /// Cancel raises ScheduleProfileDlgCancelled here and again in FormClosed, so a handler may
-        /// run twice. FormClosed also raises it when the dialog is closed with OK.
+        /// Cancel raises ScheduleProfileDlgCancelled here. FormClosed raises it for any other close
+        /// that is not OK.
         /// </summary>
         private void btnScheduleCancel_Click(object sender, System.EventArgs e)
         {
             if(ScheduleProfileDlgCancelled!=null)
             {
+                cancelRaised = true;
                 ScheduleProfileDlgCancelled();
             }
         }
@@ -100,10 +102,11 @@ namespace FileServerFrontEnd
 
         private void ScheduleProfileDlg_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if(ScheduleProfileDlgCancelled!=null)
+            if(ScheduleProfileDlgCancelled!=null && !cancelRaised && DialogResult != System.Windows.Forms.DialogResult.OK)
             {
                 ScheduleProfileDlgCancelled();
             }
+            cancelRaised = false;
         }      
 
         /// <summary>

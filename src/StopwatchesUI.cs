@@ -147,7 +147,7 @@ namespace FileServerFrontEnd
                     _totalRunStopwatch.Pause();
                 }
             }
-            else
+            else if (statusData.Registered)
             {
                 ResyncAndStartTotalStopwatch(statusData);
             }

@@ -55,10 +55,10 @@ namespace FileServerFrontEnd
 
                     var latestVersion = parsedResponse["latestVersion"].Value<string>();
                     var downloadUrl = parsedResponse["downloadUrl"].Value<string>();
-                    // The link is built from the current version, not the latest one, with
+                    // The link is built from the latest version, with
                     // ${VERSION} and ${PLATFORM} filled in; ${PLATFORM} becomes "64" or "32" from
                     // the operating system, not the process.
-                    downloadUrl = downloadUrl.Replace("${VERSION}", this.CurrentVersion);
+                    downloadUrl = downloadUrl.Replace("${VERSION}", latestVersion);
                     downloadUrl = downloadUrl.Replace("${PLATFORM}", Environment.Is64BitOperatingSystem ? "64" : "32");
 
                     return new UpdateInfo(latestVersion, downloadUrl);

@@ -29,7 +29,7 @@ namespace FileServerFrontEnd.Tests
                 var checker = new UpdateChecker("10.1.9.9");
 
                 Assert.True(await checker.CheckForUpdateAsync());
-                Assert.Equal("http://127.0.0.1/get/10.1.9.9", await checker.GetDownloadUrlAsync());
+                Assert.Equal("http://127.0.0.1/get/10.2.0.0", await checker.GetDownloadUrlAsync());
                 await serve;
             }
         }

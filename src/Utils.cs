@@ -236,6 +236,7 @@ namespace FileServerFrontEnd
                 // one dir at a time from the start of the path
                 // stop when you can't match all the subpath rules to the path
                 string[] dirPathElts = inclTntRoot.Path.Split('\\');
+                string pathRoot = Path.GetPathRoot(inclTntRoot.Path);
                 string commonPath = "";
                 string progressPath = "";
                 bool fail = false;
@@ -245,6 +246,10 @@ namespace FileServerFrontEnd
                     // "C:\a\b\", and stops at the first prefix that does not contain every
                     // collected rule.
                     progressPath = progressPath + dirPathElts[i] + '\\';
+                    // Prefixes shorter than the path root, e.g. the leading parts of a UNC path,
+                    // are not complete paths and are not tested.
+                    if (progressPath.Length < pathRoot.Length)
+                        continue;
 
                     // Does every sub path have this progress path as a parent?
                     foreach (Location subPathRule in subPathRules)

@@ -574,11 +574,19 @@ namespace FileServerFrontEnd
 
         private void copyPathButton_ItemClick(object sender, ItemClickEventArgs e)
         {
+            if (FocusedRowPath == null)
+            {
+                return;
+            }
             Clipboard.SetText(FocusedRowPath);
         }
 
         private void viewFolderSummaryButton_ItemClick(object sender, ItemClickEventArgs e)
         {
+            if (gridView1.GetFocusedRowCellValue(gridView1.Columns[(int)ColumnIndex.PathId]) == null)
+            {
+                return;
+            }
             using (ViewFolderSummaryDlg dlg = new ViewFolderSummaryDlg())
             {
                 long pathId = FocusedRowPathId;

@@ -79,37 +79,35 @@ namespace FileServerFrontEnd
         {
             // Reading Properties forces the WMI lookup, so a missing service or denied access
             // shows up here as a ManagementException.
-            using (ManagementObject m = new ManagementObject(new ManagementPath(_query)))
+            ManagementObject m = new ManagementObject(new ManagementPath(_query));
+            try
             {
-                try
-                {
-                    PropertyDataCollection d = m.Properties;
-                }
-                catch (ManagementException ex)
-                {
-                    switch (ex.ErrorCode)
-                    {
-                        case ManagementStatus.NotFound:
-                            throw new WindowsServiceException(
-                                WindowsServiceException.ReasonCode.NoSuchService, ex);
-                        case ManagementStatus.AccessDenied:
-                            throw new WindowsServiceException(
-                                WindowsServiceException.ReasonCode.AccessDenied, ex);
-                        default:
-                            throw new WindowsServiceException(
-                                WindowsServiceException.ReasonCode.UnknownError, ex);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    throw new WindowsServiceException(
-                        WindowsServiceException.ReasonCode.UnknownError, ex);
-                }
-
-                // The reference is kept after the using block disposes m, and later member calls
-                // go through it.
-                _svc = m;
+                PropertyDataCollection d = m.Properties;
             }
+            catch (ManagementException ex)
+            {
+                switch (ex.ErrorCode)
+                {
+                    case ManagementStatus.NotFound:
+                        throw new WindowsServiceException(
+                            WindowsServiceException.ReasonCode.NoSuchService, ex);
+                    case ManagementStatus.AccessDenied:
+                        throw new WindowsServiceException(
+                            WindowsServiceException.ReasonCode.AccessDenied, ex);
+                    default:
+                        throw new WindowsServiceException(
+                            WindowsServiceException.ReasonCode.UnknownError, ex);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new WindowsServiceException(
+                    WindowsServiceException.ReasonCode.UnknownError, ex);
+            }
+
+            // The reference is kept, and later member calls go through it.
+            if (_svc != null) _svc.Dispose();
+            _svc = m;
         }
 
         public string UserName

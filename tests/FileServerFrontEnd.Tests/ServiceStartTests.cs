@@ -95,6 +95,19 @@ namespace FileServerFrontEnd.Tests
             });
         }
 
+        // J06: a service that goes away behind a connected console is a pipe error, and Start and Abort still return.
+        [Fact]
+        public void LostPipeIsReportedAsAPipeError()
+        {
+            BackEnd backEnd = _service.Connect();
+            _service.StopService();
+
+            backEnd.Start();
+            backEnd.Abort();
+
+            Assert.True(ServiceFixture.Status(backEnd).PipeError);
+        }
+
         static Presenter.ServiceStatus StatusPresenter(BackEnd backEnd, StatusView view)
         {
             return new Presenter.ServiceStatus(view, view, null, backEnd, backEnd, null, new ScheduleModel(), new StopwatchesUI());

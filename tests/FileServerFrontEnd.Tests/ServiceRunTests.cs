@@ -145,6 +145,22 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
+        // J31: with no row focused, the folder summary and copy path buttons do nothing.
+        [Fact]
+        public void AuditButtonsWithoutAFocusedRowDoNothing()
+        {
+            using (var dialog = new ViewAuditDataDlg())
+            {
+                // The grid's columns as DisplayView gives them, with no rows.
+                var grid = (DevExpress.XtraGrid.GridControl)typeof(ViewAuditDataDlg).GetField("gridControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                grid.DataSource = new VirtualServerModeSource { RowType = typeof(ViewAuditDataDlg).GetNestedType("RowData", BindingFlags.NonPublic) };
+                foreach (string handler in new[] { "viewFolderSummaryButton_ItemClick", "copyPathButton_ItemClick" })
+                {
+                    typeof(ViewAuditDataDlg).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, null });
+                }
+            }
+        }
+
         // J32: a run's tracking data is shown for every group; an empty group cannot be cleared; a
         // cleared group shows none.
         [Fact]

@@ -37,7 +37,7 @@ namespace FileServerFrontEnd
         {            
             InitializeComponent();
 
-            //Bug 322179: Setting warning image resources.
+            //Setting warning image resources.
             ImageList imgList = new ImageList();
             imgList.ColorDepth = ColorDepth.Depth32Bit;
             var image = SharedCS.Properties.Resources.Warning;

@@ -901,7 +901,6 @@ namespace FileServerFrontEnd
         // depend on state results from after calling resetCurrentRunWithAbort. This method is useful for code that
         // wants to cause the service to reset, without starting a run. It always follows a call to abort the current run,
         // as the service can not be paused without this.
-        // See Basana issue 10186 for details.
         public void ResetCurrentRunWithAbort()
         {
             // The reset message is sent before resuming, because the service cannot leave its

@@ -259,7 +259,7 @@ namespace FileServerFrontEnd.Presenter
             ProfileNameIdPair profNameIdPair = GetProfileNameId(strUniqueProfileId);
 
             // **** NOTE: using the name/id pair to search does not work for removal of a file type profile,
-            // since there might be more than one with the same name (this is what created issue 3790).
+            // since there might be more than one with the same name.
 
             if (profNameIdPair != null)
             {

@@ -10,7 +10,7 @@ namespace FileServerFrontEnd.Tests
 {
     public class BuyNowTests
     {
-        // J28: the purchase page the service names opens in the language of the console.
+        // The purchase page the service names opens in the language of the console.
         [Fact]
         public void BuyPageOpensInTheConsolesLanguage()
         {

@@ -12,7 +12,7 @@ namespace FileServerFrontEnd.Tests
 {
     public class FileTypesProfileTests
     {
-        // J14: a new file-types profile goes to the service with the types and options the user chose.
+        // A new file-types profile goes to the service with the types and options the user chose.
         [Fact]
         public void NewFileTypesProfileIsSentWithTheUsersChoice()
         {
@@ -39,7 +39,7 @@ namespace FileServerFrontEnd.Tests
             Assert.Contains("docx", sent.ExtensionTypes);
         }
 
-        // J14: PNG and "Limit files by date" are kept in the profile, and shown again when it is opened.
+        // PNG and "Limit files by date" are kept in the profile, and shown again when it is opened.
         [Fact]
         public void PngAndDateLimitAreSavedAndShownAgain()
         {

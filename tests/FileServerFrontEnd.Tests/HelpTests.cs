@@ -8,7 +8,7 @@ namespace FileServerFrontEnd.Tests
 {
     public class HelpTests
     {
-        // J33: a help request from any dialog opens its page through the desktop's opener.
+        // A help request from any dialog opens its page through the desktop's opener.
         [Fact]
         public void HelpTopicOpensItsPageThroughXdgOpen()
         {

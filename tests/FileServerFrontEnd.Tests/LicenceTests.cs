@@ -12,7 +12,7 @@ namespace FileServerFrontEnd.Tests
             public void ShowLicenceView(string licenceText) { Shown = licenceText; }
         }
 
-        // J27: About › Show licence shows the licence file that ships beside the program.
+        // About › Show licence shows the licence file that ships beside the program.
         [Fact]
         public void ShowLicenceShowsTheShippedAgreement()
         {

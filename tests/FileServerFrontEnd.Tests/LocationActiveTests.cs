@@ -8,7 +8,7 @@ namespace FileServerFrontEnd.Tests
 {
     public class LocationActiveTests
     {
-        // J12: setting a folder inactive greys its rules too, reaches the service and survives a restart.
+        // Setting a folder inactive greys its rules too, reaches the service and survives a restart.
         [Fact]
         public void InactiveFolderAndItsRulesAreSentAndReadBack()
         {

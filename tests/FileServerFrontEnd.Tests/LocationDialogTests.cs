@@ -18,7 +18,7 @@ namespace FileServerFrontEnd.Tests
             _model = new LocationsModel(_service, null, null, _service);
         }
 
-        // J08: typed folders go to the service as roots; an invalid line is left out and a listed folder is not added twice.
+        // Typed folders go to the service as roots; an invalid line is left out and a listed folder is not added twice.
         [Fact]
         public void MultipleFoldersAreAddedAsRootsAndInvalidLinesLeftOut()
         {
@@ -44,7 +44,7 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
-        // J09: a folder holding exclude rules can only be renamed to its parent; another listed folder is a duplicate.
+        // A folder holding exclude rules can only be renamed to its parent; another listed folder is a duplicate.
         [Fact]
         public void EditedFolderWarnsOnExcludeRulesAndDuplicates()
         {
@@ -79,7 +79,7 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
-        // J10: an exclude rule goes under its folder and to the service's exclude list; repeating it, or turning
+        // An exclude rule goes under its folder and to the service's exclude list; repeating it, or turning
         // a rule into its folder, is refused.
         [Fact]
         public void SubFolderRulesAreAddedAndEditedWithTheirWarnings()
@@ -115,7 +115,7 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
-        // J13: selecting a row tells the status presenter how many rows are selected and what the row allows.
+        // Selecting a row tells the status presenter how many rows are selected and what the row allows.
         [Fact]
         public void SelectingLocationsReachesTheStatusPresenter()
         {

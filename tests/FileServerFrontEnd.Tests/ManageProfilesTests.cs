@@ -13,7 +13,7 @@ namespace FileServerFrontEnd.Tests
 {
     public class ManageProfilesTests
     {
-        // J18: an unused profile is removed at once; one in use first has its locations moved to the chosen
+        // An unused profile is removed at once; one in use first has its locations moved to the chosen
         // replacement, and goes on a second Remove.
         [Fact]
         public void ProfileInUseIsReplacedBeforeItCanBeRemoved()

@@ -16,7 +16,7 @@ namespace FileServerFrontEnd.Tests
             _service = service;
         }
 
-        // J25: a code is refused with the invalid-code warning and the product stays unregistered.
+        // A code is refused with the invalid-code warning and the product stays unregistered.
         [Fact]
         public void RegistrationCodeIsRefused()
         {
@@ -36,7 +36,7 @@ namespace FileServerFrontEnd.Tests
             Assert.False(ServiceFixture.Status(backEnd).Registered);
         }
 
-        // J26: About shows the service's (unregistered) details and the console's version.
+        // About shows the service's (unregistered) details and the console's version.
         [Fact]
         public void AboutShowsTheServicesDetails()
         {
@@ -47,7 +47,7 @@ namespace FileServerFrontEnd.Tests
             Assert.Equal(Resources.VersionLabel + AssemblyUtils.AssemblyProperties.GetVersion(), view.Version);
         }
 
-        // J35: `/unregister` on an unregistered product exits with 1.
+        // `/unregister` on an unregistered product exits with 1.
         [Fact]
         public void UnregisterOfAnUnregisteredProductExitsWithOne()
         {

@@ -12,7 +12,7 @@ namespace FileServerFrontEnd.Tests
 {
     public class ReportTests
     {
-        // J22: a finished scan is not announced while the window is in the background (the taskbar flashes,
+        // A finished scan is not announced while the window is in the background (the taskbar flashes,
         // once), nor while the service is not idle or there is no report; the flag is kept for later.
         [Fact]
         public void ScanCompleteMessageWaitsForForegroundIdleAndAReport()

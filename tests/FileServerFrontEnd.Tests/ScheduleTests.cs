@@ -11,7 +11,7 @@ namespace FileServerFrontEnd.Tests
     {
         private static readonly DateTime Monday22h = new DateTime(2030, 1, 7, 22, 0, 0);
 
-        // J16: a new profile gets a slot from the slot editor; its OK waits for a slot and a name no other profile uses.
+        // A new profile gets a slot from the slot editor; its OK waits for a slot and a name no other profile uses.
         [Fact]
         public void NewProfileWithATimeSlotIsSavedOnceNamedUniquely()
         {
@@ -99,7 +99,7 @@ namespace FileServerFrontEnd.Tests
             Assert.Equal(Resources.Schedule31stString, ScheduleDateTimeUtils.IntegerToOrdinal(31));
         }
 
-        // J16: every kind of slot, within a day or across days, describes its own times, start date and day.
+        // Every kind of slot, within a day or across days, describes its own times, start date and day.
         [Fact]
         public void EachSlotKindDescribesItsOwnTimesAndDay()
         {

@@ -19,7 +19,7 @@ namespace FileServerFrontEnd.Tests
             _service = service;
         }
 
-        // J07, J11: a folder and its exclude rule reach the service and are read back by the next
+        // A folder and its exclude rule reach the service and are read back by the next
         // connection; removing the folder takes its rule too.
         [Fact]
         public void AddedFolderIsReadBackAndRemoved()
@@ -40,7 +40,7 @@ namespace FileServerFrontEnd.Tests
             Assert.DoesNotContain(LoadLocations(_service.Connect()).CachedLocations, l => l.Path.StartsWith(folder));
         }
 
-        // J16, J17: a schedule profile with a time slot, made the one in use, is read back; so is
+        // A schedule profile with a time slot, made the one in use, is read back; so is
         // going back to the default (continuous running).
         [Fact]
         public void ScheduleInUseIsReadBack()
@@ -64,7 +64,7 @@ namespace FileServerFrontEnd.Tests
             Assert.True(LoadSchedule().CurrentProfileNameIdPair.IsDefaultOrNoProfile());
         }
 
-        // J29: the account is shown; an unknown one is refused; another is set (the service
+        // The account is shown; an unknown one is refused; another is set (the service
         // restarts and the console reconnects).
         [Fact]
         public void ServiceAccountIsReadAndChanged()
@@ -85,7 +85,7 @@ namespace FileServerFrontEnd.Tests
             Assert.Equal(RCStates.Ready, backEnd.GetRCStates());
         }
 
-        // J30: preferences reach the service and are shown next time; in single-pass mode the
+        // Preferences reach the service and are shown next time; in single-pass mode the
         // pause minutes are not sent.
         [Fact]
         public void PreferencesAreKeptByTheService()

@@ -29,7 +29,7 @@ namespace FileServerFrontEnd.Tests
             _service = service;
         }
 
-        // J19–J21: a paused service resumes and runs over the folder (counts, complete flag, reset
+        // A paused service resumes and runs over the folder (counts, complete flag, reset
         // once seen); a looping run waits between passes until it is stopped.
         [Fact]
         public void RunCountsTheFolderAndALoopingRunStops()
@@ -56,7 +56,7 @@ namespace FileServerFrontEnd.Tests
             backEnd.ResetDetailedScanCompleteFlag();
         }
 
-        // J12, J19: a run skips a folder set inactive and counts only the active folder's files.
+        // A run skips a folder set inactive and counts only the active folder's files.
         [Fact]
         public void RunSkipsAnInactiveFolder()
         {
@@ -71,7 +71,7 @@ namespace FileServerFrontEnd.Tests
             Assert.Equal("1-1-0", ServiceFixture.Run(backEnd).FileCountsStr);
         }
 
-        // J05: a state file the service cannot read (a folder of that name) is a fatal configuration error.
+        // A state file the service cannot read (a folder of that name) is a fatal configuration error.
         [Fact]
         public void UnreadableStateFileIsAFatalError()
         {
@@ -92,7 +92,7 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
-        // J22, J23: the finished run's report is listed first, read and deleted.
+        // The finished run's report is listed first, read and deleted.
         [Fact]
         public void ReportOfAFinishedRunIsListedReadAndDeleted()
         {
@@ -109,7 +109,7 @@ namespace FileServerFrontEnd.Tests
             Assert.DoesNotContain(newest, reports.GetDetailedScanReportsList());
         }
 
-        // J24: the optimize report of the last run is read back as a report of that run.
+        // The optimize report of the last run is read back as a report of that run.
         [Fact]
         public void OptimizeReportIsReadBack()
         {
@@ -123,7 +123,7 @@ namespace FileServerFrontEnd.Tests
             Assert.DoesNotContain("not_a_date", xml);
         }
 
-        // J31: the audit view gets the service's database, and its own query (run without showing
+        // The audit view gets the service's database, and its own query (run without showing
         // the window) lists the run's file with its status text.
         [Fact]
         public void AuditQueryListsTheFilesOfARun()
@@ -145,7 +145,7 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
-        // J31: with no row focused, the folder summary and copy path buttons do nothing.
+        // With no row focused, the folder summary and copy path buttons do nothing.
         [Fact]
         public void AuditButtonsWithoutAFocusedRowDoNothing()
         {
@@ -161,7 +161,7 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
-        // J32: a run's tracking data is shown for every group; an empty group cannot be cleared; a
+        // A run's tracking data is shown for every group; an empty group cannot be cleared; a
         // cleared group shows none.
         [Fact]
         public void TrackingDataIsShownAndCleaned()

@@ -18,7 +18,7 @@ namespace FileServerFrontEnd.Tests
             _service = service;
         }
 
-        // J01: the console starts the stopped service, connects, completes the handshake and loads its data.
+        // The console starts the stopped service, connects, completes the handshake and loads its data.
         [Fact]
         public void ConsoleStartsTheServiceAndLoadsItsData()
         {
@@ -49,7 +49,7 @@ namespace FileServerFrontEnd.Tests
             Assert.True(listed);
         }
 
-        // J02: a Ready service with no folders: evaluation mode, "no locations", only adding folders enabled.
+        // A Ready service with no folders: evaluation mode, "no locations", only adding folders enabled.
         [Fact]
         public void ReadyServiceWithoutFoldersOffersOnlyAddingFolders()
         {
@@ -67,7 +67,7 @@ namespace FileServerFrontEnd.Tests
             });
         }
 
-        // J06: a stopped service disables everything and is reported once; Restart brings it back.
+        // A stopped service disables everything and is reported once; Restart brings it back.
         [Fact]
         public void StoppedServiceIsReportedOnceAndRestartReconnects()
         {
@@ -95,7 +95,7 @@ namespace FileServerFrontEnd.Tests
             });
         }
 
-        // J06: a service that goes away behind a connected console is a pipe error, and Start and Abort still return.
+        // A service that goes away behind a connected console is a pipe error, and Start and Abort still return.
         [Fact]
         public void LostPipeIsReportedAsAPipeError()
         {

@@ -8,7 +8,7 @@ namespace FileServerFrontEnd.Tests
 {
     public class SettingsProfileTests
     {
-        // J15: a new optimization settings profile goes to the service with the values the user set.
+        // A new optimization settings profile goes to the service with the values the user set.
         [Fact]
         public void NewSettingsProfileIsSentWithTheUsersValues()
         {

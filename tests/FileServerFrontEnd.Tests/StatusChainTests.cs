@@ -42,7 +42,7 @@ namespace FileServerFrontEnd.Tests
             }
         }
 
-        // J02, J17: the status bar shows what the service sends: mode, counts, times and size during a run, and
+        // The status bar shows what the service sends: mode, counts, times and size during a run, and
         // the next slot's time while ready, waiting or paused.
         [Fact]
         public void StatusTextsShowTheValuesTheyAreGiven()

@@ -27,8 +27,7 @@ namespace FileServerFrontEnd {
             // Create in memory list of warning icon image
             ImageList imageList = new ImageList();
             imageList.ColorDepth = ColorDepth.Depth32Bit;
-            Image imageAdmin = SharedCS.Properties.Resources.Warning;
-            imageList.Images.Add(imageAdmin);
+            imageList.Images.Add(SharedCS.Properties.Resources.Warning);
 
             // Set the image for the warning icon label
             warningIconLabel.Appearance.ImageList = imageList;

@@ -31,8 +31,7 @@ namespace FileServerFrontEnd
             //lets us display icons in text strings
             ImageList warningImageList = new ImageList();
             warningImageList.ColorDepth = ColorDepth.Depth32Bit;
-            Image mypic = SharedCS.Properties.Resources.Warning;
-            warningImageList.Images.Add(mypic);
+            warningImageList.Images.Add(SharedCS.Properties.Resources.Warning);
             warningLabel.Appearance.ImageList = warningImageList;
             warningLabel.Appearance.ImageIndex = 0;
             warningLabel.Appearance.ForeColor = _resourceAccessor.WarningTextColour;

@@ -432,7 +432,7 @@ namespace FileServerFrontEnd
 
             foreach (FileTypesProfile profile in _fileTypesProfiles)
             {
-                profiles.Add((IBaseProfile)profile);
+                profiles.Add(profile);
             }
 
             return profiles.AsReadOnly();

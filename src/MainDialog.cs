@@ -295,7 +295,7 @@ namespace FileServerFrontEnd
             // An excluded rule whose folder is missing keeps the plain exclude image even when its
             // parent is inactive. The "off parent" variant is used only for existing folders under
             // an inactive root.
-            if (locDisp.Exists && !(((TreeListNode)parent).Tag as LocationDisplayable).Location.IsActive)
+            if (locDisp.Exists && !(parent.Tag as LocationDisplayable).Location.IsActive)
             {
                 inactive = SharedCS.Locations.LocationImages.ImageIndex.IMAGE_INDEX_EXCL_OFF_PARENT;
             }
@@ -1209,8 +1209,7 @@ namespace FileServerFrontEnd
                 }
 
                 // Raised even when no folder was found among the dropped items.
-                string[] spokenFolders = folders.ToArray();
-                AddMultipleLocsDropped(spokenFolders);
+                AddMultipleLocsDropped(folders.ToArray());
             }
         }
 

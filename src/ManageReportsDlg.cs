@@ -45,13 +45,11 @@ namespace FileServerFrontEnd
             // of earlier rows.
             evaluationReportsTreeList.ClearNodes();
             DevExpress.XtraTreeList.Nodes.TreeListNode reportNode = null;
-            int cntr = 0;
             foreach (var report in reports)
             {
                 // A null parent makes every report a top-level node, so the list stays flat.
-                DevExpress.XtraTreeList.Nodes.TreeListNode node = evaluationReportsTreeList.AppendNode(new object[] { (string)report.Key }, reportNode);
+                DevExpress.XtraTreeList.Nodes.TreeListNode node = evaluationReportsTreeList.AppendNode(new object[] { report.Key }, reportNode);
                 node.Tag = report.Value;
-                cntr++;
             }
         }
 

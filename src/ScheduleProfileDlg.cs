@@ -267,8 +267,6 @@ namespace FileServerFrontEnd
            // Get the active object info for the list box
            if (e.SelectedControl is DevExpress.XtraEditors.ListBoxControl control)
            {
-              var listBox = (DevExpress.XtraEditors.ListBoxControl)e.SelectedControl;
-
               // IndexFromPoint returns a negative value when the pointer is over empty space, and
               // no tooltip is shown then.
               var index = listBoxTimeSlots.IndexFromPoint(e.ControlMousePosition);

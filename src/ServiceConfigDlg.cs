@@ -36,8 +36,7 @@ namespace FileServerFrontEnd
 		{
 			// Both password fields get the same text, so opening the dialog never starts with a
 			// mismatch warning.
-			string password = checkLocalSystem.Checked ? "" : "xxxxxxxxxxxxxxxx";
-			Password = password;
+			Password = checkLocalSystem.Checked ? "" : "xxxxxxxxxxxxxxxx";
 			base.ShowDialog();
 		}
 

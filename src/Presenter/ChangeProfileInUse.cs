@@ -46,7 +46,7 @@ namespace FileServerFrontEnd.Presenter
             bool isForSchedule = profileType.Equals(ProfilesType.SCHEDULE);
             // The boxed cast throws InvalidCastException if the caller passes an enum of any type
             // other than ProfilesType.
-            _type = (ProfilesType)(object)profileType; //This should always be the correct type.
+            _type = (ProfilesType)profileType; //This should always be the correct type.
 
             // First, before making the view visible, clear the list of locations.
             _iChangeProfileInUseView.ClearLocationsListBox();

@@ -115,7 +115,7 @@ namespace FileServerFrontEnd.Presenter
         public void OnShowManageProfilesView(Enum e)
         {
             // The boxed cast throws if the enum is not a ProfilesType.
-            Type = (ProfilesType)(object)e; //This should always be the correct type.
+            Type = (ProfilesType)e; //This should always be the correct type.
             // Stays empty for any type that does not match, so the view then gets an empty title.
             string titleString = "";
 

@@ -210,9 +210,9 @@ namespace FileServerFrontEnd.Presenter
             List<string> selectedReports = this._iView.GetSelectedReports();
             List<string> allReports = this._iModel.GetDetailedScanReportsList();
 
-            bool noReportsExist = allReports.Count == 0 ? true : false;
-            bool singleFileSelected = selectedReports.Count == 1 ? true : false;
-            bool multiFilesSelected = selectedReports.Count > 1 ? true : false;
+            bool noReportsExist = allReports.Count == 0;
+            bool singleFileSelected = selectedReports.Count == 1;
+            bool multiFilesSelected = selectedReports.Count > 1;
 
             // Open needs exactly one selection; delete needs at least one. With nothing selected
             // or no reports, both are disabled.

@@ -140,7 +140,7 @@ namespace FileServerFrontEnd.Presenter
                     // Ask the user if they want to view the report...
                     ButtonEnum userActionDecision = ShowCustomTaskDialog();
 
-                    if (((object)userActionDecision).Equals(ButtonEnum.Button2))
+                    if (userActionDecision == ButtonEnum.Button2)
                     {
                         ShowEvaluationReport();
                     }

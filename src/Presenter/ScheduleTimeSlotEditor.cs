@@ -125,13 +125,11 @@ namespace FileServerFrontEnd.Presenter
         {
             if (op == ScheduleTimeSlotEditorOperation.NEW)
             {
-                string title = Properties.Resources.ScheduleAddTimeSlot;
-                _view.OperationTitle = title;
+                _view.OperationTitle = Properties.Resources.ScheduleAddTimeSlot;
             }
             else if (op == ScheduleTimeSlotEditorOperation.EDIT)
             {
-                string title = Properties.Resources.ScheduleEditTimeSlot;
-                _view.OperationTitle = title;
+                _view.OperationTitle = Properties.Resources.ScheduleEditTimeSlot;
             }
             if (_timeSlot.DateSetByUser)
             {

@@ -215,8 +215,8 @@ namespace FileServerFrontEnd
                 StartupCompleteInternal += OnStartupComplete;
             }
 
-            var connectEvent = new Thread(ConnectEvent);
-            connectEvent.Start();
+            var connectThread = new Thread(ConnectEvent);
+            connectThread.Start();
         }
 
         public Exception InitialisationException
@@ -771,9 +771,9 @@ namespace FileServerFrontEnd
             return response == "true";
         }
 
-        public void SetFirstOptimizationWarningShown(bool showWarning)
+        public void SetFirstOptimizationWarningShown(bool warningShown)
         {
-            StructuredMessage<BoolStructuredMessageData> request = new StructuredMessage<BoolStructuredMessageData>(new BoolStructuredMessageData(showWarning));
+            StructuredMessage<BoolStructuredMessageData> request = new StructuredMessage<BoolStructuredMessageData>(new BoolStructuredMessageData(warningShown));
             string response = ProcessQuery(request, SetFirstOptWarningShown);
         }
 

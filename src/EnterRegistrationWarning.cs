@@ -25,10 +25,10 @@ namespace FileServerFrontEnd {
         /// included, code entry goes ahead.
         /// </summary>
         public void OnEnterRegistration() {
-            bool notThreadsafe = false;
+            bool useCachedData = false;
             AboutDetails aboutDetails;
             // With the product registered, the service state is never queried.
-            _iRegisterProduct.GetAboutDetails(out aboutDetails, notThreadsafe );
+            _iRegisterProduct.GetAboutDetails(out aboutDetails, useCachedData );
             if (!aboutDetails.IsRegistered)
             {
                 var rcStates = _iServiceStatus.GetRCStates(); 

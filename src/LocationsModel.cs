@@ -291,7 +291,7 @@ namespace FileServerFrontEnd
 
             // Passed on as locationsAddedOnly. It turns false once any exclude subfolder rule is
             // actually added; skipped duplicates leave it unchanged.
-            bool atLeastAddedOneNonExclude = true;
+            bool noExcludeRuleAdded = true;
             foreach (Location l in locs)
             {
                 Location matchedLoc = null;
@@ -312,7 +312,7 @@ namespace FileServerFrontEnd
 
                         if (l.FolderType == Location.RuleType.ExclSubfolderRule)
                         {
-                            atLeastAddedOneNonExclude = false;
+                            noExcludeRuleAdded = false;
                         }
                     }
                 }
@@ -331,7 +331,7 @@ namespace FileServerFrontEnd
 
             // The list was sorted and re-validated first, so the stored order and the indices
             // later used by RemoveRootFolder both follow the sorted order.
-            PersistLocations(atLeastAddedOneNonExclude);
+            PersistLocations(noExcludeRuleAdded);
 
             // provide view with this location to select (other clients will be too dumb to care)
             _locationToSelect = locSelectionOverride == null || String.IsNullOrEmpty(locSelectionOverride.Path) ? locs[0] : locSelectionOverride;

@@ -120,10 +120,10 @@ namespace FileServerFrontEnd
             // initialize the image list
             if ((_locationsImageList == null) || (_locationsImageList.Images.Count == 0))
             {
-                var himl = new SharedCS.Locations.LocationImages();
+                var locationImages = new SharedCS.Locations.LocationImages();
                 _locationsImageList = new ImageList();
                 _locationsImageList.ColorDepth = ColorDepth.Depth32Bit;
-                foreach (Image img in himl.Images)
+                foreach (Image img in locationImages.Images)
                 {
                     _locationsImageList.Images.Add(img);
                 }

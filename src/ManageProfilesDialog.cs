@@ -191,25 +191,25 @@ namespace FileServerFrontEnd
         {
             // return the ID field, same as the position
             TreeListMultiSelection oSelection = this.profilesTreeList.Selection;
-            List<int> lstIndies = new List<int>();
+            List<int> selectedIndices = new List<int>();
             foreach (TreeListNode tln in oSelection)
             {
-                lstIndies.Add(tln.Id);
+                selectedIndices.Add(tln.Id);
             }
-            return lstIndies;
+            return selectedIndices;
         }
 
         private void profilesTreeList_FocusedNodeChanged(object sender, EventArgs e)
         {
             if (ProfileSelected != null)
             {
-                TreeListMultiSelection tree = this.profilesTreeList.Selection;
+                TreeListMultiSelection selection = this.profilesTreeList.Selection;
 
                 string selProfileName = string.Empty;
-                if (tree.Count > 0)
+                if (selection.Count > 0)
                 {
                     // Reads the shown profile name; with no selection an empty name is sent.
-                    selProfileName = tree[0].GetDisplayText(profileColumn);
+                    selProfileName = selection[0].GetDisplayText(profileColumn);
                 }
 
                 ProfileSelected(selProfileName);
@@ -229,12 +229,12 @@ namespace FileServerFrontEnd
         {
             if (RemoveSelectedProfile != null)
             {
-                TreeListMultiSelection tree = this.profilesTreeList.Selection;
+                TreeListMultiSelection selection = this.profilesTreeList.Selection;
 
                 string selUniqueID = string.Empty;
-                if (tree.Count > 0)
+                if (selection.Count > 0)
                 {
-                    FileServerFrontEnd.Presenter.ProfileDisplayable pd = tree[0].Tag as FileServerFrontEnd.Presenter.ProfileDisplayable;
+                    FileServerFrontEnd.Presenter.ProfileDisplayable pd = selection[0].Tag as FileServerFrontEnd.Presenter.ProfileDisplayable;
                     selUniqueID = pd.ProfileUniqueID;
                 }
 

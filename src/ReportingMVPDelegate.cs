@@ -15,7 +15,7 @@ namespace FileServerFrontEnd
         private ManageReportsDlg _manageReportsDlg = null;
         private ManageReports _manageReportsPresenter = null;
 
-        private ManageReportsDlg _mangageSPReportsDlg = null;
+        private ManageReportsDlg _manageSinglePassReportsDlg = null;
         private ManageReports _manageSinglePassReportsPresenter = null;
 
         /// <summary>
@@ -52,9 +52,9 @@ namespace FileServerFrontEnd
 
         private void SetUpSinglePassReportsMVP()
         {
-            if(_mangageSPReportsDlg == null)
+            if(_manageSinglePassReportsDlg == null)
             {
-                _mangageSPReportsDlg = new ManageReportsDlg(Properties.Resources.ManageFSSinglePassReportsTitle,
+                _manageSinglePassReportsDlg = new ManageReportsDlg(Properties.Resources.ManageFSSinglePassReportsTitle,
                     Properties.Resources.ManageFSSinglePassReportsNoReportsLabel);
             }
 
@@ -63,12 +63,12 @@ namespace FileServerFrontEnd
                 ReportViewerFactory viewerFactory = new ReportViewerFactory();
                 viewerFactory.AddReportViewer(new ReportViewerSinglePass());
                 _manageSinglePassReportsPresenter =
-                    new ManageReports(_mangageSPReportsDlg, _iModel, viewerFactory, new ReportViewer.ViewReport());
+                    new ManageReports(_manageSinglePassReportsDlg, _iModel, viewerFactory, new ReportViewer.ViewReport());
 
-                _mangageSPReportsDlg.ReportSelected += new ManageReportsDlg.ReportSelectedHandler(_manageSinglePassReportsPresenter.OnSelectionChanged);
-                _mangageSPReportsDlg.OpenSelectedReport += new ManageReportsDlg.OpenSelectedReportHandler(_manageSinglePassReportsPresenter.OnOpenSelectedReport);
-                _mangageSPReportsDlg.DeleteSelectedReports += new ManageReportsDlg.DeleteSelectedReportsHandler(_manageSinglePassReportsPresenter.OnDeleteSelectedReports);
-                _mangageSPReportsDlg.OpenDoubleClickedReport += new ManageReportsDlg.OpenDoubleClickedReportHandler(_manageSinglePassReportsPresenter.OnOpenDoubleClickedReport);
+                _manageSinglePassReportsDlg.ReportSelected += new ManageReportsDlg.ReportSelectedHandler(_manageSinglePassReportsPresenter.OnSelectionChanged);
+                _manageSinglePassReportsDlg.OpenSelectedReport += new ManageReportsDlg.OpenSelectedReportHandler(_manageSinglePassReportsPresenter.OnOpenSelectedReport);
+                _manageSinglePassReportsDlg.DeleteSelectedReports += new ManageReportsDlg.DeleteSelectedReportsHandler(_manageSinglePassReportsPresenter.OnDeleteSelectedReports);
+                _manageSinglePassReportsDlg.OpenDoubleClickedReport += new ManageReportsDlg.OpenDoubleClickedReportHandler(_manageSinglePassReportsPresenter.OnOpenDoubleClickedReport);
             }
         }
 

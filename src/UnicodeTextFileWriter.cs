@@ -16,11 +16,11 @@ namespace FileServerFrontEnd
     {
       // Splitting on '\n' keeps any '\r' at the line ends, so "a\r\nb" is written as "a\r" and
       // "b", each followed by a new line break.
-      using (StreamWriter sr = new StreamWriter(_filepath, append, Encoding.Unicode))
+      using (StreamWriter writer = new StreamWriter(_filepath, append, Encoding.Unicode))
       {
         foreach (string line in text.Split('\n'))
         {
-          sr.WriteLine(line);
+          writer.WriteLine(line);
         }
       }
     }
@@ -28,18 +28,18 @@ namespace FileServerFrontEnd
     public void AppendLine(string line)
     {
       // Each call opens and closes the file, so many calls in a row reopen it every time.
-      using (StreamWriter sr = new StreamWriter(_filepath, true, Encoding.Unicode))
+      using (StreamWriter writer = new StreamWriter(_filepath, true, Encoding.Unicode))
       {
-        sr.WriteLine(line);
+        writer.WriteLine(line);
       }
     }
 
     public void WriteLine(string line)
     {
       // Overwrites the whole file with this single line.
-      using (StreamWriter sr = new StreamWriter(_filepath, false, Encoding.Unicode))
+      using (StreamWriter writer = new StreamWriter(_filepath, false, Encoding.Unicode))
       {
-        sr.WriteLine(line);
+        writer.WriteLine(line);
       }
     }
   }

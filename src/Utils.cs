@@ -109,7 +109,7 @@ namespace FileServerFrontEnd
             // Finds an existing entry that already covers loc, honouring include/exclude
             // precedence and the profile ids. matchedLoc stays null when loc still needs adding.
             // The list is sorted in place as a side effect.
-            bool exclFolderype = loc.FolderType == Location.RuleType.ExclSubfolderRule;
+            bool isExclSubfolderRule = loc.FolderType == Location.RuleType.ExclSubfolderRule;
             bool overrideExcl = false;
             bool ignoreProfIDs = false;
 
@@ -128,7 +128,7 @@ namespace FileServerFrontEnd
             if (loc.FolderType == Location.RuleType.RootFolderPath)
             {
                 ignoreProfIDs = true;
-                exclFolderype = false; 
+                isExclSubfolderRule = false; 
             }
             else if (matchedLoc != null)
             {
@@ -169,7 +169,7 @@ namespace FileServerFrontEnd
                     matchedLoc = null;
                 }
             }
-            else if (!exclFolderype)
+            else if (!isExclSubfolderRule)
             {
                 // There is a matched parent but whose profile ids are different than ours 
                 // or another parent was not found
@@ -205,18 +205,18 @@ namespace FileServerFrontEnd
             // Finds the first entry enclosing loc and takes the next entry as the starting
             // subfolder rule, provided that next entry is not itself a root.
             int i = 0;
-            Location inclTntRoot = null;
+            Location firstSubfolderRule = null;
             for (; i < locations.Count; i++)
             {
                 if (PathAIsChildOfOrSameAsPathB(loc.Path, locations[i].Path) &&
                     i + 1 < locations.Count && locations[i + 1].FolderType != Location.RuleType.RootFolderPath)
                 {
-                    inclTntRoot = locations[i + 1];
+                    firstSubfolderRule = locations[i + 1];
                     i = i + 1;
                     break;
                 }
             }
-            if (inclTntRoot != null)
+            if (firstSubfolderRule != null)
             {
                 List<Location> subPathRules = new List<Location>();
                 // Collects the run of subfolder rules up to the next root. This depends on the
@@ -235,8 +235,8 @@ namespace FileServerFrontEnd
                 // Now match all the subpath rules to the path of the first subfolder rule
                 // one dir at a time from the start of the path
                 // stop when you can't match all the subpath rules to the path
-                string[] dirPathElts = inclTntRoot.Path.Split('\\');
-                string pathRoot = Path.GetPathRoot(inclTntRoot.Path);
+                string[] dirPathElts = firstSubfolderRule.Path.Split('\\');
+                string pathRoot = Path.GetPathRoot(firstSubfolderRule.Path);
                 string commonPath = "";
                 string progressPath = "";
                 bool fail = false;

@@ -36,7 +36,7 @@ namespace FileServerFrontEnd.Model
 
         bool GetFirstOptimizationWarningShown();
 
-        void SetFirstOptimizationWarningShown(bool showWarning);
+        void SetFirstOptimizationWarningShown(bool warningShown);
 
         void UpdateStatusData(out FileServerFrontEnd.Presenter.ServiceStatusData ssData);
 

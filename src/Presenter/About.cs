@@ -51,10 +51,10 @@ namespace FileServerFrontEnd.Presenter
             url = URLPrefix + page + URLBody;
             version = Properties.Resources.VersionLabel + AssemblyUtils.AssemblyProperties.GetVersion();
 
-            // The About window reads the details without asking for a refresh, unlike the purchase
-            // page.
-            bool refresh = false;
-            _iRegModel.GetAboutDetails(out aboutData, refresh);
+            // The About window asks the service for current details rather than cached ones, unlike
+            // the purchase page.
+            bool useCachedData = false;
+            _iRegModel.GetAboutDetails(out aboutData, useCachedData);
         }
     }
 }

@@ -306,8 +306,8 @@ namespace FileServerFrontEnd.Presenter
             // A null or empty topic means no help link was set up, and the click does nothing.
             if ((null != _helpTopic) && (0 < _helpTopic.Length ))
             {
-                HelpDocProvider wiki = new HelpDocProvider();
-                wiki.ShowHelp(_helpTopic);
+                HelpDocProvider helpDocProvider = new HelpDocProvider();
+                helpDocProvider.ShowHelp(_helpTopic);
             }
         }
 

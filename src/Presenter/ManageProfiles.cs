@@ -157,8 +157,8 @@ namespace FileServerFrontEnd.Presenter
         public void OnSelectionChanged(string profileName)
         {
 
-            bool b = !String.IsNullOrEmpty(profileName);
-            _iManageProfsView.SetControlsState(b);
+            bool selectionExists = !String.IsNullOrEmpty(profileName);
+            _iManageProfsView.SetControlsState(selectionExists);
 
         }
 

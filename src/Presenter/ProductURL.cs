@@ -17,12 +17,11 @@ namespace FileServerFrontEnd.Presenter
 
         public void OnBuy()
         {
-            // Refresh is requested so the purchase link reflects current details instead of
-            // earlier ones.
-            bool Refresh = true;
+            // The purchase link is built from the cached details when there are any.
+            bool useCachedData = true;
             AboutDetails aboutData;
 
-            _model.GetAboutDetails(out aboutData, Refresh);
+            _model.GetAboutDetails(out aboutData, useCachedData);
             _view.ShowURL(aboutData.BuyURL);
         }
     }

@@ -192,12 +192,12 @@ namespace FileServerFrontEnd
         /// <summary>
         /// These setters only bound the spinner. Values already held are not re-checked here.
         /// </summary>
-        public int SpinImageMonthsMin
+        public int SpinImageExcludeDaysMin
         {
             set => spinImageExcludeDays.Properties.MinValue = value;
         }
 
-        public int SpinImageMonthsMax
+        public int SpinImageExcludeDaysMax
         {
             set => spinImageExcludeDays.Properties.MaxValue = value;
         }

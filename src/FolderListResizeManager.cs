@@ -41,13 +41,13 @@ namespace FileServerFrontEnd
 
         void treeList_ColumnWidthChanged(object sender, ColumnChangedEventArgs e)
         {
-            var treeList = e.Column;
-            if (treeList.AbsoluteIndex == 0)
+            var column = e.Column;
+            if (column.AbsoluteIndex == 0)
             {
                 // Column 1 absorbs the change so the panel stays full: it gets the panel width
                 // minus column 0's new width minus the cached widths of columns 2 onward. With a
                 // 600 panel, column 0 at 250 and columns 2+ totalling 150, column 1 becomes 200.
-                this.treeList.Columns[1].Width = this.treeList.ViewInfo.ViewRects.ColumnPanelWidth - treeList.VisibleWidth -
+                this.treeList.Columns[1].Width = this.treeList.ViewInfo.ViewRects.ColumnPanelWidth - column.VisibleWidth -
                     TotalWidthOfColumnsRightOf(1);
                 // Columns 2 onward are reset to their cached widths, because the grid may have
                 // shifted them while column 0 was being resized.

@@ -9,11 +9,11 @@ namespace FileServerFrontEnd
         /// </summary>
         public static string convertByteToMBString(UInt64 fileSize)
         {
-            const UInt64 onMB = 1 << 20;
-            UInt64 numMB = (fileSize / onMB);
+            const UInt64 oneMB = 1 << 20;
+            UInt64 numMB = (fileSize / oneMB);
 
             // Example: 1.5 MB remainder 524288 gives 500, then 50 hundredths, printed as "1.50".
-            UInt64 decimalVal = ((fileSize % onMB) * 1000) / onMB; // 3 decimal digits
+            UInt64 decimalVal = ((fileSize % oneMB) * 1000) / oneMB; // 3 decimal digits
 
             UInt64 hundredthMB = (decimalVal + 5) / 10;    // rounding
 

@@ -71,7 +71,7 @@ namespace FileServerFrontEnd
             //
             // This indicates the end of the list of setting types
             //
-            MaxInternalSettingType = 16
+            MaxInternalSettingType = HidContOlderThan
         }
 
         /// <summary>

@@ -59,11 +59,11 @@ namespace FileServerFrontEnd
 
 			if (xmlReader.IsStartElement("LocalisableString"))
 			{
-				// A tag with no matching non-public static property leaves xa null and throws on
+				// A tag with no matching non-public static property leaves stringProperty null and throws on
 				// the next call.
 				string localisationTag = xmlReader.ReadString();
-				PropertyInfo xa = _strings.GetProperty(localisationTag, BindingFlags.NonPublic |BindingFlags.Static);
-				object locStr = xa.GetValue(null, BindingFlags.Static | BindingFlags.GetProperty, null, null, (CultureInfo)null);
+				PropertyInfo stringProperty = _strings.GetProperty(localisationTag, BindingFlags.NonPublic |BindingFlags.Static);
+				object locStr = stringProperty.GetValue(null, BindingFlags.Static | BindingFlags.GetProperty, null, null, (CultureInfo)null);
 				xmlWriter.WriteString(locStr.ToString());
 				return true;
 			}

@@ -40,8 +40,8 @@ namespace FileServerFrontEnd.Presenter
             _model = model;
             _categories = categories;
 
-            _view.SpinImageMonthsMin = ImgOptOlderThanMin;
-            _view.SpinImageMonthsMax = ImgOptOlderThanMax;
+            _view.SpinImageExcludeDaysMin = ImgOptOlderThanMin;
+            _view.SpinImageExcludeDaysMax = ImgOptOlderThanMax;
         }
 
         /// <summary>

@@ -262,8 +262,8 @@ namespace FileServerFrontEnd.Presenter
 				if (pElem._viewEnableStateProp.Length > 0)
 				{
 					bool state = _iSettingsModel.IsEnabled(pElem._type);
-					Type viewInst = _iSettingsDlgView.GetType();
-					PropertyInfo pInf = viewInst.GetProperty(pElem._viewEnableStateProp);
+					Type viewType = _iSettingsDlgView.GetType();
+					PropertyInfo pInf = viewType.GetProperty(pElem._viewEnableStateProp);
 					if (pInf != null)
 					{
 						// The OlderThan age box is enabled only when removal is on and a non-zero
@@ -290,12 +290,12 @@ namespace FileServerFrontEnd.Presenter
 			{
 				if (pElem._viewProperty.Length > 0 && pElem._modelProperty.Length > 0)
 				{
-					Type modelInst = _iSettingsModel.GetType();
+					Type modelType = _iSettingsModel.GetType();
 					// Properties are looked up by name at run time. A misspelt or renamed name
 					// gives null and that setting is silently skipped.
-					PropertyInfo modelProperty = modelInst.GetProperty(pElem._modelProperty);
-					Type viewInst = _iSettingsDlgView.GetType();
-					PropertyInfo viewProperty = viewInst.GetProperty(pElem._viewProperty);
+					PropertyInfo modelProperty = modelType.GetProperty(pElem._modelProperty);
+					Type viewType = _iSettingsDlgView.GetType();
+					PropertyInfo viewProperty = viewType.GetProperty(pElem._viewProperty);
 					if(modelProperty != null && viewProperty != null)
 					{
 						Object val = modelProperty.GetValue(_iSettingsModel, null);

@@ -43,7 +43,7 @@ namespace FileServerFrontEnd.View
         /// <summary>
         /// Presenter sets the spin-edit bounds for ImgOptOlderThan.
         /// </summary>
-        int SpinImageMonthsMin { set; }
-        int SpinImageMonthsMax { set; }
+        int SpinImageExcludeDaysMin { set; }
+        int SpinImageExcludeDaysMax { set; }
     }
 }

@@ -121,8 +121,8 @@ namespace FileServerFrontEnd.Tests
             public bool LimitFilesByDate { get; set; }
             public int ImgOptOlderThan { get; set; }
             public bool ImgOptOlderThanEnabled { get; set; }
-            public int SpinImageMonthsMin { get; set; }
-            public int SpinImageMonthsMax { get; set; }
+            public int SpinImageExcludeDaysMin { get; set; }
+            public int SpinImageExcludeDaysMax { get; set; }
         }
     }
 }

@@ -211,12 +211,12 @@ namespace FileServerFrontEnd
         public void SelectFirstChildOfRoot()
         {
             // If the view has no nodes, or the first node has no children, nothing is selected.
-            var documentsNode = addSubFolderRuleFolderView.GetFirstNode();
-            if (documentsNode != null)
+            var rootNode = addSubFolderRuleFolderView.GetFirstNode();
+            if (rootNode != null)
             {
-                if (documentsNode.HasChildren)
+                if (rootNode.HasChildren)
                 { 
-                var subNodes = documentsNode.GetChildNodes();
+                var subNodes = rootNode.GetChildNodes();
                     foreach (FOVTreeNode fovSubNode in subNodes)
                     {
                         // Only the first child of the root's first node is selected; the loop

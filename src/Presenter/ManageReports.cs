@@ -130,12 +130,12 @@ namespace FileServerFrontEnd.Presenter
         {
             // Reports already gone from disk are dropped so only existing files go to the model
             // for deletion.
-            List<string> failedToDelete = CheckForNonExistentReports(reportsToDelete);
-            foreach (string reportToNowRemove in failedToDelete)
+            List<string> missingReports = CheckForNonExistentReports(reportsToDelete);
+            foreach (string missingReport in missingReports)
             {
                 // failed for some reason, just not or previously existing
                 // on disk, so we've eliminated them from the delete list
-                reportsToDelete.Remove(reportToNowRemove);
+                reportsToDelete.Remove(missingReport);
             }
 
             if (0 < reportsToDelete.Count)

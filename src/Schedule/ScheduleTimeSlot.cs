@@ -384,15 +384,15 @@ namespace FileServerFrontEnd.Schedule
             if (startTimeChanged)
             {
                 // Adjust end time when start time change.
-                bool usedToStartAndEndTogether = (this._startDateTime.TimeOfDay == this._editSessionDateTime.TimeOfDay);
+                bool onlyDateChanged = (this._startDateTime.TimeOfDay == this._editSessionDateTime.TimeOfDay);
 
-                // The start is overwritten only after usedToStartAndEndTogether has compared it
+                // The start is overwritten only after onlyDateChanged has compared it
                 // with the edit. That flag is true when only the date changed, and the end then
                 // shifts by the old duration. For example, 09:00-11:00 moved a day later stays
                 // 09:00-11:00.
                 this._startDateTime = this._editSessionDateTime;
 
-                if (usedToStartAndEndTogether)
+                if (onlyDateChanged)
                 {
                     this._endDateTime = this._startDateTime.Add(difference);
                 }

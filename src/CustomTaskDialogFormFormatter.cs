@@ -57,14 +57,14 @@ namespace FileServerFrontEnd
         {
             // Each control gets its own Graphics so text is measured with the same device context
             // its control draws with.
-            using (Graphics g =form.HeaderTextControl.CreateGraphics())
-            using (Graphics g2 = form.ContentTextControl.CreateGraphics())
-            using (Graphics g3 = form.Button1Control.CreateGraphics())
-            using (Graphics g4 = form.Button2Control.CreateGraphics())
-            using (Graphics g5 = form.Button3Control.CreateGraphics())
-            using (Graphics g6 = form.HelpLinkTextControl.CreateGraphics())
+            using (Graphics headerGraphics =form.HeaderTextControl.CreateGraphics())
+            using (Graphics contentGraphics = form.ContentTextControl.CreateGraphics())
+            using (Graphics button1Graphics = form.Button1Control.CreateGraphics())
+            using (Graphics button2Graphics = form.Button2Control.CreateGraphics())
+            using (Graphics button3Graphics = form.Button3Control.CreateGraphics())
+            using (Graphics helpLinkGraphics = form.HelpLinkTextControl.CreateGraphics())
             {
-                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                headerGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                 
                 // An unbounded size means the header measures as a single line at its natural
                 // width; wrapping is only applied later if that width exceeds the maximum.
@@ -77,35 +77,35 @@ namespace FileServerFrontEnd
                     TextFormatFlags.LeftAndRightPadding;
                 Size headerTextSize =
                     TextRenderer.MeasureText(
-                        g,
+                        headerGraphics,
                         form.HeaderTextControl.Text,
                         form.HeaderTextControl.Font,
                         maxSize, // as wide/high as feasible
                         flags);
                 Size helpLinkTextSize =
                     TextRenderer.MeasureText(
-                        g6, // use button graphics as opposed to dialog window graphics for more consistent results
+                        helpLinkGraphics, // use the link's graphics as opposed to dialog window graphics for more consistent results
                         form.HelpLinkTextControl.Text,
                         form.HelpLinkTextControl.Font,
                         maxSize, // as wide/high as feasible
                         flags);
                 Size button1TextSize =
                     TextRenderer.MeasureText(
-                        g3, // use button graphics as opposed to dialog window graphics for more consistent results
+                        button1Graphics, // use button graphics as opposed to dialog window graphics for more consistent results
                         form.Button1Control.Text,
                         form.Button1Control.Font,
                         maxSize, // as wide/high as feasible
                         flags);
                 Size button2TextSize =
                     TextRenderer.MeasureText(
-                        g4, // use button graphics as opposed to dialog window graphics for more consistent results
+                        button2Graphics, // use button graphics as opposed to dialog window graphics for more consistent results
                         form.Button2Control.Text,
                         form.Button2Control.Font,
                         maxSize, // as wide/high as feasible
                         flags);
                 Size button3TextSize =
                     TextRenderer.MeasureText(
-                        g5, // use button graphics as opposed to dialog window graphics for more consistent results
+                        button3Graphics, // use button graphics as opposed to dialog window graphics for more consistent results
                         form.Button3Control.Text,
                         form.Button3Control.Font,
                         maxSize, // as wide/high as feasible
@@ -184,7 +184,7 @@ namespace FileServerFrontEnd
                             int maxDialWidth = MAX_DIALOG_WIDTH - contentPadding;
                             int newDialContentWidth = maxDialWidth - headerCtlHorizontalWhitespace;
 
-                            int heightForSpecConstraint = this.textBlockHeightWithoutMargins(newDialContentWidth, g, form.HeaderTextControl);
+                            int heightForSpecConstraint = this.textBlockHeightWithoutMargins(newDialContentWidth, headerGraphics, form.HeaderTextControl);
                             headerTextSize = new Size(
                                 newDialContentWidth,
                                 heightForSpecConstraint + form.HeaderTextControl.Margin.Top + form.HeaderTextControl.Margin.Bottom);
@@ -202,7 +202,7 @@ namespace FileServerFrontEnd
                         form.ContentLayoutControl.Padding.Left +
                         form.ContentLayoutControl.Padding.Right);
 
-                    int heightBasedOnContentWidth = this.textBlockHeightWithoutMargins(contentTxtAreaWidth, g2, form.ContentTextControl);
+                    int heightBasedOnContentWidth = this.textBlockHeightWithoutMargins(contentTxtAreaWidth, contentGraphics, form.ContentTextControl);
 
                     int contentCtlVerticalWhitespace =
                         form.ContentTextControl.Margin.Top +

@@ -74,8 +74,8 @@ namespace FileServerFrontEnd
                     {
                         columnsInVisibleOrder[i].Width = columnWidths[i];
                     }
-                    treeList.OptionsView.AutoWidth = true;
                 }
+                treeList.OptionsView.AutoWidth = true;
 
                 UpdateColumnWidthCache();
 

@@ -59,11 +59,10 @@ namespace FileServerFrontEnd
 
 			if (xmlReader.IsStartElement("LocalisableString"))
 			{
-				// A tag with no matching non-public static property leaves stringProperty null and throws on
-				// the next call.
+				// A tag with no matching non-public static property is written as it is.
 				string localisationTag = xmlReader.ReadString();
 				PropertyInfo stringProperty = _strings.GetProperty(localisationTag, BindingFlags.NonPublic |BindingFlags.Static);
-				object locStr = stringProperty.GetValue(null, BindingFlags.Static | BindingFlags.GetProperty, null, null, (CultureInfo)null);
+				object locStr = stringProperty?.GetValue(null, BindingFlags.Static | BindingFlags.GetProperty, null, null, (CultureInfo)null) ?? localisationTag;
 				xmlWriter.WriteString(locStr.ToString());
 				return true;
 			}

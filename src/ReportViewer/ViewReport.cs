@@ -85,8 +85,8 @@ namespace ReportViewer
         }
 
         /// <summary>
-        /// Replaces each LocalisableString element by its text. A key that the strings do not
-        /// hold leaves the report as it is; its keys are then shown as words.
+        /// Replaces each LocalisableString element by its text; a key that the strings do not
+        /// hold is kept as it is. A report that cannot be localised is shown as it is.
         /// </summary>
         private static string Localise(string xml)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Xml.Linq;
 using FileServerFrontEnd.Presenter;
 using SharedCS;
 using SharedCS.Report;
@@ -54,6 +55,19 @@ namespace FileServerFrontEnd.Tests
                 { "20301307093000ds.xml", "20301307093000ds.xml" },
                 { "report.xml", "report.xml" },
             }, names);
+        }
+
+        // A report's keys are replaced by their text; a key that the strings do not hold is kept as it is.
+        [Fact]
+        public void ReportKeysAreLocalisedAndAnUnknownKeyIsKept()
+        {
+            string xml = new XmlStringLocaliser(typeof(DetailedScanReportStrings)).ProcessXml(new StringReader(
+                "<Misc><Status><LocalisableString>StatusCompleted</LocalisableString></Status>" +
+                "<Name><LocalisableString>NoSuchKey</LocalisableString></Name></Misc>")).ReadToEnd();
+
+            XElement misc = XDocument.Parse(xml).Root;
+            Assert.Equal(DetailedScanReportStrings.StatusCompleted, misc.Element("Status").Value);
+            Assert.Equal("NoSuchKey", misc.Element("Name").Value);
         }
 
         private class FakeScanState : IScanFinaliser, IApplicationState, IDetailedScanReports

@@ -34,6 +34,7 @@ namespace FileServerFrontEnd
             // Handlers are wired only when the view or presenter is new, so repeated shows add no
             // duplicate subscriptions.
             bool setupDelegates = false;
+            _shownBy = this;
 
             if (null == _fileTypesDlgPresenter)
             {
@@ -46,9 +47,8 @@ namespace FileServerFrontEnd
 
             if (setupDelegates)
             {
-                // The handler is bound to the instance that did the wiring, so later instances
-                // never receive the cancellation.
-                _detailedFileTypesView.FileTypesDialogCancelled += new FileTypesViewEventTypes.FileTypesDialogCancelledHandler(OnFileTypesDialogCancelled);
+                // The dialog is shared, so its cancellation goes to the instance that showed it last.
+                _detailedFileTypesView.FileTypesDialogCancelled += new FileTypesViewEventTypes.FileTypesDialogCancelledHandler(() => _shownBy.OnFileTypesDialogCancelled());
                 _detailedFileTypesView.CheckboxClicked += new FileTypesEventNotification(_fileTypesDlgPresenter.OnTreeCheckboxStateChange);
                 _detailedFileTypesView.OKButtonHandler += new ButtonHandler(_fileTypesDlgPresenter.OKButtonHandler);
                 _detailedFileTypesView.FileTypesDlgProfileNameChanged += new FileTypesDlgProfileNameChangedHandler(_fileTypesDlgPresenter.OnFileTypesViewProfileNameChanged);
@@ -75,6 +75,7 @@ namespace FileServerFrontEnd
         /// </summary>
         private static FileTypesDlg _detailedFileTypesView;
         private static DetailedFileTypes _fileTypesDlgPresenter;
+        private static FileTypesMVPDelegate _shownBy;
 
     }
 }

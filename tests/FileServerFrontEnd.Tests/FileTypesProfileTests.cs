@@ -81,6 +81,28 @@ namespace FileServerFrontEnd.Tests
             Assert.False(view.LimitFilesByDate);
         }
 
+        // The file-types dialog is shared: its Cancel reaches the subscribers of the delegate that showed it.
+        [Fact]
+        public void CancelReachesTheDelegateThatShowedTheDialog()
+        {
+            using (var dialog = new FileTypesDlg(ResourceAccessor.Accessor))
+            {
+                var model = new FileTypesModel();
+                var categories = new List<FileTypeCategoryItem> { new FileTypeCategoryItem("PDF", FileTypeCategory.PDF, false) };
+                var first = new FileTypesMVPDelegate(dialog, model, categories);
+                var second = new FileTypesMVPDelegate(dialog, model, categories);
+                var cancelled = new List<FileTypesMVPDelegate>();
+                first.FileTypesDialogCancelled += () => cancelled.Add(first);
+                second.FileTypesDialogCancelled += () => cancelled.Add(second);
+                dialog.VisibleChanged += (s, e) => { if (dialog.Visible) dialog.BeginInvoke(new System.Action(dialog.CancelButton.PerformClick)); };
+
+                first.OnShowDialog("");
+                second.OnShowDialog("");
+
+                Assert.Equal(new[] { first, second }, cancelled);
+            }
+        }
+
         // The dialog's presenter over a model whose saved profiles go to the service, as Program joins them.
         private static Presenter.DetailedFileTypes NewPresenter(CapturingFileTypesPersistency service, FakeFileTypesView view, params FileTypeCategoryItem[] categories)
         {
